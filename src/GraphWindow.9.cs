@@ -1,0 +1,18 @@
+using System.Data;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace PELVODEX
+{
+    public partial class GraphWindow : Form
+    {
+        /// <summary>
+        /// Looked up once, on first use of the class; later culture changes aren't picked up.
+        /// </summary>
+        internal static string UnitTime = Program.RsMgr.GetString("Time");
+        /// <summary>
+        /// Static and writable, so one value is shared by every window.
+        /// </summary>
+        internal static int yLfLastPushScale = 6;
+    }
+}

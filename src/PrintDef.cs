@@ -1,0 +1,80 @@
+using System.Text.RegularExpressions;
+using System.Drawing;
+
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+namespace PELVODEX
+{
+	/// <summary> グラフ印刷用の定義情報を格納するクラス
+	/// </summary>
+	internal class PrintDef
+	{
+		/// <summary> フォントファミリ名 明朝体
+		/// </summary>
+		internal const string FontFamilyMain = "MS Mincho";
+		/// <summary> フォントファミリ名 ゴシック体
+		/// </summary>
+		internal const string FontFamilyTitle = "MS Gothic";
+
+		/// <summary> フォントサイズ 題名大
+		/// </summary>
+		internal const float FontSizeTitleLarge = 14f;
+		/// <summary> フォントサイズ 題名小
+		/// </summary>
+		internal const float FontSizeTitleSmall = 12f;
+		/// <summary> ポイント単位 通常の字サイズ
+		/// </summary>
+		internal const float FontSizeListPrintNormal = 10.0f;
+		/// <summary> ポイント単位 通常の字サイズ
+		/// </summary>
+		internal const float FontSizeSheetPrintNormal = 8.0f;
+
+		/// <summary> Pageの上余白
+		/// mm
+		/// </summary>
+		internal const float MarginTopPortrait = 17.78f;
+		/// <summary> Pageの左余白
+		/// mm
+		/// </summary>
+		internal const float MarginLeftPortrait = 15.0f;
+
+		/// <summary> Pageの右余白
+		/// mm
+		/// </summary>
+		internal const float MarginRightPortrait = 16.8f;
+
+		/// <summary> Pageの下余白
+		/// mm
+		/// </summary>
+		internal const float MarginBottomPortrait = 17.78f;
+
+		/// <summary> 検査記録用紙印刷で使用する項目名の文字配列範囲座標値の番号
+		/// </summary>
+		internal const int   GraphSheetStandbyLineOffsetRate = 20;
+
+		/// <summary>
+		/// Parses a value shaped as three two-character groups joined by hyphens; each group is
+		/// captured separately and any character is accepted in each position.
+		/// </summary>
+		internal static System.Text.RegularExpressions.Regex MfgDateReg = new System.Text.RegularExpressions.Regex(@"^(.{2})-(.{2})-(.{2})$");
+
+		/// <summary>
+		/// Pixel size of the graph area drawn on the inspection record sheet; the height is about
+		/// half the width.
+		/// </summary>
+		internal static int GraphSheetPrintWidth                = 900;
+		internal static int GraphSheetPrintHeight               = 460;
+
+		/// <summary>
+		/// Every frame, title, page number, header and content color is black, so a sheet prints
+		/// the same on monochrome printers.
+		/// </summary>
+		internal static Color ColorFrameHeader                  = Color.Black;
+		internal static Color ColorFrameContent                 = Color.Black;
+		internal static Color ColorTitle                        = Color.Black;
+		internal static Color ColorPageNumber                   = Color.Black;
+		internal static Color ColorHeader                       = Color.Black;
+		internal static Color ColorContent                      = Color.Black;
+	}
+}
