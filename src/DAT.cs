@@ -24,13 +24,13 @@ namespace PELVODEX
                 Prcdr = new DAT();
             }
         }
-        internal int Read(string DATFilePath, ref Brivivio.Data hjmAdd, ref int ErrorLineCount, bool GetOnlyHash)
+        internal int Read(string DATFilePath, ref Hajime.Data hjmAdd, ref int ErrorLineCount, bool GetOnlyHash)
         {
             const int LoadHash_OutputNumber = 30;
             int retOfRead = 0;
             datFilePath = DATFilePath;
 
-            if (Brivivio.List == null)
+            if (Hajime.List == null)
             {
                 retOfRead = -1;
             }
@@ -44,7 +44,7 @@ namespace PELVODEX
             {
                 // If the file is missing, opening it fails too, and retOfRead drops to -3 and
                 // overrides the -2 already set.
-                reader = new StreamReader(DATFilePath, BrivivioDef.EncodingType);
+                reader = new StreamReader(DATFilePath, HajimeDef.EncodingType);
             }
             catch
             {
@@ -62,8 +62,8 @@ namespace PELVODEX
 
 
             int lineCount = 0;
-            int[] WH_modeDataCount = new int[BrivivioDef.DictModeLeakageInspection.Count];
-            int[] WH_modeStartCount = new int[BrivivioDef.DictModeLeakageInspection.Count];
+            int[] WH_modeDataCount = new int[HajimeDef.DictModeLeakageInspection.Count];
+            int[] WH_modeStartCount = new int[HajimeDef.DictModeLeakageInspection.Count];
             int headerCnt = 0;
             int data1Cnt = 0;
             int data2Cnt = 0;
@@ -78,7 +78,7 @@ namespace PELVODEX
             int Data1TimeSerialLapsNumber = 1;
             bool data2PreModeCopy = false;
             bool GetHashFinish = false;
-            Brivivio.DataSection2 Data2Tmp = new Brivivio.DataSection2();
+            Hajime.DataSection2 Data2Tmp = new Hajime.DataSection2();
 
             modeWaterHammer = 1;
             int GetHashKeyHeaderEndLineCount = int.MaxValue;
@@ -120,7 +120,7 @@ namespace PELVODEX
                             ReadDataSection1(lineCount, data1Cnt, mc, ref hjmAdd, ref WH_modeDataCount, ref WH_modeStartCount, ref Data1TimeSerialLapsNumber);
                             // A serial that does not equal the running record count stops the read
                             // with -10.
-                            if (BrivivioDef.CheckTimeSerialNumber && data1Cnt != hjmAdd.Content.Data1[data1Cnt - 1].TimeSerialNumber)
+                            if (HajimeDef.CheckTimeSerialNumber && data1Cnt != hjmAdd.Content.Data1[data1Cnt - 1].TimeSerialNumber)
                             {
                                 retOfRead = -10;
                                 break;
@@ -184,7 +184,7 @@ namespace PELVODEX
                     }
 
 
-                    if (BrivivioDef.DictModeLeakageInspection.Count < data2Mode)
+                    if (HajimeDef.DictModeLeakageInspection.Count < data2Mode)
                     {
                         data2End = true;
                         continue;
@@ -202,16 +202,16 @@ namespace PELVODEX
                 }
             }
 
-            if (BrivivioDef.OutputFileNoProcessingDAT)
+            if (HajimeDef.OutputFileNoProcessingDAT)
             {
                 hjmAdd.ViewVariable(true, "NoProcessingDAT");
             }
 
             if (hjmAdd != null && hjmAdd.Header != null && hjmAdd.Header.Content != null)
             {
-                Brivivio.HeaderContent hc = hjmAdd.Header.Content;
-                List<Brivivio.DataSection1> d1 = hjmAdd.Content.Data1;
-                List<Brivivio.DataSection2> d2 = hjmAdd.Header.Content.Data2;
+                Hajime.HeaderContent hc = hjmAdd.Header.Content;
+                List<Hajime.DataSection1> d1 = hjmAdd.Content.Data1;
+                List<Hajime.DataSection2> d2 = hjmAdd.Header.Content.Data2;
                 if (d1 != null)
                 {
                     switch (hc.DeviceOperation)
@@ -346,14 +346,14 @@ namespace PELVODEX
                 }
             }
 
-            if (BrivivioDef.OutputFileProcessedDAT)
+            if (HajimeDef.OutputFileProcessedDAT)
             {
                 hjmAdd.ViewVariable(true, "ProcessedDAT");
             }
 
-            if (BrivivioDef.OutputFileCSV)
+            if (HajimeDef.OutputFileCSV)
             {
-                Brivivio.Create_CSV_File(hjmAdd, true, "");
+                Hajime.Create_CSV_File(hjmAdd, true, "");
             }
 
             ErrorLineCount = lineCount;
@@ -399,17 +399,17 @@ namespace PELVODEX
             return retOfRead;
         }
 
-        internal int ReadHeader(int realLineCnt, int headerNumber, string str, ref Brivivio.Data hjm)
+        internal int ReadHeader(int realLineCnt, int headerNumber, string str, ref Hajime.Data hjm)
         {
             int result = 0;
             int tmpInt;
             string strField;
-            Brivivio.HeaderContent hdct = hjm.Header.Content;
+            Hajime.HeaderContent hdct = hjm.Header.Content;
             switch (headerNumber)
             {
                 case 2:
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 3, 2);//3
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 3, 2);//3
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.SettingTimeOpen = tmpInt;
@@ -419,7 +419,7 @@ namespace PELVODEX
                         hdct.SettingTimeOpen = -1;
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 5, 2);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 5, 2);
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.SettingTimeStandby = tmpInt;
@@ -429,7 +429,7 @@ namespace PELVODEX
                         hdct.SettingTimeStandby = -1;
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 7, 2);//9
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 7, 2);//9
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.SettingTimeScan = tmpInt;
@@ -439,7 +439,7 @@ namespace PELVODEX
                         hdct.SettingTimeScan = -1;
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 25, 1);//29
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 25, 1);//29
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.PipeTempSensor = tmpInt;
@@ -449,7 +449,7 @@ namespace PELVODEX
                         hdct.PipeTempSensor = 0;
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 26, 1);//30
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 26, 1);//30
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.TempCorrection = tmpInt;
@@ -459,7 +459,7 @@ namespace PELVODEX
                         hdct.TempCorrection = Int32.Parse("0");
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 36, 4);//40
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 36, 4);//40
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         // The field value n stands for a rate of (n + 1) × 0.5 seconds. For
@@ -474,7 +474,7 @@ namespace PELVODEX
                     break;
                 case 3:
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 3, 2);//3
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 3, 2);//3
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.DeviceOperation = tmpInt;
@@ -497,7 +497,7 @@ namespace PELVODEX
                     break;
                 case 4:
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 3, 2);//3
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 3, 2);//3
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.InspectionDivision = tmpInt;
@@ -510,7 +510,7 @@ namespace PELVODEX
                     break;
                 case 5:
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 5, 12);//5-16
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 5, 12);//5-16
                     if (0 < strField.Length)
                     {
                         hdct.PipeType = strField;
@@ -519,7 +519,7 @@ namespace PELVODEX
                     break;
                 case 6:
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 5, 12);//8
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 5, 12);//8
                     if (0 < strField.Length)
                     {
                         hdct.Volume = strField;
@@ -528,7 +528,7 @@ namespace PELVODEX
                     break;
                 case 7:
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 5, 12);//8
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 5, 12);//8
                     if (0 < strField.Length)
                     {
                         hdct.Pressure = strField;
@@ -537,7 +537,7 @@ namespace PELVODEX
                     break;
                 case 8:
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 3, 2);//3
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 3, 2);//3
                     if (0 < strField.Length)
                     {
                         hdct.InspectionNumber = strField;
@@ -547,7 +547,7 @@ namespace PELVODEX
                         hdct.InspectionNumber = "";
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 5, 4);//5
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 5, 4);//5
                     if (0 < strField.Length)
                     {
                         // If the second part is missing, the whole number becomes "-" and the
@@ -564,7 +564,7 @@ namespace PELVODEX
                         hdct.InspectionNumber = hdct.InspectionNumber.Trim();
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 9, 16);//10
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 9, 16);//10
                     if (0 < strField.Length)
                     {
                         hdct.InputData.Worker = strField;
@@ -576,7 +576,7 @@ namespace PELVODEX
                     #endregion
                     break;
                 case 9:
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 7, 4);//17-18
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 7, 4);//17-18
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.MinScalePressure = tmpInt;
@@ -586,7 +586,7 @@ namespace PELVODEX
                         hdct.MinScalePressure = -1;
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 11, 4);//17-18
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 11, 4);//17-18
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.MaxScalePressure = tmpInt;
@@ -599,7 +599,7 @@ namespace PELVODEX
                     break;
                 case 14:
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 3, 2);//19-20
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 3, 2);//19-20
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.StopAction = tmpInt;
@@ -627,16 +627,16 @@ namespace PELVODEX
             return result;
         }
 
-        internal int ReadFooter(int realLineCnt, int footerNumber, string str, ref Brivivio.Data hjm)
+        internal int ReadFooter(int realLineCnt, int footerNumber, string str, ref Hajime.Data hjm)
         {
             int result = 0;
             int tmpInt;
             string strField;
-            Brivivio.HeaderContent hdct = hjm.Header.Content;
+            Hajime.HeaderContent hdct = hjm.Header.Content;
             switch (footerNumber)
             {
                 case 1:
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 34, 2);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 34, 2);
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.InspectionResult = tmpInt;
@@ -646,7 +646,7 @@ namespace PELVODEX
                         hdct.InspectionResult = 1;
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 36, 2);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 36, 2);
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.Judgment = tmpInt;
@@ -656,7 +656,7 @@ namespace PELVODEX
                         hdct.Judgment = Int32.Parse("-1");
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 38, 1);//33
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 38, 1);//33
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.PressureSensorNumber = tmpInt;
@@ -672,7 +672,7 @@ namespace PELVODEX
                     int MM = 1;
                     int dd = 1;
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 3, 4);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 3, 4);
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         // The year is stored as an offset from 2000. Values of 0 or less fall back
@@ -685,7 +685,7 @@ namespace PELVODEX
                         }
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 7, 2);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 7, 2);
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         MM = tmpInt;
@@ -695,7 +695,7 @@ namespace PELVODEX
                         }
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 9, 2);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 9, 2);
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         dd = tmpInt;
@@ -712,12 +712,12 @@ namespace PELVODEX
 
                     //15-16行目項目1-2(圧力の単位)//36
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 25, 2);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 25, 2);
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         //圧力単位
                         hdct.UnitPressure = Int32.Parse(
-                            BrivivioDef.IsMultiDictHasKey(BrivivioDef.DictUnitPressure,
+                            HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure,
                                 tmpInt.ToString(), "1"));
                     }
                     else
@@ -725,11 +725,11 @@ namespace PELVODEX
                         hdct.UnitPressure = Int32.Parse("1");
                     }
 
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 27, 2);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 27, 2);
                     if (0 < strField.Length && Int32.TryParse(strField, out tmpInt))
                     {
                         hdct.UnitTemperature = Int32.Parse(
-                            BrivivioDef.IsMultiDictHasKey(BrivivioDef.DictUnitTemperature,
+                            HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature,
                                 tmpInt.ToString(), "1"));
                     }
                     else
@@ -739,7 +739,7 @@ namespace PELVODEX
                     break;
                 case 4://---
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 8, 5);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 8, 5);
                     if (0 < strField.Length)
                     {
                         hdct.SerialNumber = strField;
@@ -752,7 +752,7 @@ namespace PELVODEX
                     break;
                 case 5://---
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 3, 20);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 3, 20);
                     if (0 < strField.Length)
                     {
                         hdct.CalibrationDate = strField;
@@ -768,7 +768,7 @@ namespace PELVODEX
                     // Each sensor has a 5-character field, chosen by PressureSensorNumber from
                     // footer line 1. For example, sensor 2 starts at offset 8.
                     int offset = 3 + ((hdct.PressureSensorNumber - 1) * 5);
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, offset, 5);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, offset, 5);
                     if (0 < strField.Length)
                     {
                         // The digits are read as a decimal fraction. For example, "12345" becomes
@@ -783,7 +783,7 @@ namespace PELVODEX
                     break;
                 case 11://---
                     #region
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 3, 40);
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 3, 40);
                     if (0 < strField.Length)
                     {
                         hdct.ErrorContent = strField;
@@ -795,7 +795,7 @@ namespace PELVODEX
                     #endregion
                     break;
                 case 12:
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 3, 12);//3
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 3, 12);//3
                     if (0 < strField.Length)
                     {
                         hdct.Criteria1 = strField;
@@ -806,7 +806,7 @@ namespace PELVODEX
                     }
                     break;
                 case 13:
-                    strField = Utils.GetRoundString(BrivivioDef.EncodingType, str, 3, 40);//3
+                    strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 3, 40);//3
                     if (0 < strField.Length)
                     {
                         hdct.Criteria2 = strField;
@@ -838,11 +838,11 @@ namespace PELVODEX
             return result;
         }
 
-        internal int ReadDataSection1(int realLineCnt, int data1Cnt, Match match, ref Brivivio.Data hjm, 
+        internal int ReadDataSection1(int realLineCnt, int data1Cnt, Match match, ref Hajime.Data hjm, 
             ref int[] modeDataCount, ref int[] modeStartCount, ref int Data1TimeSerialLapsNumber)
         {
             int result = 0;
-            Brivivio.DataSection1 d1 = new Brivivio.DataSection1();
+            Hajime.DataSection1 d1 = new Hajime.DataSection1();
             int tmpTimeSerialNumber = 0;
 
             //Datフォーマットに対応　save
@@ -904,8 +904,8 @@ namespace PELVODEX
         /// モードのデータ２は6行で一組
         /// </summary>
         public int ReadDataSection2(int realLineCnt, int mode, int data2InnerLineCnt, 
-            int[] modeDataCount, int[] modeStartCount, ref Brivivio.DataSection2 dataSection2, string str, 
-            ref Brivivio.Data hjm, ref bool data2PreModeCopy)
+            int[] modeDataCount, int[] modeStartCount, ref Hajime.DataSection2 dataSection2, string str, 
+            ref Hajime.Data hjm, ref bool data2PreModeCopy)
         {
             int result = 0;
 
@@ -985,13 +985,13 @@ namespace PELVODEX
                 }
 
                 //保存する圧力記録番目。
-                Brivivio.DataSection2 tmpD2;
+                Hajime.DataSection2 tmpD2;
                 // A block with an empty time line takes the values of the previous mode's entry
                 // and keeps only its own mode number.
                 if (!data2PreModeCopy)
                 {
                     //N行データ一つを終了させる。
-                    tmpD2 = new Brivivio.DataSection2(dataSection2);
+                    tmpD2 = new Hajime.DataSection2(dataSection2);
                     tmpD2.Mode = mode;
                     // Count and start come from the Data1 tallies for this mode, and mode is
                     // 1-based.
@@ -1001,7 +1001,7 @@ namespace PELVODEX
                 else
                 {
                     //前モード０扱い
-                    tmpD2 = new Brivivio.DataSection2(hjm.Header.Content.Data2[mode - 2]);
+                    tmpD2 = new Hajime.DataSection2(hjm.Header.Content.Data2[mode - 2]);
                     tmpD2.Mode = mode;
                 }
 
@@ -1013,10 +1013,10 @@ namespace PELVODEX
             return result;
         }
 
-        private void PressureRecord_SetModeData2Data0(ref Brivivio.Data Hjm)
+        private void PressureRecord_SetModeData2Data0(ref Hajime.Data Hjm)
         {
-            List<Brivivio.DataSection1> Data1 = Hjm.Content.Data1;
-            List<Brivivio.DataSection2> Data2 = Hjm.Header.Content.Data2;
+            List<Hajime.DataSection1> Data1 = Hjm.Content.Data1;
+            List<Hajime.DataSection2> Data2 = Hjm.Header.Content.Data2;
             int Data2Len = Data2.Count;
             for (int i = 0; i < Data2Len; i++)
             {
@@ -1042,11 +1042,11 @@ namespace PELVODEX
             }
         }
 
-        private void PressureRecord_SetModeData2Data1(ref Brivivio.Data Hjm)
+        private void PressureRecord_SetModeData2Data1(ref Hajime.Data Hjm)
         {
             double SecFcst = Hjm.Header.Content.SamplingRate;
-            List<Brivivio.DataSection1> Data1 = Hjm.Content.Data1;
-            List<Brivivio.DataSection2> Data2 = Hjm.Header.Content.Data2;
+            List<Hajime.DataSection1> Data1 = Hjm.Content.Data1;
+            List<Hajime.DataSection2> Data2 = Hjm.Header.Content.Data2;
             int Data2Max = Data2.Count;
             int Data1Max = Data1.Count;
             //記録時間による切り取り。
@@ -1178,7 +1178,7 @@ namespace PELVODEX
         }
 
         //１年とかの情報がない時。
-        private long GetD2LongNextMode(DateTime Dt, ref int D2NextMode, List<Brivivio.DataSection2> Data2, int D2Max)
+        private long GetD2LongNextMode(DateTime Dt, ref int D2NextMode, List<Hajime.DataSection2> Data2, int D2Max)
         {
             // D2NextMode is advanced past every boundary at or before Dt, and the caller keeps the
             // advanced value. The method returns the binary time of the first boundary strictly
@@ -1194,7 +1194,7 @@ namespace PELVODEX
             return -1;
         }
 
-        private int GetD1Mode(int D2NextMode, List<Brivivio.DataSection2> Data2, int D2Max)
+        private int GetD1Mode(int D2NextMode, List<Hajime.DataSection2> Data2, int D2Max)
         {
             // The index passed in points one past the current stage. The method returns the
             // 1-based mode of the nearest earlier stage that has records, and falls back to 1.
@@ -1213,7 +1213,7 @@ namespace PELVODEX
         /// A section counts as empty only if every field is zero and its time is exactly midnight.
         /// The date part is ignored.
         /// </summary>
-        internal static bool IsData2ElementEmpty(Brivivio.DataSection2 D2)
+        internal static bool IsData2ElementEmpty(Hajime.DataSection2 D2)
         {
             bool ret = false;
             if (D2.Pressure == 0.0)
@@ -1248,12 +1248,12 @@ namespace PELVODEX
         /// <summary>
         /// Data2の各モードのCount、StartCountOnWhole、Timeをファイルに出力する。
         /// </summary>
-        public static void ModeData2CheckValue(Brivivio.Data Hjm, string Prefix)
+        public static void ModeData2CheckValue(Hajime.Data Hjm, string Prefix)
         {
-            List<Brivivio.DataSection2> Data2 = Hjm.Header.Content.Data2;
+            List<Hajime.DataSection2> Data2 = Hjm.Header.Content.Data2;
             int data2Max = Data2.Count;
 
-            Utils.OutputPath = (Brivivio.FolderPath + Path.DirectorySeparatorChar + Hjm.Header.Content.InspectionNumber + "_" +
+            Utils.OutputPath = (Hajime.FolderPath + Path.DirectorySeparatorChar + Hjm.Header.Content.InspectionNumber + "_" +
                 Hjm.Header.Content.InspectionDateTime.ToString("yyyyMMdd") + "_" + Prefix + ".txt");
             Utils.Output2FileCreate();
             Utils.Output2FileWrite(datFilePath);
@@ -1268,7 +1268,7 @@ namespace PELVODEX
         }
 
         private static List<int> CodeDictJudgment = null;
-        private void Inspection_SetData2ModeJudge(ref Brivivio.HeaderContent hc, int standby, int judge, int close)
+        private void Inspection_SetData2ModeJudge(ref Hajime.HeaderContent hc, int standby, int judge, int close)
         {
             //始まり判定は２４時過ぎても判定不能。
             if (hc.Data2[close].Time != hc.Data2[judge].Time)
@@ -1294,11 +1294,11 @@ namespace PELVODEX
         }
 
         #region 20171013
-        private int GetSequentialCodeResult(ref Brivivio.HeaderContent hdct)
+        private int GetSequentialCodeResult(ref Hajime.HeaderContent hdct)
         {
             if (CodeDictJudgment == null)
             {
-                CodeDictJudgment = BrivivioDef.GetDictCode2IntArray(BrivivioDef.DictJudgment);
+                CodeDictJudgment = HajimeDef.GetDictCode2IntArray(HajimeDef.DictJudgment);
             }
 
             int retJ;

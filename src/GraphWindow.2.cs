@@ -146,7 +146,7 @@ namespace PELVODEX {
                         labelControleInspectionDate.Text = Hdct.InspectionDateTime.ToString("yyyy/MM/dd");
 
                         //衝撃漏洩検査はグラフごとに異なる
-                        if(Hdct.DeviceOperation != (int)HajimeDef.DeviceOperation.ImpactLeakageInspection) {
+                        if(Hdct.DeviceOperation != (int)HajimeDef.DeviceOperation.WaterHammer) {
                             //通常はこちらを使用する
                             grpSclGraphWindowInit = GraphWindowDef.GraphScaleGraphWindow;
                         } else {
@@ -358,35 +358,35 @@ namespace PELVODEX {
                             int Mode;
 
                             //MODE OPEN
-                            Mode = (int)HajimeDef.ModeLeakageInspection.OPEN;
+                            Mode = (int)HajimeDef.ModeLeakageInspection.Open;
                             textBoxModeOpenTime.Text        = SetModeRadioButtonTimeTextBox(Hdct, Mode, radioButtonModeOpen);
                             textBoxModeOpenPressure.Text    = Utils.ToRoundDown(Data2[Mode].Pressure, unitPressureMinorityDigits).ToString(PressureFormat);
                             textBoxModeOpenPipeTemp.Text    = Utils.ToRoundDown(Data2[Mode].PipeTemp , unitTempMinorityDigits    ).ToString(TempFormat);
                             textBoxModeOpenOutTemp.Text     = Utils.ToRoundDown(Data2[Mode].OutTemp  , unitTempMinorityDigits    ).ToString(TempFormat);
 
                             //MODE STANDBY
-                            Mode = (int)HajimeDef.ModeLeakageInspection.STANDBY;
+                            Mode = (int)HajimeDef.ModeLeakageInspection.Standby;
                             textBoxModeStandbyTime.Text       = SetModeRadioButtonTimeTextBox(Hdct, Mode, radioButtonModeStandby);
                             textBoxModeStandbyPressure.Text   = Utils.ToRoundDown(Data2[Mode].Pressure, unitPressureMinorityDigits).ToString(PressureFormat);
                             textBoxModeStandbyPipeTemp.Text   = Utils.ToRoundDown(Data2[Mode].PipeTemp , unitTempMinorityDigits    ).ToString(TempFormat);
                             textBoxModeStandbyOutTemp.Text    = Utils.ToRoundDown(Data2[Mode].OutTemp  , unitTempMinorityDigits    ).ToString(TempFormat);
 
                             //MODE SCAN
-                            Mode = (int)HajimeDef.ModeLeakageInspection.SCAN;
+                            Mode = (int)HajimeDef.ModeLeakageInspection.Scan;
                             textBoxModeScanTime.Text          = SetModeRadioButtonTimeTextBox(Hdct, Mode, radioButtonModeScan);
                             textBoxModeScanPressure.Text      = Utils.ToRoundDown(Data2[Mode].Pressure, unitPressureMinorityDigits).ToString(PressureFormat);
                             textBoxModeScanPipeTemp.Text      = Utils.ToRoundDown(Data2[Mode].PipeTemp , unitTempMinorityDigits    ).ToString(TempFormat);
                             textBoxModeScanOutTemp.Text       = Utils.ToRoundDown(Data2[Mode].OutTemp  , unitTempMinorityDigits    ).ToString(TempFormat);
 
                             //MODE JUDGE
-                            Mode = (int)HajimeDef.ModeLeakageInspection.JUDGE;
+                            Mode = (int)HajimeDef.ModeLeakageInspection.Judge;
                             textBoxModeJudgeTime.Text         = SetModeRadioButtonTimeTextBox(Hdct, Mode, radioButtonModeJudge);
                             textBoxModeJudgePressure.Text     = Utils.ToRoundDown(Data2[Mode].Pressure, unitPressureMinorityDigits).ToString(PressureFormat);
                             textBoxModeJudgePipeTemp.Text     = Utils.ToRoundDown(Data2[Mode].PipeTemp , unitTempMinorityDigits    ).ToString(TempFormat);
                             textBoxModeJudgeOutTemp.Text      = Utils.ToRoundDown(Data2[Mode].OutTemp  , unitTempMinorityDigits    ).ToString(TempFormat);
 
                             //MODE CLOSE
-                            Mode = (int)HajimeDef.ModeLeakageInspection.CLOSE;
+                            Mode = (int)HajimeDef.ModeLeakageInspection.Close;
                             textBoxModeCloseTime.Text         = SetModeRadioButtonTimeTextBox(Hdct, Mode, radioButtonModeClose);
                             textBoxModeClosePressure.Text     = Utils.ToRoundDown(Data2[Mode].Pressure, unitPressureMinorityDigits).ToString(PressureFormat);
                             textBoxModeClosePipeTemp.Text     = Utils.ToRoundDown(Data2[Mode].PipeTemp , unitTempMinorityDigits    ).ToString(TempFormat);
@@ -467,7 +467,7 @@ namespace PELVODEX {
                                 radioButtonModeJudge.Text    = HajimeDef.DictModePressureRecord[4];
                                 radioButtonModeClose.Text    = HajimeDef.DictModePressureRecord[5];
                                 break;
-                            case (int)HajimeDef.DeviceOperation.ImpactLeakageInspection:
+                            case (int)HajimeDef.DeviceOperation.WaterHammer:
                                 changeTextboxEnable(radioButtonModeStandby , false);
                                 changeTextboxEnable(radioButtonModeScan    , false);
                                 changeTextboxEnable(radioButtonModeJudge   , false);
@@ -495,9 +495,9 @@ namespace PELVODEX {
                            Hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection) {
                             //SCAN-JUDGE
                             ShowModeDifferenceValueABLine(
-                                                            (int)HajimeDef.ModeLeakageInspection.SCAN,
+                                                            (int)HajimeDef.ModeLeakageInspection.Scan,
                                                             true,
-                                                            (int)HajimeDef.ModeLeakageInspection.JUDGE,
+                                                            (int)HajimeDef.ModeLeakageInspection.Judge,
                                                             true
                                                           );
                         }

@@ -184,7 +184,7 @@ namespace PELVODEX {
     /// </summary>
     private void RadioButton_Click_DrawVertivalLine(ref RadioButton RdBtn, int Mode) {
       if (DataDifference_radioButton_ABView.Checked) {
-        Brivivio.DataSection2 ds = Brivivio.List[listNum].Header.Content.Data2[Mode];
+        Hajime.DataSection2 ds = Hajime.List[listNum].Header.Content.Data2[Mode];
         if (DataDifference_radioButton_ALine.Checked) ALineData1ListNum = ds.StartCountOnWhole;
         else if (DataDifference_radioButton_BLine.Checked) BLineData1ListNum = ds.StartCountOnWhole;
         ABLineDraw(grpABLinePrty);
@@ -207,13 +207,13 @@ namespace PELVODEX {
     /// lines before one redraw.
     /// </summary>
     private void ALine2Mode(int Mode, bool skipDraw) {
-      Brivivio.DataSection2 ds = Brivivio.List[listNum].Header.Content.Data2[Mode];
+      Hajime.DataSection2 ds = Hajime.List[listNum].Header.Content.Data2[Mode];
       ALineData1ListNum = ds.StartCountOnWhole;
       if (!skipDraw) ABLineDraw(grpABLinePrty);
     }
 
     private void BLine2Mode(int Mode, bool skipDraw) {
-      Brivivio.DataSection2 ds = Brivivio.List[listNum].Header.Content.Data2[Mode];
+      Hajime.DataSection2 ds = Hajime.List[listNum].Header.Content.Data2[Mode];
       BLineData1ListNum = ds.StartCountOnWhole;
       if (!skipDraw) ABLineDraw(grpABLinePrty);
     }
@@ -287,7 +287,7 @@ namespace PELVODEX {
       float fontSize = Utils.GetFitFontSize(checkBoxGraphTextMostLongLength, MainWindowDef.FontFamilyMain, FontStyle.Regular, 0.90f, 0.90f, 0, 0, areaW, areaH);
       Font font = new Font(MainWindowDef.FontFamilyMain, fontSize, FontStyle.Regular);
       checkBoxGraphPressure.Font = font; checkBoxGraphPipeTemp.Font = font; checkBoxGraphOutTemp.Font = font;
-      if (Brivivio.List[listNum].Header.Content.IsWaterHammer()) {
+      if (Hajime.List[listNum].Header.Content.IsWaterHammer()) {
         changeTextboxEnable(checkBoxGraphPressure,   false);
         changeTextboxEnable(checkBoxGraphPipeTemp, false);
         changeTextboxEnable(checkBoxGraphOutTemp,   false);

@@ -4,8 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Graph;
-using Hajime;
+using static PELVODEX.Graph;
+using static PELVODEX.Hajime;
 
 namespace PELVODEX
 {
@@ -15,7 +15,7 @@ namespace PELVODEX
 
 		private void DataDifference_radioButton_ABView_Click(object sender, EventArgs e)
 		{
-			HeaderContent HDATA = Hajime.Hajime.List[listNum].Header.Content;
+			HeaderContent HDATA = Hajime.List[listNum].Header.Content;
 
 			int ModeOpenIndex;
 			int ModeStandbyIndex;
@@ -957,7 +957,7 @@ namespace PELVODEX
 
 			// Writes the changed input data to the file. If this fails, the user is asked to retry
 			// and DialogResult stays None so the window remains open.
-			if (!Hajime.HJM.ReflectInputData2File(Hajime.Hajime.List[listNum]))
+			if (!Hajime.HJM.ReflectInputData2File(Hajime.List[listNum]))
 			{
 				MainWindow.ShowMessageDialog(this, Program.RsMgr.GetString("ErrorRetry"));
 				DialogResult = DialogResult.None;

@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 
-using Graph;
+using static PELVODEX.Graph;
 
 namespace PELVODEX
 {

@@ -68,7 +68,6 @@ namespace PELVODEX
 		/// <summary>
 		/// Holds the scale of the last Y-axis button press and is shared by all graph windows.
 		/// </summary>
-		internal static int yLfLastPushScale;
 		#endregion 共通変数
 
 		#region レイアウト・描画用変数
@@ -80,17 +79,17 @@ namespace PELVODEX
 		private StringFormat checkMarkDrawFormat;
 		private CheckBox checkBoxGraphTextMostLongLength;
 		private Label labelMaxMinPressureTitleMostLongLength;
-		private object textBoxMaxMinPressureMostLongLength;
+		private TextBoxBase textBoxMaxMinPressureMostLongLength;
 		private Label labelMaxMinTempTitleMostLongLength;
 		private TextBox textBoxMaxMinTempMostLongLength;
 		private RadioButton radioButtonModeMostLength;
 		private Label labelModeChangePointTitleMostLongLength;
-		private object textBoxModeDataMostLongLength;
+		private TextBoxBase textBoxModeDataMostLongLength;
 		private Label labelModeChangePointUnitMostLongLength;
 		private Label labelGroupBoxOperationSettingMostLongLength;
 		private TextBox textBoxGroupBoxOperationSettingMostLongLength;
 		private Control widgetDataDifferenceMostLength;
-		private object textBoxDifferenceDataMostLongLength;
+		private TextBoxBase textBoxDifferenceDataMostLongLength;
 		private Label labelDataDifferenceUnitMostLongLength;
 		private int lineDrawCntPressure;
 		private int lineDrawCntPipeTemp;

@@ -764,10 +764,10 @@ namespace PELVODEX
             string str = "";
             switch (deviceOperation)
             {
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_LeakageInspection: str = HajimeDef.DictModeLeakageInspection[mode]; break;
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureRecord:    str = HajimeDef.DictModePressureRecord[mode]; break;
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_WaterHammer:       str = HajimeDef.DictModePressureRecord[mode]; break;
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureInspection: str = HajimeDef.DictModePressureInspection[mode]; break;
+                case (int)HajimeDef.DeviceOperation.LeakageInspection: str = HajimeDef.DictModeLeakageInspection[mode]; break;
+                case (int)HajimeDef.DeviceOperation.PressureRecord:    str = HajimeDef.DictModePressureRecord[mode]; break;
+                case (int)HajimeDef.DeviceOperation.WaterHammer:       str = HajimeDef.DictModePressureRecord[mode]; break;
+                case (int)HajimeDef.DeviceOperation.PressureInspection: str = HajimeDef.DictModePressureInspection[mode]; break;
                 default: str = HajimeDef.DictModeLeakageInspection[mode]; break;
             }
             return str;
@@ -804,13 +804,13 @@ namespace PELVODEX
             int Open;
             int Standby;
             int Scan;
-            if (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_LeakageInspection)
+            if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection)
             {
                 Open = 1;
                 Standby = 2;
                 Scan = 4;
             }
-            else if (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureInspection)
+            else if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)
             {
                 Open = 1;
                 Standby = 2;
@@ -884,10 +884,10 @@ namespace PELVODEX
             int Open;
             switch (DeviceOperation)
             {
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_LeakageInspection:  Open = 0; break;
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureRecord:     Open = 0; break;
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_WaterHammer:        Open = 0; break;
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureInspection: Open = 0; break;
+                case (int)HajimeDef.DeviceOperation.LeakageInspection:  Open = 0; break;
+                case (int)HajimeDef.DeviceOperation.PressureRecord:     Open = 0; break;
+                case (int)HajimeDef.DeviceOperation.WaterHammer:        Open = 0; break;
+                case (int)HajimeDef.DeviceOperation.PressureInspection: Open = 0; break;
                 default:                                                Open = 0; break;
             }
             return Open;
@@ -900,28 +900,28 @@ namespace PELVODEX
         {
             switch (DeviceOperation)
             {
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_LeakageInspection:
+                case (int)HajimeDef.DeviceOperation.LeakageInspection:
                     Open = 0;
                     Standby = 1;
                     Scan = 2;
                     Judge = 3;
                     Close = 4;
                     break;
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureRecord:
+                case (int)HajimeDef.DeviceOperation.PressureRecord:
                     Open = 0;
                     Standby = 1;
                     Scan = 2;
                     Judge = 3;
                     Close = 4;
                     break;
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_WaterHammer:
+                case (int)HajimeDef.DeviceOperation.WaterHammer:
                     Open = 0;
                     Standby = 1;
                     Scan = 2;
                     Judge = 3;
                     Close = 4;
                     break;
-                case (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureInspection:
+                case (int)HajimeDef.DeviceOperation.PressureInspection:
                     Open = 0;
                     Standby = 1;
                     Scan = 2;
@@ -1294,7 +1294,7 @@ namespace PELVODEX
 
 
 
-            if ((int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureRecord == HJM.Header.Content.DeviceOperation)
+            if ((int)HajimeDef.DeviceOperation.PressureRecord == HJM.Header.Content.DeviceOperation)
             {
                 for (int i3 = Standby; i3 <= Judge; i3++)
                 {
@@ -1704,7 +1704,7 @@ namespace PELVODEX
 
 
                     bool isWaterHammer = false;
-                    if (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_WaterHammer)
+                    if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer)
                     {
                         isWaterHammer = true;
                         string keyMaxScalePressure = HajimeDef.IsMultiDictHasKey(HajimeDef.DictPressureSensorScale, hdct.PressureSensorNumber.ToString(), 1.ToString());
@@ -1732,7 +1732,7 @@ namespace PELVODEX
 
 
                     bool LeakageInspection = false;
-                    if ((hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_LeakageInspection) || (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureInspection))
+                    if ((hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection) || (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection))
                     {
                         LeakageInspection = true;
                     }
@@ -1741,11 +1741,11 @@ namespace PELVODEX
                     {
                         hdct.InputData.GraphType      = 4;
                     }
-                    else if (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureRecord)
+                    else if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                     {
                         hdct.InputData.GraphType      = 4;
                     }
-                    else if (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_WaterHammer)
+                    else if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer)
                     {
                         hdct.InputData.GraphType      = 0;
                     }
@@ -1767,7 +1767,7 @@ namespace PELVODEX
 
 
                     bool LeakageInspection = false;
-                    if ((hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_LeakageInspection) || (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureInspection))
+                    if ((hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection) || (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection))
                     {
                         LeakageInspection = true;
                     }
@@ -1792,11 +1792,11 @@ namespace PELVODEX
                     {
                         hdct.InputData.GraphType = 5;
                     }
-                    else if (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureRecord)
+                    else if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                     {
                         hdct.InputData.GraphType = 4;
                     }
-                    else if (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_WaterHammer)
+                    else if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer)
                     {
                         hdct.InputData.GraphType = 0;
                     }
@@ -1878,7 +1878,7 @@ namespace PELVODEX
 
                 // Pressure records with a sample rate above 0.5, and water hammer, always
                 // recompute pressure extremes.
-                if ( (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureRecord && 0.5 < hdct.SamplingRate) || (hdct.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_WaterHammer) )
+                if ( (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord && 0.5 < hdct.SamplingRate) || (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer) )
                 {
                     forceCheckBy = true;
                 }
@@ -2189,7 +2189,7 @@ namespace PELVODEX
 
                 //---データから新しい標準スケールを作成
                 double NewStdScaleRange;
-                if ((dHD.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_LeakageInspection) || (dHD.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureInspection))
+                if ((dHD.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection) || (dHD.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection))
                 {
                     NewStdScaleRange                        = 25;
                 }
@@ -2230,7 +2230,7 @@ namespace PELVODEX
                 InternalData ii = this.Header.Content.InternalData;
                 var dHD         = this.Header.Content;
                 ii.TotalGraphScaleCount = TSCnt;
-                if (dHD.DeviceOperation != (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureRecord)
+                if (dHD.DeviceOperation != (int)HajimeDef.DeviceOperation.PressureRecord)
                 {
                     ii.NewStdPressureOneScale_kPa           = 5;
                     ii.NewStdPressureScaleCount             = 6;
@@ -2263,7 +2263,7 @@ namespace PELVODEX
                 var dHD         = this.Header.Content;
                 InternalData II = this.Header.Content.InternalData;
 
-                if (dHD.DeviceOperation != (int)BDAT_Def.WELBELIX_DEV.HD34_ID_PressureRecord)
+                if (dHD.DeviceOperation != (int)HajimeDef.DeviceOperation.PressureRecord)
                 {
                     II.DetailPressureOneScale_kPa   = 1.0f;
                     II.DetailPressureScaleCount     = 11;
@@ -2909,7 +2909,7 @@ namespace PELVODEX
 
             public bool IsWaterHammer()
             {
-                return (this.DeviceOperation == (int)BDAT_Def.WELBELIX_DEV.HD34_ID_WaterHammer);
+                return (this.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer);
             }
 
 

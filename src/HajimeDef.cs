@@ -89,7 +89,7 @@ namespace PELVODEX
 		/// Localizes one column (targetElement) of every entry; entries with fewer elements than
 		/// targetElement + 1 are left alone.
 		/// </summary>
-		internal static void ReplaceDictValue2EachLang(ref MultiDictionary<string, string> Dict, int targetElement)
+		internal static void ReplaceDictValue2EachLang(ref MultiDictionary<string, string> Dict, int targetElement = 0)
 		{
 			List<string> list = new List<string>(Dict.Keys);
 			for (int i = 0; i < list.Count; i++)

@@ -205,7 +205,7 @@ namespace PELVODEX
 			// ドライブの権限確認
 			if (Utils.DirectoryCanRead(wkImportPath) != true)
 			{
-				MainWindow.ShowMessageDialog(this, Program.RsMgr.GetString("NotHaveFolderReadPermission") + "\n" + wkImportPath);
+				MainWindow.ShowMessageDialog(this, Program.RsMgr.GetString("NotHavePermissionReadFolder") + "\n" + wkImportPath);
 				return;
 			}
 
@@ -395,7 +395,7 @@ namespace PELVODEX
 			// フォルダの権限確認
 			if (Utils.DirectoryCanRead(wkImportPath) != true)
 			{
-				MainWindow.ShowMessageDialog(this, Program.RsMgr.GetString("NotHaveFolderReadPermission") + "\n" + wkImportPath);
+				MainWindow.ShowMessageDialog(this, Program.RsMgr.GetString("NotHavePermissionReadFolder") + "\n" + wkImportPath);
 				return;
 			}
 

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Text.RegularExpressions;
 using System.Resources;
-using Hajime;
+using static PELVODEX.Hajime;
 
 namespace PELVODEX
 {

@@ -41,7 +41,7 @@ namespace PELVODEX
             System.Threading.Mutex mtx = new System.Threading.Mutex(
                 false, sMtxName, out isCreatedNew, mutPermission);
             //ミューテックスの初期所有権を得られたか調べる
-            if (isCreatedNew == false && !BrivivioDef.AllowDoubleBoot){
+            if (isCreatedNew == false && !HajimeDef.AllowDoubleBoot){
                 //得られなかった場合は、すでに起動していると判断して終了
                 MessageBox.Show(RsMgr.GetString("MultipleStartupIsNotPossible"));
                 // The handle is closed before returning, so the copy that is already running keeps
@@ -75,119 +75,119 @@ namespace PELVODEX
 			char c = Path.DirectorySeparatorChar;
 			string sIniDir = Environment.GetFolderPath(
                                         Environment.SpecialFolder.ApplicationData);
-			// When the application data folder is missing, the path stays empty and Brivivio.Check
+			// When the application data folder is missing, the path stays empty and Hajime.Check
 			// receives an empty path.
 			if (Directory.Exists(sIniDir)){
 				sIniPath = sIniDir + c + "Brivivio" + c + "WELBELIX-1000" + c + "Brivivio.ini";
 			}
-			Brivivio.Check(sIniPath);
+			Hajime.Check(sIniPath);
 			
 			// An empty value means a first start; then the previous version is written as empty.
-			string BootVersionNow = Brivivio.Ini["Appli", "BootVersionNow"];
+			string BootVersionNow = Hajime.Ini["Appli", "BootVersionNow"];
 			if (BootVersionNow.Length <= 0){
-				Brivivio.Ini["Appli", "BootVersionNow"] = "1.2.0";
-				Brivivio.Ini["Appli", "BootVersionPre"] = "";
+				Hajime.Ini["Appli", "BootVersionNow"] = "1.2.0";
+				Hajime.Ini["Appli", "BootVersionPre"] = "";
 			} else {
 				// The previous version is replaced only when the stored version differs, so
 				// starting the same version again keeps the last upgrade's value.
 				if (!BootVersionNow.Equals("1.2.0")){
-					Brivivio.Ini["Appli", "BootVersionNow"] = "1.2.0";
-					Brivivio.Ini["Appli", "BootVersionPre"] = BootVersionNow;
+					Hajime.Ini["Appli", "BootVersionNow"] = "1.2.0";
+					Hajime.Ini["Appli", "BootVersionPre"] = BootVersionNow;
 				}
 			}
 			
 			// 利用する文言をResxから抽出し置き換える定義辞書について
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictStopAction);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictDeviceOperation);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictDeviceDetailOperation);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictInspectionDivision);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictPipeTempSensor);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictTempCorrection);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictStopAction);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictDeviceOperation);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictDeviceDetailOperation);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictInspectionDivision);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictPipeTempSensor);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictTempCorrection);
 			// The dictionary is called again with an extra index, apparently to localize a second
 			// column of each entry; the judgment, pipe and result dictionaries follow the same
 			// pattern.
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictTempCorrection, 1);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictTempCorrection, 1);
 			//
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictModeLeakageInspection);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictModePressureRecord);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictModeWaterHammer);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictModePressureInspection);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictModeLeakageInspection);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictModePressureRecord);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictModeWaterHammer);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictModePressureInspection);
 			//
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictBaseSheetGraph);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictBaseSheetGraph);
 			// Each graph list is built from the base sheet graph dictionary, so the base
 			// dictionary has to be localized first, as it is on the line before.
-			BrivivioDef.DictSheetGraphListAll          = Utils.GetDictFromMultiDict("DictSheetGraph",
-			                                                                      BrivivioDef.DictBaseSheetGraph,
-			                                                                      BrivivioDef.SheetGraphSortShowOrderListAll);
+			HajimeDef.DictSheetGraphListAll          = Utils.GetDictFromMultiDict("DictSheetGraph",
+			                                                                      HajimeDef.DictBaseSheetGraph,
+			                                                                      HajimeDef.SheetGraphSortShowOrderListAll);
 			// Each RemoveUD list is the list above with the entries for 6 dropped, so each one
 			// must be built after the list it comes from.
-			BrivivioDef.DictSheetGraphListAllRemoveUD  = Utils.GetDictIntStrRemoveSome(BrivivioDef.DictSheetGraphListAll, 6);
-			BrivivioDef.DictSheetGraphTimeAll          = Utils.GetDictFromMultiDict("DictSheetGraph",
-			                                                                      BrivivioDef.DictBaseSheetGraph,
-			                                                                      BrivivioDef.SheetGraphSortShowOrderTimeAll);
-			BrivivioDef.DictSheetGraphTimeAllRemoveUD  = Utils.GetDictIntStrRemoveSome(BrivivioDef.DictSheetGraphTimeAll, 6);
-			BrivivioDef.DictSheetGraphTimeAfterIns     = Utils.GetDictFromMultiDict("DictSheetGraph",
-			                                                                      BrivivioDef.DictBaseSheetGraph,
-			                                                                      BrivivioDef.SheetGraphSortShowOrderTimeAfterIns);
-			BrivivioDef.DictSheetGraphTimeAfterInsRemoveUD = Utils.GetDictIntStrRemoveSome(
-			                                                             BrivivioDef.DictSheetGraphTimeAfterIns, 6);
-			BrivivioDef.DictSheetGraphOnlyA_Standard   = Utils.GetDictFromMultiDict("DictSheetGraph",
-			                                                                      BrivivioDef.DictBaseSheetGraph,
-			                                                                      BrivivioDef.SheetGraphSortShowOrderOnlyA_Standard);
-			BrivivioDef.DictSheetGraphOnlyA_StandardRemoveUD = Utils.GetDictIntStrRemoveSome(
-			                                                               BrivivioDef.DictSheetGraphOnlyA_Standard, 6);
+			HajimeDef.DictSheetGraphListAllRemoveUD  = Utils.GetDictIntStrRemoveSome(HajimeDef.DictSheetGraphListAll, 6);
+			HajimeDef.DictSheetGraphTimeAll          = Utils.GetDictFromMultiDict("DictSheetGraph",
+			                                                                      HajimeDef.DictBaseSheetGraph,
+			                                                                      HajimeDef.SheetGraphSortShowOrderTimeAll);
+			HajimeDef.DictSheetGraphTimeAllRemoveUD  = Utils.GetDictIntStrRemoveSome(HajimeDef.DictSheetGraphTimeAll, 6);
+			HajimeDef.DictSheetGraphTimeAfterIns     = Utils.GetDictFromMultiDict("DictSheetGraph",
+			                                                                      HajimeDef.DictBaseSheetGraph,
+			                                                                      HajimeDef.SheetGraphSortShowOrderTimeAfterIns);
+			HajimeDef.DictSheetGraphTimeAfterInsRemoveUD = Utils.GetDictIntStrRemoveSome(
+			                                                             HajimeDef.DictSheetGraphTimeAfterIns, 6);
+			HajimeDef.DictSheetGraphOnlyA_Standard   = Utils.GetDictFromMultiDict("DictSheetGraph",
+			                                                                      HajimeDef.DictBaseSheetGraph,
+			                                                                      HajimeDef.SheetGraphSortShowOrderOnlyA_Standard);
+			HajimeDef.DictSheetGraphOnlyA_StandardRemoveUD = Utils.GetDictIntStrRemoveSome(
+			                                                               HajimeDef.DictSheetGraphOnlyA_Standard, 6);
 			//
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictSheetPrintGraphColor);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictSheetPrintGraphColor);
 			//
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictPhotoType);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictJudgment);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictJudgment, 1);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictJudgment, 2);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictJudgment, 3);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictJudgment, 4);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictPhotoType);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictJudgment);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictJudgment, 1);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictJudgment, 2);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictJudgment, 3);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictJudgment, 4);
 			
-			BrivivioDef.ReplaceDictValue2EachLang(ref BrivivioDef.DictDataGridView, 1);
+			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictDataGridView, 1);
 			
-			BrivivioDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictPipeType);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictPipeType, 1);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictPipeVolume);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictInspectionPressure);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictInspectionPressure, 1);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictErrorContent);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictErrorContent, 1);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictResult);
-			BrivivioDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictResult, 1);
+			HajimeDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictPipeType);
+			HajimeDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictPipeType, 1);
+			HajimeDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictPipeVolume);
+			HajimeDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictInspectionPressure);
+			HajimeDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictInspectionPressure, 1);
+			HajimeDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictErrorContent);
+			HajimeDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictErrorContent, 1);
+			HajimeDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictResult);
+			HajimeDef.ReplaceDictValue2EachLang(ref BDAT_Def.DictResult, 1);
 			
 			//--
 			// x070201.l018.start   画面表示の幅に合わせて項目名の描画部分及びセル入力位置の幅が表示されるように
 			int iLenMax = 0;
 			// The label width is measured in encoded bytes rather than characters, so double-byte
 			// labels count twice; key "21" is not measured.
-			foreach (KeyValuePair<string, List<string>> itemList in BrivivioDef.DictJudgment) {
+			foreach (KeyValuePair<string, List<string>> itemList in HajimeDef.DictJudgment) {
 				if (itemList.Key == "21") {
 					continue;
 				}
 				// Index 1 is read after localization, so the width follows the current language; a
 				// null label is not counted.
-				string sValue = BrivivioDef.DictJudgment[itemList.Key][1];
+				string sValue = HajimeDef.DictJudgment[itemList.Key][1];
 				int   iValue = 0;
 				if (sValue != null) {
-					iValue = BrivivioDef.EncodingType.GetByteCount(sValue);
+					iValue = HajimeDef.EncodingType.GetByteCount(sValue);
 					if (iLenMax < iValue) iLenMax = iValue;
 				}
 			}
 			// If every label is null or skipped, the stored width is "0".
-			BrivivioDef.DictElementData["GraphWindowResult"][0] = iLenMax.ToString();
+			HajimeDef.DictElementData["GraphWindowResult"][0] = iLenMax.ToString();
 			//--
 			iLenMax = 0;
-			foreach (KeyValuePair<int, string> itemList in BrivivioDef.DictModeLeakageInspection) {
+			foreach (KeyValuePair<int, string> itemList in HajimeDef.DictModeLeakageInspection) {
 				int  iValue = 0;
 				if (itemList.Value != null) {
-					iValue = BrivivioDef.EncodingType.GetByteCount(itemList.Value);
+					iValue = HajimeDef.EncodingType.GetByteCount(itemList.Value);
 					if (iLenMax < iValue) iLenMax = iValue;
 				}
 			}
-			BrivivioDef.DictElementData["InspectionResult"][0] = iLenMax.ToString();
+			HajimeDef.DictElementData["InspectionResult"][0] = iLenMax.ToString();
 			// x070201.l018.end     画面表示の幅に合わせて項目名の描画部分及びセル入力位置の幅が表示されるように
 			
 			//--

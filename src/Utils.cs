@@ -653,7 +653,7 @@ namespace PELVODEX
         /// <param name="NewText">計算対象の文字列、NULLならControl.Textを採用</param>
         /// <param name="NewFont">計算対象のフォント、NULLならControl.Fontを採用</param>
         /// <returns>[0]=表示Ⅹ,[1]=表示Y</returns>
-        internal static int[] GetLinesWidthHeight(Control Control, string NewText, Font NewFont)
+        internal static int[] GetLinesWidthHeight(Control Control, string NewText = null, Font NewFont = null)
         {
             int[] retInt = new int[2];
             Graphics Graphics = Control.CreateGraphics();
@@ -691,7 +691,7 @@ namespace PELVODEX
         /// <param name="byteAry">A byte array</param>
         /// <param name="startCnt">1st byte's index (zero-based).</param>
         /// <param name="endPosition">End byte's index (It is not +1 even when physical count.)</param>
-        internal static UInt32 GetHashFNV1(byte[] byteAry, int startCnt, int endPosition)
+        internal static UInt32 GetHashFNV1(byte[] byteAry, int startCnt = 0, int endPosition = -1)
         {
             // A negative endPosition hashes to the end of the array. Otherwise the byte at
             // endPosition itself is excluded, because the loop stops at i < endPosition.
@@ -1018,7 +1018,7 @@ namespace PELVODEX
                 "\n" + "  MaxWidth=" + maxWidth + "\n" + "  AllCnt=" + cnt + "\n" + "  SameCnt=" + sameCnt);
         }
         internal static Dictionary<Int32, string> GetDictFromMultiDict(string DictName, MultiDictionary<string, string> MultDict,
-            List<string> UseKeys, Int32 SortClm, Int32 ValClm)
+            List<string> UseKeys, Int32 SortClm = HajimeDef.SheetGraphShowOrder, Int32 ValClm = HajimeDef.SheetGraphResourceName)
         {
             Dictionary<Int32, string> returned = new Dictionary<Int32, string>();
             List<string> deleteTarget = new List<string>(UseKeys);
