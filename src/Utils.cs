@@ -437,6 +437,11 @@ namespace PELVODEX
 
             // 引数チェック / パスの存在確認
             if (path == null || path.Length <= 0 || !System.IO.Directory.Exists(path)) return false;
+            // Mono (Linux) has no ACLs and GetAccessControl throws: readable when it can be listed.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                try { System.IO.Directory.GetFileSystemEntries(path); return true; } catch (UnauthorizedAccessException) { return false; }
+            }
 
             // ディレクトリのセキュリティ情報を取得する。
             System.Security.AccessControl.DirectorySecurity ds = System.IO.Directory.GetAccessControl(path);
