@@ -7,6 +7,7 @@ using System.Drawing.Printing;
 using System.Text.RegularExpressions;
 using System.Resources;
 using static PELVODEX.Hajime;
+using static PELVODEX.PrintDef;
 
 namespace PELVODEX
 {
@@ -939,7 +940,7 @@ namespace PELVODEX
                 {
                     // A readable file photo takes precedence. The first payload image is used only
                     // for BT records that have no file photo.
-                    if (Utils.FileCanRead(cntnt.InputData.PhotoPath) == FILE_READ_ERROR_CODE.READ_OK)
+                    if (Utils.FileCanRead(cntnt.InputData.PhotoPath) == Utils.File_CanRead)
                     {
                         imgFile = Image.FromFile(cntnt.InputData.PhotoPath);
                     }
@@ -1168,7 +1169,7 @@ namespace PELVODEX
                     Graph.Prcdr.DrawPressureGraph(grpShtPrtPrty, false);
                     Graph.Prcdr.RadioButton_CheckedChanged_DrawVertivalLine(grpShtPrtPrty, null,
                                                                             GetDrawVertivalLineMode(deviceOperation, cntnt.Data2), null);
-                    if (cntnt.TempCorrection == (int)TempCorrection.Correction)
+                    if (cntnt.TempCorrection == (int)HajimeDef.TempCorrection.With)
                     {
                         string tcstr = Program.RsMgr.GetString("TempCorrection");
                         string tcstr2 = HajimeDef.DictTempCorrection[cntnt.TempCorrection.ToString()][1];

@@ -76,5 +76,45 @@ namespace PELVODEX
 		internal static Color ColorPageNumber                   = Color.Black;
 		internal static Color ColorHeader                       = Color.Black;
 		internal static Color ColorContent                      = Color.Black;
+
+		/// <summary> 検査記録用紙印刷で使用する装置の動作 (HajimeDef.DeviceOperationと同じ値)
+		/// </summary>
+		internal enum Operation
+		{
+			Inspection = (int)HajimeDef.DeviceOperation.LeakageInspection,
+			Calib = (int)HajimeDef.DeviceOperation.PressureRecord,
+			Adjustment = (int)HajimeDef.DeviceOperation.WaterHammer,
+			OffsetAdjustment = (int)HajimeDef.DeviceOperation.PressureInspection
+		}
+
+		/// <summary> 検査記録用紙のグラフ種別 (HajimeDef.GraphTypeInspectionと同じ値)
+		/// </summary>
+		internal enum SheetGraph
+		{
+			StandBy = (int)HajimeDef.GraphTypeInspection.A_Standard,
+			Scan = (int)HajimeDef.GraphTypeInspection.A_Detail,
+			ReStandBy = (int)HajimeDef.GraphTypeInspection.B_Standard,
+			ReScan = (int)HajimeDef.GraphTypeInspection.B_Detail,
+			StandByAndScan = (int)HajimeDef.GraphTypeInspection.A_NewStd,
+			ReStandByAndScan = (int)HajimeDef.GraphTypeInspection.B_NewStd
+		}
+
+		/// <summary> グラフの縦線・オフセットに使うモード (Data2の番号)、Emptyはオフセット無し
+		/// </summary>
+		internal enum GraphMode
+		{
+			Empty = 0,
+			Standby = (int)HajimeDef.ModeLeakageInspection.Standby,
+			StandbyEnd = (int)HajimeDef.ModeLeakageInspection.Standby,
+			ScanStart = (int)HajimeDef.ModeLeakageInspection.Scan,
+			ScanEnd = (int)HajimeDef.ModeLeakageInspection.Judge
+		}
+
+		/// <summary> 判定基準のグラフ種別 (GraphTypeInspectionに無い番号)
+		/// </summary>
+		internal enum Criteria
+		{
+			ISO7483_F = 99
+		}
 	}
 }
