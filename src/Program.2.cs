@@ -64,6 +64,7 @@ namespace PELVODEX
 			// resource
 			GetResourceManager();
 			
+			Application.EnableVisualStyles();
 			// This must run before any window is created, or Windows Forms throws an
 			// InvalidOperationException.
 			Application.SetCompatibleTextRenderingDefault(false);
