@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 
 namespace PELVODEX
 {
@@ -8,6 +9,11 @@ namespace PELVODEX
 	/// </summary>
 	internal static partial class Graph
 	{
+		/// <summary>
+		/// 描画手続き(最初のグラフ画面または印刷が生成する)
+		/// </summary>
+		internal static Procedure Prcdr;
+
 		/// <summary>
 		/// SDListの添え字: Unit = 描画中のスケール, Header = 制限用の参照スケール
 		/// </summary>
@@ -51,6 +57,24 @@ namespace PELVODEX
 			{
 				get { return CandidateList[CandidateNumber]; }
 			}
+		}
+
+		/// <summary>
+		/// 表題行: [0]単位の行 [1]シートグラフ選択の行(画面のみ)
+		/// </summary>
+		internal class GraphTitle
+		{
+			internal Font Font;
+			internal float Height;
+			internal Point Position;
+		}
+
+		/// <summary>
+		/// 目盛間隔に揃えた最小・最大(目盛線の両端の値)
+		/// </summary>
+		internal static (double min, double max) AlignMinMax(double tick, double max, double min)
+		{
+			return (Math.Floor(Math.Round(min / tick, 9)) * tick, Math.Ceiling(Math.Round(max / tick, 9)) * tick);
 		}
 
 		/// <summary>
