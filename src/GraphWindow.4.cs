@@ -430,7 +430,6 @@ namespace PELVODEX
 
             font = new Font(MainWindowDef.FontFamilyMain, fontSize, FontStyle.Regular);
             ModeChangePoint_unitPreesureLabel.Font = font;
-            font.Dispose();
 
             // データ差分のサイズを基準にフォントサイズを決定
             GetRadioButtonDataDifferenceMostLongLength();
@@ -447,7 +446,6 @@ namespace PELVODEX
 
             font = new Font(MainWindowDef.FontFamilyMain, fontSize);
             DataDifference_radioButton_ABView.Font = font;
-            font.Dispose();
 
             // 時刻・圧力・配管・外気の値はModeChangePointと同じフォントサイズ
             GetTextBoxDifferenceDataMostLongLength();
@@ -552,10 +550,8 @@ namespace PELVODEX
                     rtb.Select(selectionStart, selectionLength);
 
                 }
-                font.Dispose();
 
             }
-            orgFont.Dispose();
         }
     }
 }
