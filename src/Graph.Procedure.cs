@@ -41,11 +41,11 @@ namespace PELVODEX
 					}
 					g.DrawString(GraphWindow.UnitPressure, font, Brushes.Black, r.Left - 4, p.GraphTitle[0].Position.Y + p.GraphTitle[0].Height / 2, right);
 
-					// 下X: 時間[秒] (範囲はData1の添え字)
+					// 下X: 時間[秒] (範囲はData1の添え字。シートグラフの負の時間には目盛なし)
 					ScaleData x = p.XBottom.SDList[0];
 					double rate = hc.SamplingRate;
 					fmt = LabelFormat(x.Tick, 0);
-					foreach (double t in Ticks(x.ScaleMin * rate, x.ScaleMax * rate, x.Tick))
+					foreach (double t in Ticks(Math.Max(0, x.ScaleMin * rate), x.ScaleMax * rate, x.Tick))
 					{
 						float px = p.XPos(t / rate);
 						g.DrawLine(grid, px, r.Top, px, r.Bottom);
