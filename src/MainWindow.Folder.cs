@@ -26,7 +26,7 @@ namespace PELVODEX
                     return;
                 }
                 Hajime.FolderPath = browser.DirectoryPath;
-                Hajime.Ini["HajimeData", MainWindowDef.IniKeyDataFolder] = Hajime.FolderPath;
+                Hajime.Ini[MainWindowDef.IniSectionHajimeData, MainWindowDef.IniKeyDataFolder] = Hajime.FolderPath;
                 LoadDataFolder();
             }
         }

@@ -79,6 +79,9 @@ namespace PELVODEX
 			panelCommand = new FlowLayoutPanel() { Dock = DockStyle.Top, AutoSize = true };
 			AddCommand("Import", Import_Click);
 			AddCommand("Graph", Graph_Click);
+			AddCommand("ListPrint", ListPrint_Click);
+			AddCommand("SheetPrint", SheetPrint_Click);
+			AddCommand("SelectFolder", DataFolder_Click);
 			AddCommand("Setting", Setting_Click);
 
 			MakeDataGridView();
@@ -140,7 +143,7 @@ namespace PELVODEX
 			pd.TitleText = Text;
 			pd.DescriptionText = Program.RsMgr.GetString("Loading");
 			pd.ControlPart = 3;
-			Thread dialogThread = new Thread(() => { pd.Create(this); pd.ShowDlg(true); });
+			Thread dialogThread = new Thread(() => { pd.Create(this); pd.ShowDlg(true); pd.Dispose(); });
 			dialogThread.SetApartmentState(ApartmentState.STA);
 			dialogThread.Start();
 			while (!pd.HandleCreated && dialogThread.IsAlive)
@@ -159,7 +162,6 @@ namespace PELVODEX
 			pd.DescriptionTextUpdate(Program.RsMgr.GetString("LoadingComplete") + "\n" + Program.RsMgr.GetString("TotalLoadingCount") + Hajime.List.Count);
 			pd.Close();
 			dialogThread.Join();
-			pd.Dispose();
 
 			for (int i = 0; i < Hajime.List.Count; i++)
 			{

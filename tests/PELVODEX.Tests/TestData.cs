@@ -17,7 +17,7 @@ namespace PELVODEX.Tests
 		/// </summary>
 		internal static string WriteDat(string dir, string inspectionNumber, int judgment, string endLine = "end")
 		{
-			var l = new List<string> { "h0301", "h0812" + inspectionNumber.Replace("-", "") + "WORKER" };
+			var l = new List<string> { "h0301", "h08" + inspectionNumber.Replace("-", "") + "WORKER" };
 			for (int i = 1; i <= 10; i++) l.Add(string.Format("{0} 03E8 0960 0898 {1:X4}", (i + 1) / 2, i));
 			l.Add(endLine);
 			foreach (string t in new[] { "10:00:00", "10:00:01", "10:00:02", "10:00:03", "10:00:04" })

@@ -51,10 +51,26 @@ namespace PELVODEX.Tests
 				File.WriteAllBytes(Path.Combine(DataFolder, "99-9999_20240101.hjm"), new byte[] { 1, 2, 3 });
 
 				Task<string> message = AnswerNextDialog(DialogResult.OK);
-				var ui = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] }));
+				Exception error = null;
+				var ui = new Thread(() =>
+				{
+					try
+					{
+						typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
+					}
+					catch (Exception e)
+					{
+						error = e;
+					}
+				});
 				ui.SetApartmentState(ApartmentState.STA);
 				ui.IsBackground = true;
 				ui.Start();
+				while (!message.IsCompleted && ui.IsAlive)
+				{
+					Thread.Sleep(100);
+				}
+				Assert.Null(error);
 				StartMessage = message.Result;
 				Window = Application.OpenForms.OfType<MainWindow>().First();
 				StartRows = Invoke(() => Window.Get_DataGridView().Rows.Cast<DataGridViewRow>()
@@ -88,7 +104,7 @@ namespace PELVODEX.Tests
 					Form dialog;
 					try
 					{
-						dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !before.Contains(f)
+						dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !before.Contains(f)
 							&& (f is CheckDialog || f.GetType().FullName.EndsWith("MessageBoxForm")));
 					}
 					catch (InvalidOperationException)
