@@ -22,31 +22,27 @@ namespace PELVODEX
 			this.labelMessage = new Label();
 			this.labelMessage.AutoSize = true;
 			this.labelMessage.MaximumSize = new Size(480, 0);
-			this.labelMessage.Margin = new Padding(3, 3, 3, 15);
+			this.labelMessage.Location = new Point(12, 12);
 			this.labelMessage.Text = message;
 
 			this.buttonOK = new Button();
 			this.buttonOK.Text = Program.RsMgr.GetString("OK");
 			this.buttonOK.DialogResult = DialogResult.OK;
-			this.buttonOK.Anchor = AnchorStyles.Right;
 
 			this.buttonCancel = new Button();
 			this.buttonCancel.Text = Program.RsMgr.GetString("Cancel");
 			this.buttonCancel.DialogResult = DialogResult.Cancel;
 
-			TableLayoutPanel wkPanel = new TableLayoutPanel();
-			wkPanel.AutoSize = true;
-			wkPanel.Padding = new Padding(12);
-			wkPanel.ColumnCount = 2;
-			wkPanel.RowCount = 2;
-			wkPanel.Controls.Add(this.labelMessage, 0, 0);
-			wkPanel.SetColumnSpan(this.labelMessage, 2);
-			wkPanel.Controls.Add(this.buttonOK, 0, 1);
-			wkPanel.Controls.Add(this.buttonCancel, 1, 1);
+			// メッセージの下、右寄せにOK、キャンセルを並べる
+			Size wkMessageSize = this.labelMessage.PreferredSize;
+			int wkWidth = Math.Max(wkMessageSize.Width, this.buttonOK.Width + this.buttonCancel.Width + 6);
+			this.buttonCancel.Location = new Point(12 + wkWidth - this.buttonCancel.Width, 12 + wkMessageSize.Height + 15);
+			this.buttonOK.Location = new Point(this.buttonCancel.Left - 6 - this.buttonOK.Width, this.buttonCancel.Top);
 
-			this.Controls.Add(wkPanel);
-			this.AutoSize = true;
-			this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+			this.Controls.Add(this.labelMessage);
+			this.Controls.Add(this.buttonOK);
+			this.Controls.Add(this.buttonCancel);
+			this.ClientSize = new Size(wkWidth + 24, this.buttonCancel.Bottom + 12);
 			this.AcceptButton = this.buttonOK;
 			this.CancelButton = this.buttonCancel;
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -46,7 +46,7 @@ namespace PELVODEX
 		public string Title
 		{
 			get { return this.Text; }
-			set { this.Text = value; this.Refresh(); }
+			set { this.Text = value; }
 		}
 
 		public int Minimum
@@ -64,13 +64,13 @@ namespace PELVODEX
 		public int Value
 		{
 			get { return this.progressBar.Value; }
-			set { this.progressBar.Value = value; this.Refresh(); }
+			set { this.progressBar.Value = value; this.repaint(); }
 		}
 
 		public string Message
 		{
 			get { return this.labelMessage.Text; }
-			set { this.labelMessage.Text = value; this.Refresh(); }
+			set { this.labelMessage.Text = value; this.repaint(); }
 		}
 
 		public bool Canceled
@@ -81,7 +81,17 @@ namespace PELVODEX
 		public void hideButtonCancel()
 		{
 			this.buttonCancel.Visible = false;
+			this.repaint();
+		}
+
+		/// <summary>
+		/// Mono paints each control in its own window, so the children are painted one by one.
+		/// </summary>
+		private void repaint()
+		{
 			this.Refresh();
+			this.labelMessage.Refresh();
+			this.progressBar.Refresh();
 		}
 
 		private void buttonCancel_Click(object sender, EventArgs e)
