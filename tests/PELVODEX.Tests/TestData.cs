@@ -57,7 +57,7 @@ namespace PELVODEX.Tests
 			d.SetAdjustDataTotal(false);
 			if (Hajime.checkHashValueDoubleness(ref d)) return null;
 			string path = ImportDAT_Dialog.GetHjmFileFullPath(d, false);
-			d.SetSyncData(Hajime.List.Count, path);
+			d.SetSyncData(0, path);
 			Hajime.HJM.FileWriteSerializePlain(ref d);
 			Hajime.Data back = ReadBack(path);
 			Assert.True(Utils.CompareBySerialize(d, back));
