@@ -548,7 +548,7 @@ namespace PELVODEX
 					Hajime.Ini[MainWindowDef.IniSectionHajimeData, MainWindowDef.IniKeyLastImportDriveName] = importDialog.GetImportDriveName();
 					if (!HajimeDef.SkipImportDAT_MoveDAT)
 					{
-						MoveImportedDAT(importDialog.GetImportDAT_FilesPath());
+						MoveImportedDAT(importDialog.GetImportDAT_FilesPath(), importDialog.GetNotImportNumber());
 					}
 				}
 				string message = Program.RsMgr.GetString("ImportComplete") + importDialog.GetImportCnt();
@@ -569,16 +569,21 @@ namespace PELVODEX
 		}
 
 		/// <summary>
-		/// 取り込んだDATファイルをデータフォルダのDATフォルダへ移す。
+		/// 取り込んだDATファイル(取り込めなかったファイルを除く)をデータフォルダのDATフォルダへ移す。
 		/// </summary>
-		private void MoveImportedDAT(List<string> datFiles)
+		private void MoveImportedDAT(List<string> datFiles, List<int> notImport)
 		{
 			string backupFolder = Hajime.FolderPath + Path.DirectorySeparatorChar + HajimeDef.DefaultHajimeDAT_BackupFolderName;
 			try
 			{
 				Directory.CreateDirectory(backupFolder);
-				foreach (string datFile in datFiles)
+				for (int i = 0; i < datFiles.Count; i++)
 				{
+					string datFile = datFiles[i];
+					if (notImport.Contains(i))
+					{
+						continue;
+					}
 					string destination = backupFolder + Path.DirectorySeparatorChar + Path.GetFileName(datFile);
 					if (File.Exists(datFile) && !File.Exists(destination))
 					{
