@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+namespace PELVODEX.Tests
+{
+	/// <summary>
+	/// Imports small DAT and BDAT files in the device formats through the steps ImportDAT_Dialog runs
+	/// for each file (TestData.Store): read, adjust, duplicate check, write, read back, compare.
+	/// </summary>
+	public class ImportTests : IDisposable
+	{
+		private readonly string dir = Path.Combine(Path.GetTempPath(), "ImportTests" + Guid.NewGuid().ToString("N"));
+		// The running test program's list and folder are put back afterwards.
+		private readonly List<Hajime.Data> savedList = Hajime.List;
+		private readonly string savedFolder = Hajime.FolderPath;
+
+		public ImportTests()
+		{
+			Directory.CreateDirectory(dir);
+			Hajime.FolderPath = dir;
+			Hajime.List = new List<Hajime.Data>();
+			Hajime.HJM = Hajime.HJM ?? new Hajime();
+			BDAT.Check();
+		}
+
+		public void Dispose()
+		{
+			Hajime.List = savedList;
+			Hajime.FolderPath = savedFolder;
+			Directory.Delete(dir, true);
+		}
+
+		// Bluetooth file: every text byte as 2 hex chars; version, then length and FNV-1 hash of
+		// the rest, the content fields ('*'-padded, laid out by BDAT_Def), the row count and rows.
+		private string WriteBdat(uint hashDelta)
+		{
+			var f = new Dictionary<string, string> {
+				{ "graphDrawDataInterval", "1" }, { "msgVer", "1.0.0" }, { "inspectionDate", "24/06/15" },
+				{ "inspectionNumber", "B-0001" }, { "operationMode", "1" }, { "pressureSensorNumber", "1" },
+				{ "inspectionPipe", "1" }, { "inspectionVolume", "1" }, { "inspectionPressure", "1" },
+				{ "pressureUnit", "1" }, { "temperatureUnit", "1" }, { "errorContent", "30" },
+				{ "modeOpenTime", "10:00:00" }, { "modeStandbyTime", "10:00:10" }, { "modeScanTime", "10:00:20" },
+				{ "modeJudgeTime", "10:00:30" }, { "modeCloseTime", "10:00:40" }, { "modeClosePressure", "95.5" } };
+			Func<string, int, string> pad = (s, n) => s.PadRight(n, '*');
+			Func<string, string> hex = s => string.Concat(Encoding.ASCII.GetBytes(s).Select(b => b.ToString("X2")));
+			var info = BDAT_Def.SumInfo.Concat(BDAT_Def.InsDtInfo);
+			string content = string.Concat(info.Select(k => pad(f.ContainsKey(k.Key) ? f[k.Key] : "0", int.Parse(k.Value[1]))));
+			string rows = string.Concat(new[] { 0, 40, 42 }.Select(s => "1" + pad("100.0", 14) + pad("20.0", 10) + pad("20.0", 10) + pad(s.ToString(), 10)));
+			byte[] body = Encoding.ASCII.GetBytes(hex(content) + hex(pad("3", 10)) + hex(rows));
+			uint hash = 2166136261;
+			foreach (byte b in body) hash = (hash * 16777619) ^ b;
+			string head = hex(pad("1.0.0.b.t", 10)) + hex(pad(body.Length.ToString(), 10) + pad((hash + hashDelta).ToString(), 10));
+			string path = Path.Combine(dir, "B.BDAT");
+			File.WriteAllBytes(path, Encoding.ASCII.GetBytes(head).Concat(body).ToArray());
+			return path;
+		}
+
+		private static int ReadBdat(string path, out Hajime.Data d)
+		{
+			string version = BDAT.Prcdr.ReadVersion(path);
+			d = new Hajime.Data(version);
+			d.SetSyncData(0, "");
+			int errLine = 0;
+			int code = BDAT.Prcdr.ReadAfterVersion(version, path, ref d, ref errLine, false);
+			BDAT.Prcdr.fileStreamClose();
+			return code;
+		}
+
+		[Fact]
+		public void DatImportsOnceAndRejectsDuplicate()
+		{
+			string dat = TestData.WriteDat(dir, "12-0001", 30);
+			Hajime.Data back = TestData.Import(dat);
+			Assert.True(File.Exists(Path.Combine(dir, "12-0001_20240615.hjm")));
+			Assert.Equal("12-0001", back.Header.Content.InspectionNumber);
+			Assert.Equal(10, back.Content.Data1.Count);
+			Assert.Equal(0.5, back.Content.Data1[0].Pressure, 6);
+			Assert.Equal(24.0, back.Content.Data1[0].PipeTemp, 6);
+			Assert.Equal(30, back.Header.Content.Judgment);
+
+			Assert.Equal(1, TestData.ReadDat(dat, out Hajime.Data d));
+			Assert.Null(TestData.Store(d));
+			Assert.Single(Hajime.List);
+		}
+
+		[Fact]
+		public void BdatImportsWithBhjm()
+		{
+			Assert.Equal(1, ReadBdat(WriteBdat(0), out Hajime.Data d));
+			Hajime.Data back = TestData.Store(d);
+			Assert.True(back.IsBT);
+			Assert.True(File.Exists(Path.Combine(dir, "B-0001_20240615.bhjm")));
+			Assert.Equal("B-0001", back.Header.Content.InspectionNumber);
+			Assert.Equal(95.5, back.Header.Content.Data2[4].Pressure, 6);
+			Assert.Equal(100.0, back.Content.Data1[3].Pressure, 6);
+		}
+
+		[Fact]
+		public void BadFilesAreRefusedWithTheirCodes()
+		{
+			Assert.Equal(-13, ReadBdat(WriteBdat(1), out _));   // hash does not match
+			Assert.Equal(-102, TestData.ReadDat(TestData.WriteDat(dir, "12-0009", 30, "nd"), out _)); // Data1 never closed by "end"
+		}
+	}
+}
