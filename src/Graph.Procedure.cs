@@ -145,12 +145,19 @@ namespace PELVODEX
 						}
 						else
 						{
-							g.FillEllipse(new SolidBrush(pen.Color), run[0].X - pen.Width, run[0].Y - pen.Width, pen.Width * 2, pen.Width * 2);
+							using (Brush dot = new SolidBrush(pen.Color))
+							{
+								g.FillEllipse(dot, run[0].X - pen.Width, run[0].Y - pen.Width, pen.Width * 2, pen.Width * 2);
+							}
 						}
 						run.Clear();
 					}
 				}
 				g.Restore(state);
+				if (pen != colorPen)
+				{
+					pen.Dispose();
+				}
 				p.PictureBox.Invalidate(true);
 				return count;
 			}
