@@ -1206,11 +1206,11 @@ namespace PELVODEX
             // 
             resources.ApplyResources(this.tableLayoutPanelModeData, "tableLayoutPanelModeData");
             this.tableLayoutPanelModeData.Controls.Add(this.ModeChangePoint_titleTableLayoutPanel, 0, 0);
-            this.tableLayoutPanelModeData.Controls.Add(this.tableLayoutPanelModeScan, 1, 0);
-            this.tableLayoutPanelModeData.Controls.Add(this.tableLayoutPanelModeJudge, 1, 0);
+            this.tableLayoutPanelModeData.Controls.Add(this.tableLayoutPanelModeScan, 3, 0);
+            this.tableLayoutPanelModeData.Controls.Add(this.tableLayoutPanelModeJudge, 4, 0);
             this.tableLayoutPanelModeData.Controls.Add(this.tableLayoutPanelModeOpen, 1, 0);
-            this.tableLayoutPanelModeData.Controls.Add(this.tableLayoutPanelModeClose, 2, 0);
-            this.tableLayoutPanelModeData.Controls.Add(this.tableLayoutPanelModeStandby, 1, 0);
+            this.tableLayoutPanelModeData.Controls.Add(this.tableLayoutPanelModeClose, 5, 0);
+            this.tableLayoutPanelModeData.Controls.Add(this.tableLayoutPanelModeStandby, 2, 0);
             this.tableLayoutPanelModeData.Controls.Add(this.ModeChangePoint_unitTableLayoutPanel, 6, 0);
             this.tableLayoutPanelModeData.Name = "tableLayoutPanelModeData";
             // 
@@ -1669,7 +1669,7 @@ namespace PELVODEX
             // DetailData_tableLayoutPanel_InspectionResult
             // 
             resources.ApplyResources(this.DetailData_tableLayoutPanel_InspectionResult, "DetailData_tableLayoutPanel_InspectionResult");
-            this.DetailData_tableLayoutPanel_InspectionResult.Controls.Add(this.DetailData_textBox_InspectionResult, 0, 0);
+            this.DetailData_tableLayoutPanel_InspectionResult.Controls.Add(this.DetailData_textBox_InspectionResult, 1, 0);
             this.DetailData_tableLayoutPanel_InspectionResult.Controls.Add(this.DetailData_label_InspectionResult, 0, 0);
             this.DetailData_tableLayoutPanel_InspectionResult.Name = "DetailData_tableLayoutPanel_InspectionResult";
             // 
