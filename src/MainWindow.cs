@@ -79,6 +79,9 @@ namespace PELVODEX
 			panelCommand = new FlowLayoutPanel() { Dock = DockStyle.Top, AutoSize = true };
 			AddCommand("Import", Import_Click);
 			AddCommand("Graph", Graph_Click);
+			AddCommand("ListPrint", ListPrint_Click);
+			AddCommand("SheetPrint", SheetPrint_Click);
+			AddCommand("SelectFolder", DataFolder_Click);
 			AddCommand("Setting", Setting_Click);
 
 			MakeDataGridView();
@@ -140,7 +143,7 @@ namespace PELVODEX
 			pd.TitleText = Text;
 			pd.DescriptionText = Program.RsMgr.GetString("Loading");
 			pd.ControlPart = 3;
-			Thread dialogThread = new Thread(() => { pd.Create(this); pd.ShowDlg(true); });
+			Thread dialogThread = new Thread(() => { pd.Create(this); pd.ShowDlg(true); pd.Dispose(); });
 			dialogThread.SetApartmentState(ApartmentState.STA);
 			dialogThread.Start();
 			while (!pd.HandleCreated && dialogThread.IsAlive)
@@ -159,7 +162,6 @@ namespace PELVODEX
 			pd.DescriptionTextUpdate(Program.RsMgr.GetString("LoadingComplete") + "\n" + Program.RsMgr.GetString("TotalLoadingCount") + Hajime.List.Count);
 			pd.Close();
 			dialogThread.Join();
-			pd.Dispose();
 
 			for (int i = 0; i < Hajime.List.Count; i++)
 			{
@@ -546,7 +548,7 @@ namespace PELVODEX
 					Hajime.Ini[MainWindowDef.IniSectionHajimeData, MainWindowDef.IniKeyLastImportDriveName] = importDialog.GetImportDriveName();
 					if (!HajimeDef.SkipImportDAT_MoveDAT)
 					{
-						MoveImportedDAT(importDialog.GetImportDAT_FilesPath());
+						MoveImportedDAT(importDialog.GetImportDAT_FilesPath(), importDialog.GetNotImportNumber());
 					}
 				}
 				string message = Program.RsMgr.GetString("ImportComplete") + importDialog.GetImportCnt();
@@ -567,16 +569,21 @@ namespace PELVODEX
 		}
 
 		/// <summary>
-		/// 取り込んだDATファイルをデータフォルダのDATフォルダへ移す。
+		/// 取り込んだDATファイル(取り込めなかったファイルを除く)をデータフォルダのDATフォルダへ移す。
 		/// </summary>
-		private void MoveImportedDAT(List<string> datFiles)
+		private void MoveImportedDAT(List<string> datFiles, List<int> notImport)
 		{
 			string backupFolder = Hajime.FolderPath + Path.DirectorySeparatorChar + HajimeDef.DefaultHajimeDAT_BackupFolderName;
 			try
 			{
 				Directory.CreateDirectory(backupFolder);
-				foreach (string datFile in datFiles)
+				for (int i = 0; i < datFiles.Count; i++)
 				{
+					string datFile = datFiles[i];
+					if (notImport.Contains(i))
+					{
+						continue;
+					}
 					string destination = backupFolder + Path.DirectorySeparatorChar + Path.GetFileName(datFile);
 					if (File.Exists(datFile) && !File.Exists(destination))
 					{
