@@ -15,11 +15,14 @@ namespace PELVODEX.Tests
 	{
 		private readonly string dir = Path.Combine(Path.GetTempPath(), "ImportTests" + Guid.NewGuid().ToString("N"));
 		// The running test program's list and folder are put back afterwards.
-		private readonly List<Hajime.Data> savedList = Hajime.List;
-		private readonly string savedFolder = Hajime.FolderPath;
+		private readonly List<Hajime.Data> savedList;
+		private readonly string savedFolder;
 
 		public ImportTests()
 		{
+			TestProgram.Start();
+			savedList = Hajime.List;
+			savedFolder = Hajime.FolderPath;
 			Directory.CreateDirectory(dir);
 			Hajime.FolderPath = dir;
 			Hajime.List = new List<Hajime.Data>();
