@@ -349,14 +349,22 @@ namespace PELVODEX
 		{
 			Hajime.HeaderContent hc = hjm.Header.Content;
 			bool hasUserDefinition = (int)Utils.BindingRead("XBtmScaleCountUD", Utils.BindingType.Int32, hc.Binding) != 0;
-			switch (hc.DeviceOperation)
+			return GetSheetGraphList(hc.DeviceOperation, hasUserDefinition);
+		}
+
+		/// <summary>
+		/// 機器の動作ごとのグラフ表示形式の一覧(withUserDefinitionがfalseならユーザ定義を除いた一覧)
+		/// </summary>
+		private static Dictionary<int, string> GetSheetGraphList(int deviceOperation, bool withUserDefinition)
+		{
+			switch (deviceOperation)
 			{
 				case (int)HajimeDef.DeviceOperation.PressureRecord:
-					return hasUserDefinition ? HajimeDef.DictSheetGraphTimeAll : HajimeDef.DictSheetGraphTimeAllRemoveUD;
+					return withUserDefinition ? HajimeDef.DictSheetGraphTimeAll : HajimeDef.DictSheetGraphTimeAllRemoveUD;
 				case (int)HajimeDef.DeviceOperation.WaterHammer:
-					return hasUserDefinition ? HajimeDef.DictSheetGraphOnlyA_Standard : HajimeDef.DictSheetGraphOnlyA_StandardRemoveUD;
+					return withUserDefinition ? HajimeDef.DictSheetGraphOnlyA_Standard : HajimeDef.DictSheetGraphOnlyA_StandardRemoveUD;
 				default:
-					return hasUserDefinition ? HajimeDef.DictSheetGraphListAll : HajimeDef.DictSheetGraphListAllRemoveUD;
+					return withUserDefinition ? HajimeDef.DictSheetGraphListAll : HajimeDef.DictSheetGraphListAllRemoveUD;
 			}
 		}
 
@@ -373,13 +381,7 @@ namespace PELVODEX
 		/// </summary>
 		internal static int CheckValueSheetGraph(int sheetGraph, bool isBT, int deviceOperation)
 		{
-			Dictionary<int, string> list;
-			switch (deviceOperation)
-			{
-				case (int)HajimeDef.DeviceOperation.PressureRecord: list = HajimeDef.DictSheetGraphTimeAll; break;
-				case (int)HajimeDef.DeviceOperation.WaterHammer: list = HajimeDef.DictSheetGraphOnlyA_Standard; break;
-				default: list = HajimeDef.DictSheetGraphListAll; break;
-			}
+			Dictionary<int, string> list = GetSheetGraphList(deviceOperation, true);
 			if (list.ContainsKey(sheetGraph))
 			{
 				return sheetGraph;
