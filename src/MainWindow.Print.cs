@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -54,7 +55,23 @@ namespace PELVODEX
 			{
 				print.Page = dialog.PrinterSettings.FromPage - 1;
 			}
+			// Mono (Linux) の印刷ページは文字だけ単位変換されず矩形の外へ切り取られるため、ポイント単位で描かせる
+			if (Environment.OSVersion.Platform == PlatformID.Unix) dialog.Document.PrintController = new PointPrintController();
 			dialog.Document.Print();
+		}
+
+		/// <summary>
+		/// 1/100インチの座標をポイント単位に換算して描かせる印刷コントローラ（Mono用）
+		/// </summary>
+		private class PointPrintController : StandardPrintController
+		{
+			public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+			{
+				Graphics graphics = base.OnStartPage(document, e);
+				graphics.PageUnit = GraphicsUnit.Point;
+				graphics.ScaleTransform(0.72f, 0.72f);
+				return graphics;
+			}
 		}
 		#endregion
 	}
