@@ -68,6 +68,7 @@ namespace PELVODEX
 			public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
 			{
 				Graphics graphics = base.OnStartPage(document, e);
+				graphics.ResetTransform();
 				graphics.PageUnit = GraphicsUnit.Point;
 				graphics.ScaleTransform(0.72f, 0.72f);
 				return graphics;
