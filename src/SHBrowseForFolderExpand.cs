@@ -176,9 +176,10 @@ namespace PELVODEX
                 // callback stays reachable while the dialog is open.
                 bi.lpfn = new Win32API.Shell32.BFFCALLBACK(this.BrowseCallbackProc);
                 bi.ulFlags = iFlag;
-                bi.lParam = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(Hajime.FolderPath);
+                bi.lParam = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(this.selectedPath);
                 ppidl = Win32API.Shell32.SHBrowseForFolder(ref bi);
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(pszPathname);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(bi.lParam);
                 if (ppidl == IntPtr.Zero)
                 {
                     return DialogResult.Cancel;
@@ -238,9 +239,9 @@ namespace PELVODEX
                 
                 if (lpData != System.IntPtr.Zero)
                 {
-                    // A wParam of 1 tells the dialog that lParam is a path string. The string is
-                    // ANSI, which matches the A variant of the message.
-                    Win32API.Shell32.SendMessage(hwnd, (uint)BrowseForFolderMessages.BFFM_SETSELECTIONA, new IntPtr(1), System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(Hajime.FolderPath));
+                    // A wParam of 1 tells the dialog that lParam is a path string. lpData is the ANSI
+                    // start folder that ShowDialog put in bi.lParam, which matches the A variant.
+                    Win32API.Shell32.SendMessage(hwnd, (uint)BrowseForFolderMessages.BFFM_SETSELECTIONA, new IntPtr(1), lpData);
                 }
             }
             else if (BrowseForFolderMessages.BFFM_IUNKNOWN == (BrowseForFolderMessages)uMsg)
@@ -251,10 +252,12 @@ namespace PELVODEX
             {
                 szDir.Length = 0;
                 // A selection is rejected when it has no path or is not writable: the edit box is
-                // cleared and a message is shown. lastValidDir changes only for accepted folders.
+                // cleared, OK is disabled and a message is shown. The dialog enables OK again on
+                // the next selection change. lastValidDir changes only for accepted folders.
                 if(Win32API.Shell32.SHGetPathFromIDList(lParam, szDir) != 1 || !Utils.CheckDirectoryWritable(szDir.ToString()))
                 {
                     Win32API.Shell32.SetWindowText(this.hEditBox, "");
+                    Win32API.Shell32.SendMessage(hwnd, (uint)BrowseForFolderMessages.BFFM_ENABLEOK, IntPtr.Zero, IntPtr.Zero);
                     System.Windows.Forms.MessageBox.Show(Program.RsMgr.GetString("ThisFolderCanNotSelect"));
                     
                 }

@@ -6,9 +6,11 @@
  * It shows no dialog. It plays a user who picks the folder named by the environment variable
  * PELVODEX_BROWSE_FOLDER and presses OK: the picker's callback gets BFFM_INITIALIZED (its
  * BFFM_SETSELECTIONA selects the start folder and sends BFFM_SELCHANGED), then BFFM_SELCHANGED
- * for that folder. OK returns the folder written in the dialog's edit box; the callback clears
- * the box for a folder it rejects, and an empty box ends the dialog like Cancel (as does an
- * unset variable). An ID list here is a malloc'd path string; IMalloc frees it with free().
+ * for that folder. As in the shell, each selection change enables OK before the callback runs,
+ * and the callback may disable it (BFFM_ENABLEOK); OK returns the folder written in the dialog's
+ * edit box, or the selected folder when the box is empty. With OK disabled (or the variable
+ * unset) the user can only cancel. An ID list here is a malloc'd path string; IMalloc frees it
+ * with free().
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -17,6 +19,7 @@
 
 #define BFFM_INITIALIZED    1
 #define BFFM_SELCHANGED     2
+#define BFFM_ENABLEOK       0x465
 #define BFFM_SETSELECTIONA  0x466
 #define TEXT_MAX            520
 
@@ -40,6 +43,8 @@ static struct { const char *cls; char text[TEXT_MAX]; } wnd[] = {
 };
 #define NWND ((int)(sizeof wnd / sizeof wnd[0]))
 static BROWSEINFO *current;
+static int ok_enabled;
+static char selected[TEXT_MAX];
 
 static int wnd_index(void *h)
 {
@@ -59,6 +64,8 @@ static void select_path(const char *path)
 {
 	void *pidl;
 	if (!current || !current->lpfn) return;
+	snprintf(selected, TEXT_MAX, "%s", path);
+	ok_enabled = 1;
 	pidl = pidl_from_path(path);
 	current->lpfn(&wnd[0], BFFM_SELCHANGED, pidl, current->lParam);
 	free(pidl);
@@ -67,19 +74,22 @@ static void select_path(const char *path)
 void *SHBrowseForFolder(BROWSEINFO *bi)
 {
 	const char *pick = getenv("PELVODEX_BROWSE_FOLDER");
-	const char *name;
+	const char *name, *chosen;
 	int i;
 	for (i = 0; i < NWND; i++) wnd[i].text[0] = '\0';
+	selected[0] = '\0';
+	ok_enabled = 1;
 	current = bi;
 	if (bi->lpfn) bi->lpfn(&wnd[0], BFFM_INITIALIZED, NULL, bi->lParam);
 	if (pick && *pick) select_path(pick);
 	current = NULL;
-	if (!pick || !*pick || !wnd[4].text[0]) return NULL;
+	chosen = wnd[4].text[0] ? wnd[4].text : selected;
+	if (!pick || !*pick || !ok_enabled || !chosen[0]) return NULL;
 	if (bi->pszDisplayName) {
-		name = strrchr(wnd[4].text, '/');
-		snprintf(bi->pszDisplayName, 260, "%s", name && name[1] ? name + 1 : wnd[4].text);
+		name = strrchr(chosen, '/');
+		snprintf(bi->pszDisplayName, 260, "%s", name && name[1] ? name + 1 : chosen);
 	}
-	return pidl_from_path(wnd[4].text);
+	return pidl_from_path(chosen);
 }
 
 /* TRUE (1) when the ID list names a file-system folder; the path fits MAX_PATH. */
@@ -149,10 +159,12 @@ int SetWindowText(void *h, const char *text)
 	return 1;
 }
 
-/* Only BFFM_SETSELECTIONA with a path (wParam TRUE) is understood by the dialog. */
+/* The dialog understands BFFM_SETSELECTIONA with a path (wParam TRUE) and BFFM_ENABLEOK. */
 void *SendMessage(void *h, unsigned int msg, void *wParam, void *lParam)
 {
 	if (h == (void *)&wnd[0] && msg == BFFM_SETSELECTIONA && wParam && lParam)
 		select_path((const char *)lParam);
+	if (h == (void *)&wnd[0] && msg == BFFM_ENABLEOK)
+		ok_enabled = lParam != NULL;
 	return NULL;
 }

@@ -45,7 +45,8 @@ namespace PELVODEX.Tests
 		[Fact]
 		public void PickerRejectsAFolderThatCannotBeWritten()
 		{
-			// Even root cannot create a file in /proc.
+			// Even root cannot create a file in /proc. After the message OK stays disabled, so the
+			// picker can only be cancelled.
 			var message = TestProgram.AnswerNextDialog(DialogResult.OK);
 			string chosen;
 			Assert.Equal(DialogResult.Cancel, Pick("/proc", out chosen));
