@@ -49,7 +49,7 @@ namespace PELVODEX
 
             // When the remaining text is short enough, it is returned whole without the
             // char-by-char search.
-            if (enc.GetByteCount(str) - start - 1 <= byteSize)
+            if (enc.GetByteCount(str.Substring(start)) <= byteSize)
             {
                 retStr = str.Substring(start);
             }
@@ -357,6 +357,7 @@ namespace PELVODEX
             while (Math.Ceiling(testSize.Width) < sizeLimitWidth && (Math.Ceiling(testSize.Height) < sizeLimitHeight))
             {
                 levelSize++;
+                testFont.Dispose();
                 testFont = new Font(FontFamily, levelSize, FontStyle);
                 testSize = g.MeasureString(ctrlText, testFont);
             }
@@ -369,9 +370,12 @@ namespace PELVODEX
                 {
                     break;
                 }
+                testFont.Dispose();
                 testFont = new Font(FontFamily, levelSize, FontStyle);
                 testSize = g.MeasureString(ctrlText, testFont);
             }
+            testFont.Dispose();
+            g.Dispose();
             // Sizes only change by whole points from a ceiling, so this floor only normalises the
             // value.
             return (float)(Math.Floor(levelSize));
@@ -640,8 +644,8 @@ namespace PELVODEX
                 }
             }
             // A trailing line feed does not start a new line. For example, "a\nb" gives 2 and
-            // "a\nb\n" gives 2.
-            if (eofIndex == sLength - 1)
+            // "a\nb\n" gives 2, while "a" and "" give 1.
+            if (0 < linefeedCnt && eofIndex == sLength - 1)
             {
                 return linefeedCnt;
             }
@@ -687,6 +691,7 @@ namespace PELVODEX
                 // height never becomes 0.
                 retInt[1] = (int)Math.Ceiling(lineFeedCount * newOneSize.Height);
             }
+            Graphics.Dispose();
             return retInt;
         }
 
@@ -812,7 +817,7 @@ namespace PELVODEX
         /// <summary>
         /// 末尾のアスタリスクを取り除くための正規表現
         /// </summary>
-        internal static Regex DeleteLastAsteriskReg = new Regex(@"^(.{0,}[^\*]{1,})([\*]+)|([\*]+)$");
+        internal static Regex DeleteLastAsteriskReg = new Regex(@"^(.{0,}[^\*]{1,})([\*]+)$|([\*]+)$");
         /// <summary>
         /// 末尾の数字でない文字を取り除くための正規表現
         /// </summary>

@@ -104,5 +104,21 @@ namespace PELVODEX.Tests
 			Assert.Equal(before, File.ReadAllBytes(hjm.FullPath));
 			Assert.Equal("Taro", hjm.Header.Content.InputData.Worker);
 		}
+
+		[Fact]
+		public void TextIsCutToItsByteLimitAndOneCharacterIsMeasuredAsOneLine()
+		{
+			// 3 bytes left for a 2-byte field; then 9 double-byte characters before the start.
+			Assert.Equal("12", Utils.GetRoundString(HajimeDef.EncodingType, "h08123", 3, 2));
+			Assert.Equal("a", Utils.GetRoundString(HajimeDef.EncodingType, "メモメモメモメモメa", 9, 2));
+			int[] size = TestProgram.Invoke(() =>
+			{
+				using (var label = new Label() { Text = "a" })
+				{
+					return Utils.GetLinesWidthHeight(label);
+				}
+			});
+			Assert.True(size[1] > 0);
+		}
 	}
 }
