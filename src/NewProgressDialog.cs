@@ -551,6 +551,9 @@ namespace PELVODEX
 			form.Closing += new CancelEventHandler(formClosing);
 			form.Activated += new EventHandler(formActivated);
 			form.HandleCreated += new EventHandler(formHandleCreated);
+			// The cancel button is shown only in part 3, but a later switch to part 3 through
+			// ControlPartUpdate needs its handler too.
+			form.buttonCancel.Click += new EventHandler(ButtonCancel_Click);
 			form.Text = titleText;
 			form.labelDescription.Text = dscrptText;
 			// Sizing runs before the control part is set up, and it reads the current
@@ -574,9 +577,6 @@ namespace PELVODEX
 					form.dialogProgressBar.Value = pbNow;
 					break;
 				case 3:
-					// The cancel handler is attached only for part 3, so a later switch to part 3
-					// through ControlPartUpdate leaves the button without a handler.
-					form.buttonCancel.Click += new EventHandler(ButtonCancel_Click);
 					break;
 				default:break;
 			}
@@ -714,7 +714,7 @@ namespace PELVODEX
 		 */
 		public void Dispose()
 		{
-			// Only the form is disposed; startEvent is left as it is.
+			// The form and startEvent are disposed; the next Create makes new ones.
 			if (form != null && !form.IsDisposed)
 			{
 				if (form.InvokeRequired)
@@ -725,6 +725,10 @@ namespace PELVODEX
 				{
 					form.Dispose();
 				}
+			}
+			if (startEvent != null)
+			{
+				startEvent.Close();
 			}
 		}
 

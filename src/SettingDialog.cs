@@ -139,6 +139,7 @@ namespace PELVODEX
             // コンボボックスの大きさから色 パネルの横幅の割合を決定する
             Graphics graphics = this.CreateGraphics();
             SizeF txtWidthSize = graphics.MeasureString(comboBoxSheetPrintGraphColorMostLongStr, Print_SheetPrintGraphColor_comboBox.Font);
+            graphics.Dispose();
             // The longest entry's width plus a 40 px margin, as a share of the panel. For example,
             // text 85.3 px wide gives 86 + 40 = 126 px, which in a 300 px panel is 42%.
             float txtWidthPercent = ((float)((int)Math.Ceiling(txtWidthSize.Width) + 40) / (float)Print_SheetPrintGraphColor_tableLayoutPanel.Width) * 100;
