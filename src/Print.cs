@@ -227,6 +227,10 @@ namespace PELVODEX
             SolidBrush pageBrush = new SolidBrush(PrintDef.ColorPageNumber);
             SolidBrush headerBrush = new SolidBrush(PrintDef.ColorHeader);
             SolidBrush contentBrush = new SolidBrush(PrintDef.ColorContent);
+            Font titleFont = new Font("MS Gothic", 14);
+            Font pageFont = new Font("MS Gothic", 12);
+            Pen frameContentPen = new Pen(PrintDef.ColorFrameContent, 1);
+            Pen frameContentPen2 = new Pen(PrintDef.ColorFrameContent, 2);
             int listBegin = page * listMax;
             int x;
 
@@ -234,7 +238,7 @@ namespace PELVODEX
             format.LineAlignment = StringAlignment.Far;
             rect = e.MarginBounds;
             rect.Height = 26;
-            e.Graphics.DrawString(iniData.NMLineTitleListPrint, new Font("MS Gothic", 14), titleBrush, rect, format);
+            e.Graphics.DrawString(iniData.NMLineTitleListPrint, titleFont, titleBrush, rect, format);
 
             format.Alignment = StringAlignment.Far;
             if (isMaxRelative)
@@ -244,12 +248,12 @@ namespace PELVODEX
                 // prints page 0 as "3/N".
                 e.Graphics.DrawString((page - e.PageSettings.PrinterSettings.FromPage + 2) + "/" +
                                       (e.PageSettings.PrinterSettings.ToPage - e.PageSettings.PrinterSettings.FromPage + 1) + "ページ",
-                                      new Font("MS Gothic", 12), pageBrush, rect, format);
+                                      pageFont, pageBrush, rect, format);
             }
             else
             {
                 e.Graphics.DrawString((page + 1) + "/" + this.maxPage + "ページ",
-                                      new Font("MS Gothic", 12), pageBrush, rect, format);
+                                      pageFont, pageBrush, rect, format);
             }
 
             format.Alignment = StringAlignment.Center;
@@ -433,7 +437,7 @@ namespace PELVODEX
 
             // The frame height is the header row plus listMax rows, for example 34 + 34*28 = 986.
             // This keeps the grid the same size on a short last page.
-            e.Graphics.DrawRectangle(new Pen(PrintDef.ColorFrameContent, 2), e.MarginBounds.Left,
+            e.Graphics.DrawRectangle(frameContentPen2, e.MarginBounds.Left,
                                                 e.MarginBounds.Top + 26, e.MarginBounds.Width, 34 + 34 * listMax);
 
             x = e.MarginBounds.Left;
@@ -441,21 +445,32 @@ namespace PELVODEX
             // added. The right edge comes from the outer rectangle.
             for (int i = 0; i < 10; i++)
             {
-                e.Graphics.DrawLine(new Pen(PrintDef.ColorFrameContent, 1), x, e.MarginBounds.Top + 26,
+                e.Graphics.DrawLine(frameContentPen, x, e.MarginBounds.Top + 26,
                                         x, e.MarginBounds.Top + 34 + 34 * listMax + 26);
                 // Widths are percentages of MarginBounds.Width and sum to 100, so the last column
                 // ends at the right margin up to integer rounding.
                 x += e.MarginBounds.Width * CellWidthList[i] / 100;
             }
-            e.Graphics.DrawLine(new Pen(PrintDef.ColorFrameContent, 2), e.MarginBounds.Left, e.MarginBounds.Top + 34 + 26,
+            e.Graphics.DrawLine(frameContentPen2, e.MarginBounds.Left, e.MarginBounds.Top + 34 + 26,
                                            e.MarginBounds.Right, e.MarginBounds.Top + 34 + 26);
 
             for (int i = 1; i < listMax; i++)
             {
                 int y = i * 34 + e.MarginBounds.Top + 34 + 26;
-                e.Graphics.DrawLine(new Pen(PrintDef.ColorFrameContent, 1), e.MarginBounds.Left, y,
+                e.Graphics.DrawLine(frameContentPen, e.MarginBounds.Left, y,
                                             e.MarginBounds.Right, y);
             }
+
+            headerFont.Dispose();
+            headerFont2.Dispose();
+            titleFont.Dispose();
+            pageFont.Dispose();
+            titleBrush.Dispose();
+            pageBrush.Dispose();
+            headerBrush.Dispose();
+            contentBrush.Dispose();
+            frameContentPen.Dispose();
+            frameContentPen2.Dispose();
 
             // HasMorePages compares the zero-based counter after the increment with the one-based
             // ToPage. With ToPage=3, printing stops after the third call.
@@ -924,7 +939,7 @@ namespace PELVODEX
                         rect.X = getSheetPosX(2) + graphMargin;
                         rect.Y = yPos + graphMargin;
                         // The graph spans columns 2 to 5 inside a 3-pixel margin on each side.
-                        rect.Width = getSheetPosX(6) - rect.X - graphMargin * 2 + 1;
+                        rect.Width = getSheetPosX(6) - rect.X - graphMargin + 1;
                         rect.Height = 186;
                         // This shrinks and centers rect in place to the image's aspect ratio.
                         GetImageRectKeepAspectRatio(imgFile, ref rect);
