@@ -464,7 +464,7 @@ namespace PELVODEX {
         // Exact match on the narrower step of the pair.
         if (b == cDiffer) { yLfExtShkCnt = i + 1; yLfLastPushScale = (int)GraphWindowDef.ScaleSize.expand; break; }
       }
-      if (yLfMaxConut < i) { yLfExtShkCnt = (int)YLeftScaleDef.MaxPreesure; yLfLastPushScale = (int)GraphWindowDef.ScaleSize.expand; }
+      if (yLfMaxConut <= i) { yLfExtShkCnt = (int)YLeftScaleDef.MaxPreesure; yLfLastPushScale = (int)GraphWindowDef.ScaleSize.expand; }
       if (!PushButton) {
         cDiffer = grpBasePrty.SetXBottomScaleDataLastGraphWindow();
         if (0.0 < cDiffer) {

@@ -283,8 +283,8 @@ namespace PELVODEX
 							// keeps its span.
 							if (DstSD.ScaleMax != OrgSD.ScaleMax)
 							{
-								DstSD.ScaleMax = OrgSD.ScaleMax;
 								DstSD.ScaleMin = OrgSD.ScaleMax - Math.Abs(DstSD.ScaleMax - DstSD.ScaleMin);
+								DstSD.ScaleMax = OrgSD.ScaleMax;
 							}
 							else
 							{

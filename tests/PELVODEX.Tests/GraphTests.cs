@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -60,6 +62,11 @@ namespace PELVODEX.Tests
 			try
 			{
 				Assert.All(new[] { "lineDrawCntPressure", "lineDrawCntPipeTemp", "lineDrawCntOutTemp" }, n => Assert.True(0 < Field<int>(gw, n)));
+				// The fonts fitted at opening are still in use: the AB view button's font measures text.
+				Assert.True(0 < TestProgram.Invoke(() =>
+				{
+					using (var g = gw.CreateGraphics()) return g.MeasureString("Show", Field<RadioButton>(gw, "DataDifference_radioButton_ABView").Font).Width;
+				}));
 				var y = TestProgram.Invoke(() => Field<Graph.Property>(gw, "grpBasePrty")).YLeft.SDList;
 				Func<string, double> press = name => TestProgram.Invoke(() =>
 				{
@@ -101,6 +108,63 @@ namespace PELVODEX.Tests
 			finally
 			{
 				TestProgram.Invoke(() => gw.Close());
+			}
+		}
+
+		[Fact]
+		public void GraphWindowFallsBackToTheWidestStepForAPresetOutsideTheStepsAndAJumpUpKeepsTheSpan()
+		{
+			// A record scaled 0..20 kPa (header line 9) with pressures 1.8..18 kPa (raw 1000 is 0.5 kPa): the
+			// new standard preset (5 kPa x 5 = 25 kPa) is wider than every zoom step.
+			string dir = Path.Combine(TestProgram.Root, "graph20");
+			Directory.CreateDirectory(dir);
+			int row = 0;
+			var lines = File.ReadAllLines(TestData.WriteDat(dir, "20-0001", 30)).Select(l => l.Contains(" 03E8 ") ? l.Replace("03E8", (++row * 3600).ToString("X4")) : l).ToList();
+			lines.Insert(2, "h09----00000020");
+			File.WriteAllLines(Path.Combine(dir, "20-0001.DAT"), lines);
+			List<Hajime.Data> savedList = Hajime.List;
+			string savedFolder = Hajime.FolderPath;
+			Hajime.List = new List<Hajime.Data>();
+			Hajime.FolderPath = dir;
+			GraphWindow gw = null;
+			try
+			{
+				TestData.Import(Path.Combine(dir, "20-0001.DAT"));
+				TestProgram.Window.BeginInvoke(new Action(() =>
+				{
+					gw = new GraphWindow(0);
+					gw.ShowDialog(TestProgram.Window);
+					gw.Dispose();
+				}));
+				for (int i = 0; (i < 600) && !TestProgram.Invoke(() => (gw != null) && (Field<Graph.Property>(gw, "grpABLinePrty") != null)); i++)
+				{
+					Thread.Sleep(50);
+				}
+				Graph.Property prty = TestProgram.Invoke(() => Field<Graph.Property>(gw, "grpBasePrty"));
+				var y = prty.YLeft.SDList;
+				Action<string> press = name => TestProgram.Invoke(() => gw.Controls.Find(name, true).OfType<Button>().First().PerformClick());
+
+				press("GraphScale_button_Y_Axis_Expand");
+				press("GraphScale_button_Y_Axis_Expand");
+				press("GraphScale_button_Y_Axis_NewStandard");
+				Assert.Equal(25, y[0].ScaleMax - y[0].ScaleMin);
+				Assert.Equal((int)YLeftScaleDef.MaxPreesure, GraphWindow.yLfExtShkCnt);
+
+				// Upward jump without event args (to the reference maximum) from a view below the data maximum.
+				press("GraphScale_button_XY_Axis_All");
+				press("GraphScale_button_Y_Axis_Expand");
+				double span = y[0].ScaleMax - y[0].ScaleMin;
+				Assert.True(y[0].ScaleMax < 18);
+				TestProgram.Invoke(() => gw.GetType().GetMethod("GraphYScaleMove", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(gw, new object[] { GraphWindowDef.ScaleMove.plus, prty, 1d, 1d, null }));
+				Assert.Equal(y[1].ScaleMax, y[0].ScaleMax);
+				Assert.Equal(span, y[0].ScaleMax - y[0].ScaleMin, 9);
+			}
+			finally
+			{
+				TestProgram.Invoke(() => gw?.Close());
+				Hajime.List = savedList;
+				Hajime.FolderPath = savedFolder;
 			}
 		}
 	}
