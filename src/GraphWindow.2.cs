@@ -46,7 +46,7 @@ namespace PELVODEX {
             // % gives 1689 px wide and 1283 px high. This size also becomes the minimum size, so
             // the window can grow but never shrink below it.
             float expandRate = MainWindow.WidthPercent - 2;
-            this.Width      = (int)(MainWindow.WorkingAreaWidth / 100 * expandRate);
+            this.Width      = (int)(MainWindow.WorkingAreaWidth / 100f * expandRate);
             this.Height = Math.Min(this.Width * 76 / 100, MainWindow.WorkingAreaHeight);  //作業領域の高さ以下になるように調整する
 
             this.Location   = new Point((MainWindow.WorkingAreaWidth  - this.Width)  / 2, 

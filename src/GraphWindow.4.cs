@@ -84,7 +84,11 @@ namespace PELVODEX
             int operationLabelWidth = (int)Math.Floor(FormWidth * rateOperationSettingLableWidth * 0.84f - (groupBoxOperationSetting.Margin.Horizontal + groupBoxOperationSetting.Padding.Horizontal));
             // Measures the group box caption in its current font to know how much height the
             // caption takes before the rows start.
-            SizeF operationTitleSize = groupBoxOperationSetting.CreateGraphics().MeasureString(groupBoxOperationSetting.Text, groupBoxOperationSetting.Font);
+            SizeF operationTitleSize;
+            using (Graphics g = groupBoxOperationSetting.CreateGraphics())
+            {
+                operationTitleSize = g.MeasureString(groupBoxOperationSetting.Text, groupBoxOperationSetting.Font);
+            }
             // The settings area holds five rows, with 1.3 caption heights kept for the caption.
             // For example, FormHeight 600 × rate 0.3 = 180, and a 20 px caption leaves (180 - 26)
             // / 5 = 30.8, floored to 30 px per row.

@@ -329,7 +329,7 @@ namespace PELVODEX {
           // label is disposed right after.
           int w = rectCheckBox.Size.Width << 1, h = rectCheckBox.Size.Height << 1;
           Label label = new Label() { Width = w, Height = h, Font = new Font(MainWindowDef.FontFamilyIcon, 14), Text = "ü" };
-          float fontSize = Utils.GetFitFontSize(label, MainWindowDef.FontFamilyMain, FontStyle.Regular, 0.90f, 0.90f, 0, 0, 0, 0);
+          float fontSize = Utils.GetFitFontSize(label, MainWindowDef.FontFamilyIcon, FontStyle.Regular, 0.90f, 0.90f, 0, 0, 0, 0);
           fontCheckMark  = new Font(MainWindowDef.FontFamilyIcon, fontSize) { };
           label.Dispose();
           checkMarkDrawFormat = new StringFormat() { Alignment = StringAlignment.Center };

@@ -597,7 +597,10 @@ namespace PELVODEX
 					{
 						ALineData1ListNum = GrpPrty.Hjm.Header.Content.Data2[BasicTraceData2Index].StartCountOnWhole;
 					}
-					ABLineDrawPictureBox(GrpPrty, ALineData1ListNum, new Pen(GraphWindowDef.ColorALine, (float)GraphWindowDef.LineWidthALine));
+					using (Pen pen = new Pen(GraphWindowDef.ColorALine, (float)GraphWindowDef.LineWidthALine))
+					{
+						ABLineDrawPictureBox(GrpPrty, ALineData1ListNum, pen);
+					}
 				}
 				if (BLine2Enable)
 				{
@@ -605,7 +608,10 @@ namespace PELVODEX
 					{
 						BLineData1ListNum = GrpPrty.Hjm.Header.Content.Data2[BasicTraceData2Index].StartCountOnWhole;
 					}
-					ABLineDrawPictureBox(GrpPrty, BLineData1ListNum, new Pen(GraphWindowDef.ColorBLine, (float)GraphWindowDef.LineWidthBLine));
+					using (Pen pen = new Pen(GraphWindowDef.ColorBLine, (float)GraphWindowDef.LineWidthBLine))
+					{
+						ABLineDrawPictureBox(GrpPrty, BLineData1ListNum, pen);
+					}
 				}
 				GrpPrty.PictureBox.Refresh();
 			}

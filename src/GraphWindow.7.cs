@@ -170,7 +170,10 @@ namespace PELVODEX
 				if (grpABLinePrty.BackupBitmap != null)
 				{
 					// Erases the old AB drawing from the reused bitmap before it is shown again.
-					Graphics.FromImage(grpABLinePrty.BackupBitmap).Clear(Color.Transparent);
+					using (Graphics g = Graphics.FromImage(grpABLinePrty.BackupBitmap))
+					{
+						g.Clear(Color.Transparent);
+					}
 					grpABLinePrty.PictureBox.Image = grpABLinePrty.BackupBitmap;
 				}
 
@@ -406,6 +409,10 @@ namespace PELVODEX
 			{
 				//印刷エラー時のエラーメッセージ
 				MainWindow.ShowMessageDialog(null, Program.RsMgr.GetString("CanNotUseSelectedPrinter"));
+			}
+			finally
+			{
+				PrintBitmap.Dispose();
 			}
 		}
 
