@@ -329,7 +329,7 @@ namespace PELVODEX {
           // label is disposed right after.
           int w = rectCheckBox.Size.Width << 1, h = rectCheckBox.Size.Height << 1;
           Label label = new Label() { Width = w, Height = h, Font = new Font(MainWindowDef.FontFamilyIcon, 14), Text = "ü" };
-          float fontSize = Utils.GetFitFontSize(label, MainWindowDef.FontFamilyMain, FontStyle.Regular, 0.90f, 0.90f, 0, 0, 0, 0);
+          float fontSize = Utils.GetFitFontSize(label, MainWindowDef.FontFamilyIcon, FontStyle.Regular, 0.90f, 0.90f, 0, 0, 0, 0);
           fontCheckMark  = new Font(MainWindowDef.FontFamilyIcon, fontSize) { };
           label.Dispose();
           checkMarkDrawFormat = new StringFormat() { Alignment = StringAlignment.Center };
@@ -464,7 +464,7 @@ namespace PELVODEX {
         // Exact match on the narrower step of the pair.
         if (b == cDiffer) { yLfExtShkCnt = i + 1; yLfLastPushScale = (int)GraphWindowDef.ScaleSize.expand; break; }
       }
-      if (yLfMaxConut < i) { yLfExtShkCnt = (int)YLeftScaleDef.MaxPreesure; yLfLastPushScale = (int)GraphWindowDef.ScaleSize.expand; }
+      if (yLfMaxConut <= i) { yLfExtShkCnt = (int)YLeftScaleDef.MaxPreesure; yLfLastPushScale = (int)GraphWindowDef.ScaleSize.expand; }
       if (!PushButton) {
         cDiffer = grpBasePrty.SetXBottomScaleDataLastGraphWindow();
         if (0.0 < cDiffer) {

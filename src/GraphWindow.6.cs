@@ -283,8 +283,8 @@ namespace PELVODEX
 							// keeps its span.
 							if (DstSD.ScaleMax != OrgSD.ScaleMax)
 							{
-								DstSD.ScaleMax = OrgSD.ScaleMax;
 								DstSD.ScaleMin = OrgSD.ScaleMax - Math.Abs(DstSD.ScaleMax - DstSD.ScaleMin);
+								DstSD.ScaleMax = OrgSD.ScaleMax;
 							}
 							else
 							{
@@ -597,7 +597,10 @@ namespace PELVODEX
 					{
 						ALineData1ListNum = GrpPrty.Hjm.Header.Content.Data2[BasicTraceData2Index].StartCountOnWhole;
 					}
-					ABLineDrawPictureBox(GrpPrty, ALineData1ListNum, new Pen(GraphWindowDef.ColorALine, (float)GraphWindowDef.LineWidthALine));
+					using (Pen pen = new Pen(GraphWindowDef.ColorALine, (float)GraphWindowDef.LineWidthALine))
+					{
+						ABLineDrawPictureBox(GrpPrty, ALineData1ListNum, pen);
+					}
 				}
 				if (BLine2Enable)
 				{
@@ -605,7 +608,10 @@ namespace PELVODEX
 					{
 						BLineData1ListNum = GrpPrty.Hjm.Header.Content.Data2[BasicTraceData2Index].StartCountOnWhole;
 					}
-					ABLineDrawPictureBox(GrpPrty, BLineData1ListNum, new Pen(GraphWindowDef.ColorBLine, (float)GraphWindowDef.LineWidthBLine));
+					using (Pen pen = new Pen(GraphWindowDef.ColorBLine, (float)GraphWindowDef.LineWidthBLine))
+					{
+						ABLineDrawPictureBox(GrpPrty, BLineData1ListNum, pen);
+					}
 				}
 				GrpPrty.PictureBox.Refresh();
 			}
