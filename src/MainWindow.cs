@@ -74,7 +74,7 @@ namespace PELVODEX
 			Text = HajimeDef.ID.AppliName + " " + HajimeDef.ID.AppliVersion;
 			Font = new Font(MainWindowDef.FontFamilyMain, 9);
 			StartPosition = FormStartPosition.CenterScreen;
-			Size = new Size(WorkingAreaWidth / 100 * WidthPercent, WorkingAreaHeight / 100 * WidthPercent);
+			Size = new Size(WorkingAreaWidth * WidthPercent / 100, WorkingAreaHeight * WidthPercent / 100);
 
 			panelCommand = new FlowLayoutPanel() { Dock = DockStyle.Top, AutoSize = true };
 			AddCommand("Import", Import_Click);
