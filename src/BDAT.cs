@@ -1128,9 +1128,11 @@ namespace PELVODEX
                         int i1 = Data1List[0].TimeSerialNumber;
                         int Data1List0TimeSerialNumber2 = Data1List[0].TimeSerialNumber;
 
-                        double splitPressure = (Data1List[0].Pressure - Data2List[OpenRecordMode].Pressure) / Data1List[0].TimeSerialNumber;
-                        double splitpipeTemperature = (Data1List[0].PipeTemp - Data2List[OpenRecordMode].PipeTemp) / Data1List[0].TimeSerialNumber;
-                        double splitOutTemperature = (Data1List[0].OutTemp - Data2List[OpenRecordMode].OutTemp) / Data1List[0].TimeSerialNumber;
+                        // A first serial of 0 prepends one point at offset 0, which needs no slope;
+                        // the divisor is kept at 1 or more so that point does not become NaN.
+                        double splitPressure = (Data1List[0].Pressure - Data2List[OpenRecordMode].Pressure) / Math.Max(1, Data1List[0].TimeSerialNumber);
+                        double splitpipeTemperature = (Data1List[0].PipeTemp - Data2List[OpenRecordMode].PipeTemp) / Math.Max(1, Data1List[0].TimeSerialNumber);
+                        double splitOutTemperature = (Data1List[0].OutTemp - Data2List[OpenRecordMode].OutTemp) / Math.Max(1, Data1List[0].TimeSerialNumber);
 
                         int insertDataNumber = 0;
                         // Points are prepended in 20-tick steps until the counter drops below

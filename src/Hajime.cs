@@ -846,9 +846,7 @@ namespace PELVODEX
                     for (int j = Standby; j <= Scan; j++)
                     {
                         id2[j].StartCountOnWhole += k;
-                        // AddMilliseconds returns a new DateTime and the result is not assigned,
-                        // so Time itself stays unchanged here.
-                        id2[j].Time.AddMilliseconds(k * hjm.Header.Content.SamplingRate);
+                        id2[j].Time = id2[j].Time.AddSeconds(k * hjm.Header.Content.SamplingRate);
                     }
                 }
 
@@ -869,7 +867,7 @@ namespace PELVODEX
                     for (int j = Scan; j <= Scan; j++)
                     {
                         id2[j].StartCountOnWhole += k;
-                        id2[j].Time.AddMilliseconds(k * hjm.Header.Content.SamplingRate);
+                        id2[j].Time = id2[j].Time.AddSeconds(k * hjm.Header.Content.SamplingRate);
                     }
                 }
             }
@@ -2152,19 +2150,20 @@ namespace PELVODEX
                 double Swj = 0;
                 double AVj = 0;
                 int gosaMax = d1.Count;
+                int gosaCnt = 0;
                 for (int j = 0; j < gosaMax; j++)
                 {
                     if ( (0<d1[j].Mode) && (II.LimitLowPressure <= d1[j].Pressure) && (d1[j].Pressure <= II.LimitHighPressure) )
                     {
                         Swj = Swj + d1[j].Pressure * d1[j].Pressure;
                         AVj = AVj + d1[j].Pressure;
+                        gosaCnt++;
                     }
                 }
-                // Sums cover in-range positive-mode rows, but both are divided by the full row
-                // count, so excluded rows pull the mean and deviation toward zero. An empty list
-                // divides by zero and gives NaN.
-                Swj = Swj / gosaMax;
-                AVj = AVj / gosaMax;
+                // Sums and count cover in-range positive-mode rows only. With no such row the
+                // division by zero gives NaN.
+                Swj = Swj / gosaCnt;
+                AVj = AVj / gosaCnt;
                 double StandardDeviationPress = Math.Sqrt(Swj - AVj * AVj);
 
 
@@ -2203,7 +2202,7 @@ namespace PELVODEX
             }
             /// <summary>
             /// Builds graph properties and raises the scale count while a range is too narrow, up
-            /// to 9; the recursive result is not assigned, so the first result object is returned.
+            /// to 9; the result built with the last scale count is returned.
             /// </summary>
             private Graph.Property IterateGetNewStdOneScaleData(double NewStdScaleRange, ref int TSCnt)
             {
@@ -2219,8 +2218,7 @@ namespace PELVODEX
                         if (6 < wkScaleCount) { break; }
                         TSCnt = TSCnt + 1;
                         if (9 < TSCnt) { TSCnt = TSCnt-1;break; }//[9]IBULOSの定数値
-                        IterateGetNewStdOneScaleData(NewStdScaleRange, ref TSCnt);
-                        return result;
+                        return IterateGetNewStdOneScaleData(NewStdScaleRange, ref TSCnt);
                     }
                     wkCandidateNumberValue = d.CandidateList[d.CandidateNumber];
                     wkScaleCount           = d.ScaleCount;
