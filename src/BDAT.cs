@@ -62,7 +62,11 @@ namespace PELVODEX
             }
             catch
             {
-                ErrorCode = -3;
+                // A code already set (-1, -2) is kept.
+                if (ErrorCode == 0)
+                {
+                    ErrorCode = -3;
+                }
             }
 
             if (ErrorCode < 0)
@@ -103,7 +107,7 @@ namespace PELVODEX
             {
                 ErrorCode = -5;
             }
-            if (RetStr.Length <= 0)
+            if (ErrorCode == 0 && RetStr.Length <= 0)
             {
                 ErrorCode = -6;
             }
@@ -1039,6 +1043,12 @@ namespace PELVODEX
                 }
 
 #region セットオープン補間              
+                // When only the hash is wanted, points are removed and padded in a copy of the
+                // list, so the record's own list is left as read.
+                if (GetOnlyHash)
+                {
+                    Data1List = new List<Hajime.DataSection1>(Data1List);
+                }
                 // 補間処理フラグ。trueで補間した。
                 bool insertData1 = false;
                 // 開閉[4.0]の場合は測定時間に合わせてデータ数を増減する

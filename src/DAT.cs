@@ -42,13 +42,15 @@ namespace PELVODEX
             StreamReader reader = null;
             try
             {
-                // If the file is missing, opening it fails too, and retOfRead drops to -3 and
-                // overrides the -2 already set.
                 reader = new StreamReader(DATFilePath, HajimeDef.EncodingType);
             }
             catch
             {
-                retOfRead = -3;
+                // A code already set (-1, -2) is kept.
+                if (retOfRead == 0)
+                {
+                    retOfRead = -3;
+                }
             }
             // Returns early on -1, -2 or -3, and closes the reader if it was opened.
             if (retOfRead < 0)
@@ -59,6 +61,8 @@ namespace PELVODEX
                 }
                 return retOfRead;
             }
+            // Closes the file also when a line fails to parse and the read throws.
+            using StreamReader readerScope = reader;
 
 
             int lineCount = 0;
@@ -1121,7 +1125,7 @@ namespace PELVODEX
                         // samples.
                         double dataCount = data4Moved.TotalMilliseconds / SecFcst / 1000;//sec
                         //割り切れない時は1減らす。
-                        if (data4Moved.TotalMilliseconds % SecFcst != 0)
+                        if (data4Moved.TotalMilliseconds % (SecFcst * 1000) != 0)
                         {
                             dataCount--;
                         }

@@ -77,7 +77,7 @@ namespace PELVODEX
             // longer earlier file behind it.
             File.Delete(hjm.FullPath);
 
-            Stream       s = File.OpenWrite(hjm.FullPath);
+            using Stream s = File.OpenWrite(hjm.FullPath);
             BinaryWriter w = new BinaryWriter(s);
 
 
@@ -547,8 +547,8 @@ namespace PELVODEX
 
                 Data tmp = new Data();
                 tmp.SetSyncData(hjm.Number, hjm.FullPath);
-                // If the reread fails, neither file is touched and the method returns false with
-                // FullPath still pointing at the side file.
+                // If the reread fails, FullPath is restored, the side file is removed and the
+                // method returns false.
                 if (0 < FileReadSerializePlain(ref tmp, 0) )
                 {
                     rtn = Utils.CompareBySerialize(hjm.Header.Content.InputData, tmp.Header.Content.InputData );
@@ -565,6 +565,11 @@ namespace PELVODEX
                     {
                         File.Delete(n);
                     }
+                }
+                else
+                {
+                    hjm.FullPath = h;
+                    File.Delete(n);
                 }
             }
             catch (Exception)
@@ -695,6 +700,8 @@ namespace PELVODEX
             {
                 sw = new StreamWriter(ImportDAT_Dialog.GetHjmFileFullPath(Hjm,true) + "_" + FileSuffix + ".csv", false, enc);
             }
+            // Closes the file also when a mode lookup below throws.
+            using StreamWriter swScope = sw;
 
             var ukpkey =HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, Hjm.Header.Content.UnitPressure.ToString(), "1");
             int DecP   = int.Parse( HajimeDef.DictUnitPressure[ukpkey][2]);
@@ -3590,7 +3597,6 @@ namespace PELVODEX
             /// <summary>
             /// 圧力最高閾値
             /// </summary>
-            [NonSerialized]
             private double limitHighPressure;
 
             /// <summary>
