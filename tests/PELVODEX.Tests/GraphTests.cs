@@ -24,6 +24,23 @@ namespace PELVODEX.Tests
 			return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
 		}
 
+		/// <summary>Opens the graph window on the first record of Hajime.List as the main window does, once it is drawn.</summary>
+		private static GraphWindow OpenGraphWindow()
+		{
+			GraphWindow gw = null;
+			TestProgram.Window.BeginInvoke(new Action(() =>
+			{
+				gw = new GraphWindow(0);
+				gw.ShowDialog(TestProgram.Window);
+				gw.Dispose();
+			}));
+			for (int i = 0; (i < 600) && !TestProgram.Invoke(() => (gw != null) && (Field<Graph.Property>(gw, "grpABLinePrty") != null)); i++)
+			{
+				Thread.Sleep(50);
+			}
+			return gw;
+		}
+
 		[Fact]
 		public void AxisDataStepsNarrowFromTheSensorScaleAndTheNewStandardRangeRaisesTheLineCount()
 		{
@@ -48,17 +65,7 @@ namespace PELVODEX.Tests
 		public void GraphWindowDrawsTheRecordAndItsButtonsStepTheScaleWithinTheirLimits()
 		{
 			Hajime.Data hjm = Hajime.List[0];
-			GraphWindow gw = null;
-			TestProgram.Window.BeginInvoke(new Action(() =>
-			{
-				gw = new GraphWindow(0);
-				gw.ShowDialog(TestProgram.Window);
-				gw.Dispose();
-			}));
-			for (int i = 0; (i < 600) && !TestProgram.Invoke(() => (gw != null) && (Field<Graph.Property>(gw, "grpABLinePrty") != null)); i++)
-			{
-				Thread.Sleep(50);
-			}
+			GraphWindow gw = OpenGraphWindow();
 			try
 			{
 				Assert.All(new[] { "lineDrawCntPressure", "lineDrawCntPipeTemp", "lineDrawCntOutTemp" }, n => Assert.True(0 < Field<int>(gw, n)));
@@ -130,16 +137,7 @@ namespace PELVODEX.Tests
 			try
 			{
 				TestData.Import(Path.Combine(dir, "20-0001.DAT"));
-				TestProgram.Window.BeginInvoke(new Action(() =>
-				{
-					gw = new GraphWindow(0);
-					gw.ShowDialog(TestProgram.Window);
-					gw.Dispose();
-				}));
-				for (int i = 0; (i < 600) && !TestProgram.Invoke(() => (gw != null) && (Field<Graph.Property>(gw, "grpABLinePrty") != null)); i++)
-				{
-					Thread.Sleep(50);
-				}
+				gw = OpenGraphWindow();
 				Graph.Property prty = TestProgram.Invoke(() => Field<Graph.Property>(gw, "grpBasePrty"));
 				var y = prty.YLeft.SDList;
 				Action<string> press = name => TestProgram.Invoke(() => gw.Controls.Find(name, true).OfType<Button>().First().PerformClick());

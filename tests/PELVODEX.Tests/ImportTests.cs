@@ -121,7 +121,7 @@ namespace PELVODEX.Tests
 			Assert.Equal(-13, ReadBdat(WriteBdat(1), out _));   // hash does not match
 			Assert.Equal(-102, TestData.ReadDat(TestData.WriteDat(dir, "12-0009", 30, "nd"), out _)); // Data1 never closed by "end"
 		}
-	
+
 		[Fact]
 		public void PressureStatisticsAndScales()
 		{
