@@ -653,9 +653,9 @@ namespace PELVODEX
         //
         internal void InputTimeDataSection2BHJM(ref Data HJM, int Open, int Standby, int Scan, int Judge, int Close)
         {
-            HeaderContent hjm = HJM.Header.Content;
+            HeaderContent hc = HJM.Header.Content;
             List<DataSection1> d1  = HJM.Content.Data1;
-            List<DataSection2> d2  = hjm.Data2;
+            List<DataSection2> d2  = hc.Data2;
             if (Close < d2.Count)
             {
                 DateTime dt = d2[Open].Time;
@@ -673,7 +673,7 @@ namespace PELVODEX
                         dt = d2[i].Time;
                     }
                 }
-                hjm.InspectionDateTime = d2[Open].Time;
+                hc.InspectionDateTime = d2[Open].Time;
             }
         }
 
@@ -1463,9 +1463,9 @@ namespace PELVODEX
         /// </summary>
         internal void InputTimeDataSection2PressureRecordBHJM(ref Data HJM, int Open, int LAP1, int LAP2, int LAP3, int Close)
         {
-            HeaderContent hjm = HJM.Header.Content;
+            HeaderContent hc = HJM.Header.Content;
             List<DataSection1> d1 = HJM.Content.Data1;
-            List<DataSection2> d2 = hjm.Data2;
+            List<DataSection2> d2 = hc.Data2;
             if (Close < d2.Count)
             {
                 DateTime dt = d2[Open].Time;
@@ -1480,7 +1480,7 @@ namespace PELVODEX
                         dt = d2[i].Time;
                     }
                 }
-                hjm.InspectionDateTime = d2[Open].Time;
+                hc.InspectionDateTime = d2[Open].Time;
             }
         }
 
@@ -1779,10 +1779,10 @@ namespace PELVODEX
 
                     if (LeakageInspection)
                     {
-                        int str = Standby + 1;
+                        int standbyMode = Standby + 1;
                         foreach (DataSection1 d1 in content.Data1)
                         {
-                            if (d1.Mode <= str)
+                            if (d1.Mode <= standbyMode)
                             {
                                 // Rows that already have a negative mode flip back to positive, so
                                 // this step must run only once per load.

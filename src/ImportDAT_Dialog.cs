@@ -636,30 +636,30 @@ namespace PELVODEX
 			this.GetButtonMostLongLength();
 			
 			// 読込ボタン
-			float wkFontSizeBoldItalic = Utils.GetFitFontSize(this.buttonMostLongLength,
+			float wkFontSizeBold = Utils.GetFitFontSize(this.buttonMostLongLength,
 				MainWindowDef.FontFamilyMain, FontStyle.Bold, 0.74f, 0.74f, 0, 0, 0, 0);
 			// The fitted size never drops below 10 points.
-			wkFontSizeBoldItalic = Math.Max(wkFontSizeBoldItalic, 10);
+			wkFontSizeBold = Math.Max(wkFontSizeBold, 10);
 			
 			FontStyle wkFontStyle = FontStyle.Bold;
 			
-			Font wkImportFont = new Font(MainWindowDef.FontFamilyMain, wkFontSizeBoldItalic, wkFontStyle);
+			Font wkImportFont = new Font(MainWindowDef.FontFamilyMain, wkFontSizeBold, wkFontStyle);
 			// Both import buttons share one font, sized for the one with the longer text, so they
 			// look alike.
 			this.buttonImportDAT.Font = wkImportFont;
 			this.buttonImportBDAT.Font = wkImportFont;
 
 			// フォルダ指定ボタン
-			wkFontSizeBoldItalic = Utils.GetFitFontSize(this.buttonPathSelectBDAT,
+			wkFontSizeBold = Utils.GetFitFontSize(this.buttonPathSelectBDAT,
 				MainWindowDef.FontFamilyMain, FontStyle.Bold, 0.74f, 0.74f, 0, 0, 0, 0);
-			wkFontSizeBoldItalic = Math.Max(wkFontSizeBoldItalic, 10);
-			this.buttonPathSelectBDAT.Font = new Font(MainWindowDef.FontFamilyMain, wkFontSizeBoldItalic, wkFontStyle);
+			wkFontSizeBold = Math.Max(wkFontSizeBold, 10);
+			this.buttonPathSelectBDAT.Font = new Font(MainWindowDef.FontFamilyMain, wkFontSizeBold, wkFontStyle);
 
 			// キャンセルボタン
-			wkFontSizeBoldItalic = Utils.GetFitFontSize(this.buttonCancel,
+			wkFontSizeBold = Utils.GetFitFontSize(this.buttonCancel,
 				MainWindowDef.FontFamilyMain, FontStyle.Bold, 0.74f, 0.74f, 0, 0, 0, 0);
-			wkFontSizeBoldItalic = Math.Max(wkFontSizeBoldItalic, 10);
-			this.buttonCancel.Font = new Font(MainWindowDef.FontFamilyMain, wkFontSizeBoldItalic, wkFontStyle);
+			wkFontSizeBold = Math.Max(wkFontSizeBold, 10);
+			this.buttonCancel.Font = new Font(MainWindowDef.FontFamilyMain, wkFontSizeBold, wkFontStyle);
 
 		}
 		
