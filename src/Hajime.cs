@@ -2224,7 +2224,7 @@ namespace PELVODEX
                     {
                         if (6 < wkScaleCount) { break; }
                         TSCnt = TSCnt + 1;
-                        if (9 < TSCnt) { TSCnt = TSCnt-1;break; }//[9]IBULOSの定数値
+                        if (9 < TSCnt) { TSCnt = TSCnt-1;break; }//[9]目盛数の上限値
                         return IterateGetNewStdOneScaleData(NewStdScaleRange, ref TSCnt);
                     }
                     wkCandidateNumberValue = d.CandidateList[d.CandidateNumber];
