@@ -445,7 +445,7 @@ namespace PELVODEX
                 // The reader seeks straight to the fixed body offset written by the padding step
                 // in FileWriteSerializePlain, skipping any zero fill; both sides must use the same
                 // dictionary entry or Data1 is read from the wrong place.
-                r.Position = (long)int.Parse(HajimeDef.DictVersionData["1.0.0"][0]);
+                r.Position = int.Parse(HajimeDef.DictVersionData["1.0.0"][0]);
                 Content content = hjm.Content;
 
                 //---body data1
@@ -654,7 +654,6 @@ namespace PELVODEX
         internal void InputTimeDataSection2BHJM(ref Data HJM, int Open, int Standby, int Scan, int Judge, int Close)
         {
             HeaderContent hc = HJM.Header.Content;
-            List<DataSection1> d1  = HJM.Content.Data1;
             List<DataSection2> d2  = hc.Data2;
             if (Close < d2.Count)
             {
@@ -1113,9 +1112,8 @@ namespace PELVODEX
             }
 
             double SamplingRate = HJM.Header.Content.SamplingRate;
-            int DataCount = Data1.Count;
             int i1cnt;
-            if (0 < DataCount)
+            if (0 < Data1.Count)
             {
                 Data2[Open].StartCountOnWhole = 0;
                 Data2[Close].StartCountOnWhole = Data1.Count - 1;
@@ -1464,7 +1462,6 @@ namespace PELVODEX
         internal void InputTimeDataSection2PressureRecordBHJM(ref Data HJM, int Open, int LAP1, int LAP2, int LAP3, int Close)
         {
             HeaderContent hc = HJM.Header.Content;
-            List<DataSection1> d1 = HJM.Content.Data1;
             List<DataSection2> d2 = hc.Data2;
             if (Close < d2.Count)
             {
@@ -1698,8 +1695,6 @@ namespace PELVODEX
 
                 if (false == IsBT)
                 {
-                    var hdct_id = this.Header.Content.InternalData;
-
                     string keyPressureUnit     = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, hdct.UnitPressure.ToString(), "1");
                     string keyTemperatureUnit  = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, hdct.UnitTemperature.ToString(), "1");
                     double Up = double.Parse( HajimeDef.DictUnitPressure[keyPressureUnit][1] );
@@ -2277,10 +2272,8 @@ namespace PELVODEX
                 {
                     int sIndex = GrpPrty.YLeft.SDList.Count - 1;
                     Graph.ScaleData ts = GrpPrty.YLeft.SDList[sIndex];
-                    double wkCandidateNumberValue   = ts.CandidateList[ts.CandidateNumber];
-                    int wkScaleCount                = ts.ScaleCount;
-                    II.DetailPressureOneScale_kPa   = wkCandidateNumberValue;
-                    II.DetailPressureScaleCount     = wkScaleCount;
+                    II.DetailPressureOneScale_kPa   = ts.CandidateList[ts.CandidateNumber];
+                    II.DetailPressureScaleCount     = ts.ScaleCount;
                 }
             }
 
