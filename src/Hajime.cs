@@ -177,9 +177,9 @@ namespace PELVODEX
                 // The three record-time fields are stored inside Binding at indices looked up by
                 // name, so they are copied into the byte array just before it is written; the
                 // reader pulls them back out of the same indices.
-                int i = int.Parse(HajimeDef.BindingMap["PressureRecordHour"][0]);
-                int j = int.Parse(HajimeDef.BindingMap["PressureRecordMinute"][0]);
-                int k = int.Parse(HajimeDef.BindingMap["PressureRecordSecond"][0]);
+                int i = int.Parse(HajimeDef.BindingMap["PressureRecordHour"][HajimeDef.BindingMapIndexBegin]);
+                int j = int.Parse(HajimeDef.BindingMap["PressureRecordMinute"][HajimeDef.BindingMapIndexBegin]);
+                int k = int.Parse(HajimeDef.BindingMap["PressureRecordSecond"][HajimeDef.BindingMapIndexBegin]);
                 hc.Binding[i] = (byte)hc.PressureRecordHour;
                 hc.Binding[j] = (byte)hc.PressureRecordMinute;
                 hc.Binding[k] = (byte)hc.PressureRecordSecond;
@@ -195,7 +195,7 @@ namespace PELVODEX
                 // version entry, so the body always starts at the same position; if the header
                 // already runs past that offset nothing is padded and the body follows directly,
                 // which the reader's seek would then misplace.
-                long lengthToWrite = long.Parse(HajimeDef.DictVersionData["1.0.0"][0]) - s.Position;
+                long lengthToWrite = long.Parse(HajimeDef.DictVersionData[HajimeDef.ID.CreateHajimeVersion][HajimeDef.HeaderSize]) - s.Position;
                 for (long l = 0; l < lengthToWrite; l++)
                 {
                     w.Write((byte)0);
@@ -431,9 +431,9 @@ namespace PELVODEX
                     int lengthBinding = br.ReadInt32();
                     hc.Binding = br.ReadBytes(lengthBinding);
 
-                    int i = int.Parse(HajimeDef.BindingMap["PressureRecordHour"][0]);
-                    int j = int.Parse(HajimeDef.BindingMap["PressureRecordMinute"][0]);
-                    int k = int.Parse(HajimeDef.BindingMap["PressureRecordSecond"][0]);
+                    int i = int.Parse(HajimeDef.BindingMap["PressureRecordHour"][HajimeDef.BindingMapIndexBegin]);
+                    int j = int.Parse(HajimeDef.BindingMap["PressureRecordMinute"][HajimeDef.BindingMapIndexBegin]);
+                    int k = int.Parse(HajimeDef.BindingMap["PressureRecordSecond"][HajimeDef.BindingMapIndexBegin]);
 
                     hc.PressureRecordHour       = hc.Binding[i];
                     hc.PressureRecordMinute     = hc.Binding[j];
@@ -445,7 +445,7 @@ namespace PELVODEX
                 // The reader seeks straight to the fixed body offset written by the padding step
                 // in FileWriteSerializePlain, skipping any zero fill; both sides must use the same
                 // dictionary entry or Data1 is read from the wrong place.
-                r.Position = int.Parse(HajimeDef.DictVersionData["1.0.0"][0]);
+                r.Position = int.Parse(HajimeDef.DictVersionData[HajimeDef.ID.DefaultHajimeVersion][HajimeDef.HeaderSize]);
                 Content content = hjm.Content;
 
                 //---body data1
@@ -693,7 +693,7 @@ namespace PELVODEX
             int SOW = 0;
 
             StreamWriter sw = null;
-            Encoding enc    = Encoding.GetEncoding("shift_jis");
+            Encoding enc    = HajimeDef.EncodingType;
 
             if (Output2File)
             {
@@ -964,7 +964,7 @@ namespace PELVODEX
             if (null != Hjm.Content.Data1)
             {
                 List<DataSection1> data1 = Hjm.Content.Data1;
-                cnt = Math.Min(20, data1.Count);
+                cnt = Math.Min(HajimeDef.DataCountForHash, data1.Count);
 
                 for (int i = 0; i < cnt; i++)
                 {
@@ -1552,9 +1552,9 @@ namespace PELVODEX
             public Data()
             {
                 this.hashVal = 0;
-                this.header = new Header("1.0.0");
+                this.header = new Header(HajimeDef.ID.CreateHajimeVersion);
 
-                Utils.RetVersionString tmp = Utils.GetVersionString2Ulong("1.0.0");
+                Utils.RetVersionString tmp = Utils.GetVersionString2Ulong(HajimeDef.ID.CreateHajimeVersion);
                 this.propertyVersion = "";
                 this.propertyUlong   = tmp.Str2Ulong;
                 this.isBT            = false;
@@ -2077,8 +2077,8 @@ namespace PELVODEX
                 {
                     HeaderContent d = this.Header.Content;
                     int OneScale = 0;
-                    int startIndex = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][0]);
-                    int bytesCount = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][1]);
+                    int startIndex = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][HajimeDef.BindingMapIndexBegin]);
+                    int bytesCount = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][HajimeDef.BindingMapUsedBytes]);
                     byte[] bytesBT_MaxPressure = new byte[bytesCount];
                     Array.Copy(this.Header.Content.Binding, startIndex, bytesBT_MaxPressure, 0, bytesCount);
                     double MaxPressure = BitConverter.ToDouble(bytesBT_MaxPressure, 0);
@@ -2286,7 +2286,7 @@ namespace PELVODEX
             {
                 StreamWriter sw = null;
 
-                Encoding enc = Encoding.GetEncoding("shift_jis");
+                Encoding enc = HajimeDef.EncodingType;
 
                 if (true == Output2File)
                 {
@@ -2899,10 +2899,10 @@ namespace PELVODEX
                 this.data2       = new List<DataSection2>();
                 this.internalData = new InternalData();
                 this.inputData    = new InputData();
-                version = HajimeDef.IsMultiDictHasKey(HajimeDef.DictVersionData, version, "1.0.0" );
+                version = HajimeDef.IsMultiDictHasKey(HajimeDef.DictVersionData, version, HajimeDef.ID.DefaultHajimeVersion );
                 // The Binding size comes from the version table, with unknown versions falling
                 // back to "1.0.0".
-                this.binding      = new byte[int.Parse(HajimeDef.DictVersionData[version][1])];
+                this.binding      = new byte[int.Parse(HajimeDef.DictVersionData[version][HajimeDef.BindingSize])];
             }
 
             public bool IsWaterHammer()
