@@ -339,14 +339,14 @@ namespace PELVODEX
                 if (true == HajimeDef.CheckDictValue)
                 {
                     string indexStr = index.ToString();
-                    string keyPipeType      = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeType, indexStr, "0");
-                    string keyVolume        = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeVolume, indexStr, "0");
-                    string keyPressure      = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictInspectionPressure, indexStr, "0");
-                    string keyErrorContent  = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictErrorContent, indexStr, "-1");
-                    hc.PipeType      = BDAT_Def.DictPipeType[keyPipeType][1];
-                    hc.Volume        = BDAT_Def.DictPipeVolume[keyVolume][0];
-                    hc.Pressure      = BDAT_Def.DictInspectionPressure[keyPressure][0];
-                    hc.ErrorContent  = BDAT_Def.DictErrorContent[keyErrorContent][0];
+                    string keyPipeType      = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeType, indexStr, BDAT_Def.PipeTypeDefault);
+                    string keyVolume        = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeVolume, indexStr, BDAT_Def.PipeVolumeDefault);
+                    string keyPressure      = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictInspectionPressure, indexStr, BDAT_Def.InspectionPressureDefault);
+                    string keyErrorContent  = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictErrorContent, indexStr, BDAT_Def.ErrorContentDefault);
+                    hc.PipeType      = BDAT_Def.DictPipeType[keyPipeType][BDAT_Def.PipeTypeNameShort];
+                    hc.Volume        = BDAT_Def.DictPipeVolume[keyVolume][BDAT_Def.PipeVolumeNameFull];
+                    hc.Pressure      = BDAT_Def.DictInspectionPressure[keyPressure][BDAT_Def.InspectionPressureNameFull];
+                    hc.ErrorContent  = BDAT_Def.DictErrorContent[keyErrorContent][BDAT_Def.ErrorContentNameFull];
                 }
 
 
@@ -702,13 +702,13 @@ namespace PELVODEX
             // Closes the file also when a mode lookup below throws.
             using StreamWriter swScope = sw;
 
-            var ukpkey =HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, Hjm.Header.Content.UnitPressure.ToString(), "1");
-            int DecP   = int.Parse( HajimeDef.DictUnitPressure[ukpkey][2]);
-            string formatP = HajimeDef.DictUnitPressure[ukpkey][3];
+            var ukpkey =HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, Hjm.Header.Content.UnitPressure.ToString(), HajimeDef.UnitPressureDefault);
+            int DecP   = int.Parse( HajimeDef.DictUnitPressure[ukpkey][HajimeDef.UnitPressureMinorityDigits]);
+            string formatP = HajimeDef.DictUnitPressure[ukpkey][HajimeDef.UnitPressureStringFormat];
 
-            var uktkey =HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, Hjm.Header.Content.UnitTemperature.ToString(), "1");
-            int DecT   = int.Parse( HajimeDef.DictUnitTemperature[uktkey][2]);
-            string formatT = HajimeDef.DictUnitTemperature[uktkey][3];
+            var uktkey =HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, Hjm.Header.Content.UnitTemperature.ToString(), HajimeDef.UnitTempDefault);
+            int DecT   = int.Parse( HajimeDef.DictUnitTemperature[uktkey][HajimeDef.UnitTempMinorityDigits]);
+            string formatT = HajimeDef.DictUnitTemperature[uktkey][HajimeDef.UnitTempStringFormat];
 
             foreach (DataSection2 data2 in Data2)
             {
@@ -1041,12 +1041,12 @@ namespace PELVODEX
                 // The ratio compares the sampled duration with the span; for example 3600 samples
                 // at a rate of 1 against a 7200-second span gives 0.5, so a day is added and the
                 // ratio is checked again.
-                while ((wkTimeSpan_d1Count / ts.TotalSeconds) < 0.9)
+                while ((wkTimeSpan_d1Count / ts.TotalSeconds) < HajimeDef.PercentThresholdLikePushSaveFinish)
                 {
                     DateTime dte = dt.AddSeconds(60 * 60 * 24);
                     // Adding days stops once Close would be more than three days (259200 seconds)
                     // after Open; the last accepted time is kept and true is returned.
-                    if( 3 * 24 * 60 * 60 < (dte - Data2[Open].Time).TotalSeconds)
+                    if( HajimeDef.PressureRecordMaxSeconds < (dte - Data2[Open].Time).TotalSeconds)
                     {
                         FF = true;
                         break;
@@ -1134,7 +1134,7 @@ namespace PELVODEX
                             // A lap time earlier than the previous record is taken as next-day.
                             dte = Data2[i].Time.AddSeconds(60 * 60 * 24);
                         }
-                        DateTime dt3 = dte.AddSeconds(60 * 60 * 24);
+                        DateTime dt3 = dte.AddSeconds(HajimeDef.TimeThresholdEnableLAP);
                         // A lap is accepted only when it lies between Open and Close and Close is
                         // within a day after it; the first lap that fails, and every later lap, is
                         // marked empty.
@@ -1695,10 +1695,10 @@ namespace PELVODEX
 
                 if (false == IsBT)
                 {
-                    string keyPressureUnit     = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, hdct.UnitPressure.ToString(), "1");
-                    string keyTemperatureUnit  = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, hdct.UnitTemperature.ToString(), "1");
-                    double Up = double.Parse( HajimeDef.DictUnitPressure[keyPressureUnit][1] );
-                    double Ut = double.Parse( HajimeDef.DictUnitTemperature[keyTemperatureUnit][1] );
+                    string keyPressureUnit     = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, hdct.UnitPressure.ToString(), HajimeDef.UnitPressureDefault);
+                    string keyTemperatureUnit  = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, hdct.UnitTemperature.ToString(), HajimeDef.UnitTempDefault);
+                    double Up = double.Parse( HajimeDef.DictUnitPressure[keyPressureUnit][HajimeDef.UnitPressureDivide] );
+                    double Ut = double.Parse( HajimeDef.DictUnitTemperature[keyTemperatureUnit][HajimeDef.UnitTempDivide] );
                     double Sn = hdct.SensorNumberCoefficient;
 
 
@@ -1707,8 +1707,8 @@ namespace PELVODEX
                     if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer)
                     {
                         isWaterHammer = true;
-                        string keyMaxScalePressure = HajimeDef.IsMultiDictHasKey(HajimeDef.DictPressureSensorScale, hdct.PressureSensorNumber.ToString(), 1.ToString());
-                        hdct.MaxScalePressure   = int.Parse( HajimeDef.DictPressureSensorScale[keyMaxScalePressure][0] );
+                        string keyMaxScalePressure = HajimeDef.IsMultiDictHasKey(HajimeDef.DictPressureSensorScale, hdct.PressureSensorNumber.ToString(), HajimeDef.PressureSensorDefault.ToString());
+                        hdct.MaxScalePressure   = int.Parse( HajimeDef.DictPressureSensorScale[keyMaxScalePressure][HajimeDef.PressureSensorScaleMax] );
                     }
 
 
@@ -1739,19 +1739,19 @@ namespace PELVODEX
 
                     if (LeakageInspection)
                     {
-                        hdct.InputData.GraphType      = 4;
+                        hdct.InputData.GraphType      = (int)HajimeDef.GraphTypeInspection.A_NewStd;
                     }
                     else if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                     {
-                        hdct.InputData.GraphType      = 4;
+                        hdct.InputData.GraphType      = (int)HajimeDef.GraphTypeInspection.A_NewStd;
                     }
                     else if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer)
                     {
-                        hdct.InputData.GraphType      = 0;
+                        hdct.InputData.GraphType      = (int)HajimeDef.GraphTypeInspection.A_Standard;
                     }
                     else
                     {
-                        hdct.InputData.GraphType      = 0;
+                        hdct.InputData.GraphType      = (int)HajimeDef.GraphTypeInspection.A_Standard;
                     }
                 }
                 else
@@ -1790,19 +1790,19 @@ namespace PELVODEX
 
                     if (LeakageInspection)
                     {
-                        hdct.InputData.GraphType = 5;
+                        hdct.InputData.GraphType = (int)HajimeDef.GraphTypeInspection.B_NewStd;
                     }
                     else if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                     {
-                        hdct.InputData.GraphType = 4;
+                        hdct.InputData.GraphType = (int)HajimeDef.GraphTypeInspection.A_NewStd;
                     }
                     else if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer)
                     {
-                        hdct.InputData.GraphType = 0;
+                        hdct.InputData.GraphType = (int)HajimeDef.GraphTypeInspection.A_Standard;
                     }
                     else
                     {
-                        hdct.InputData.GraphType = 0;
+                        hdct.InputData.GraphType = (int)HajimeDef.GraphTypeInspection.A_Standard;
                     }
 
 
@@ -1831,20 +1831,20 @@ namespace PELVODEX
                 var hdct   = this.Header.Content;
                 var hdt_id = this.Header.Content.InternalData;
 
-                string keyPressureUnit     = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, hdct.UnitPressure.ToString(), "1");
-                string keyTemperatureUnit  = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, hdct.UnitTemperature.ToString(), "1");
-                string keyMaxScalePressure = HajimeDef.IsMultiDictHasKey(HajimeDef.DictPressureSensorScale, hdct.PressureSensorNumber.ToString(), 1.ToString());
-                hdt_id.LimitHighPressure     = double.Parse(HajimeDef.DictPressureSensorScale[keyMaxScalePressure][0]);
-                hdt_id.LimitLowPressure      = double.Parse(HajimeDef.DictPressureSensorScale[keyMaxScalePressure][1]);
+                string keyPressureUnit     = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, hdct.UnitPressure.ToString(), HajimeDef.UnitPressureDefault);
+                string keyTemperatureUnit  = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, hdct.UnitTemperature.ToString(), HajimeDef.UnitTempDefault);
+                string keyMaxScalePressure = HajimeDef.IsMultiDictHasKey(HajimeDef.DictPressureSensorScale, hdct.PressureSensorNumber.ToString(), HajimeDef.PressureSensorDefault.ToString());
+                hdt_id.LimitHighPressure     = double.Parse(HajimeDef.DictPressureSensorScale[keyMaxScalePressure][HajimeDef.PressureSensorScaleMax]);
+                hdt_id.LimitLowPressure      = double.Parse(HajimeDef.DictPressureSensorScale[keyMaxScalePressure][HajimeDef.PressureSensorScaleMin]);
                 // The pressure band is widened by 5% of the sensor maximum on both sides, and the
                 // low side is held at or above the unit minimum. For example a 0 to 1000 range
                 // becomes -50 to 1050 before that clamp.
-                double ad = hdt_id.LimitHighPressure * 0.05;
+                double ad = hdt_id.LimitHighPressure * HajimeDef.PressureSensorScaleTolerance;
                 hdt_id.LimitHighPressure     = hdt_id.LimitHighPressure + ad;
                 hdt_id.LimitLowPressure      = hdt_id.LimitLowPressure - ad;
-                hdt_id.LimitLowPressure      = Math.Max(hdt_id.LimitLowPressure, double.Parse( HajimeDef.DictUnitPressure[keyPressureUnit][5]));
-                hdt_id.LimitHighTemperature  = double.Parse(HajimeDef.DictUnitTemperature[keyTemperatureUnit][6]);
-                hdt_id.LimitLowTemperature   = double.Parse(HajimeDef.DictUnitTemperature[keyTemperatureUnit][5]);
+                hdt_id.LimitLowPressure      = Math.Max(hdt_id.LimitLowPressure, double.Parse( HajimeDef.DictUnitPressure[keyPressureUnit][HajimeDef.UnitPressureLimitLow]));
+                hdt_id.LimitHighTemperature  = double.Parse(HajimeDef.DictUnitTemperature[keyTemperatureUnit][HajimeDef.UnitTempLimitHigh]);
+                hdt_id.LimitLowTemperature   = double.Parse(HajimeDef.DictUnitTemperature[keyTemperatureUnit][HajimeDef.UnitTempLimitLow]);
 
 
 
@@ -1878,7 +1878,7 @@ namespace PELVODEX
 
                 // Pressure records with a sample rate above 0.5, and water hammer, always
                 // recompute pressure extremes.
-                if ( (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord && 0.5 < hdct.SamplingRate) || (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer) )
+                if ( (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord && HajimeDef.SamplingRateDefault < hdct.SamplingRate) || (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer) )
                 {
                     forceCheckBy = true;
                 }
@@ -2209,10 +2209,10 @@ namespace PELVODEX
             private Graph.Property IterateGetNewStdOneScaleData(double NewStdScaleRange, ref int TSCnt)
             {
                 Graph.Property result = new Graph.Property("AxisData", this, 5, TSCnt);
-                Graph.ScaleData shosenScaleData = result.YLeft.SDList[6];
+                Graph.ScaleData shosenScaleData = result.YLeft.SDList[(int)YLeftScaleDef.MaxPreesure];
                 double wkCandidateNumberValue   = shosenScaleData.CandidateList[shosenScaleData.CandidateNumber];
                 int wkScaleCount                = shosenScaleData.ScaleCount;
-                for (int i = 6; i < result.YLeft.SDList.Count; i++)
+                for (int i = (int)YLeftScaleDef.MaxPreesure; i < result.YLeft.SDList.Count; i++)
                 {
                     Graph.ScaleData d = result.YLeft.SDList[i];
                     if (d.ScaleMax - d.ScaleMin < NewStdScaleRange)
@@ -2369,8 +2369,8 @@ namespace PELVODEX
                     return;
                 }
                 HeaderContent hc = this.Header.Content;
-                string wkdOpStr = HajimeDef.GetDictStr(HajimeDef.DictDeviceOperation, hc.DeviceOperation, 1);
-                string wkdInStr = HajimeDef.GetDictStr(HajimeDef.DictInspectionDivision, hc.InspectionDivision, 1);
+                string wkdOpStr = HajimeDef.GetDictStr(HajimeDef.DictDeviceOperation, hc.DeviceOperation, HajimeDef.DeviceOperationDefault);
+                string wkdInStr = HajimeDef.GetDictStr(HajimeDef.DictInspectionDivision, hc.InspectionDivision, HajimeDef.InspectionDivisionDefault);
                 string wk = "\n ###--- Header.Content.DAT_Header View ---###" + "\n" +
                         "   h02 設定された加圧時間(分値)=" + hc.SettingTimeOpen +
                         "設定された待機時間(分値)=" + hc.SettingTimeStandby +
