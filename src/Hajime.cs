@@ -445,7 +445,7 @@ namespace PELVODEX
                 // The reader seeks straight to the fixed body offset written by the padding step
                 // in FileWriteSerializePlain, skipping any zero fill; both sides must use the same
                 // dictionary entry or Data1 is read from the wrong place.
-                r.Position = int.Parse(HajimeDef.DictVersionData[HajimeDef.ID.DefaultHajimeVersion][HajimeDef.HeaderSize]);
+                r.Position = int.Parse(HajimeDef.DictVersionData[HajimeDef.ID.CreateHajimeVersion][HajimeDef.HeaderSize]);
                 Content content = hjm.Content;
 
                 //---body data1
@@ -1878,7 +1878,7 @@ namespace PELVODEX
 
                 // Pressure records with a sample rate above 0.5, and water hammer, always
                 // recompute pressure extremes.
-                if ( (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord && HajimeDef.SamplingRateDefault < hdct.SamplingRate) || (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer) )
+                if ( (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord && 0.5 < hdct.SamplingRate) || (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer) )
                 {
                     forceCheckBy = true;
                 }
