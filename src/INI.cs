@@ -91,7 +91,7 @@ namespace PELVODEX
             if (0 >= filePath.Length) { return resltString; } //  引数の文字列が 空なら、アウトです。帰ってくんな！
 
             // [ とりあいず、File存在しないと。どうにもならんですよ。 ]
-            bool makeFileIsOK = false;
+            bool makeFileFailed = false;
             // 存在チェックNGの処理
             if (!File.Exists(filePath))
             {   //  ----------------------
@@ -113,10 +113,10 @@ namespace PELVODEX
                     {
                         // Here true means creation failed, and it switches to the
                         // application-folder fallback below.
-                        makeFileIsOK = true; //  確実に、NG
+                        makeFileFailed = true; //  確実に、NG
                     }
                 }
-                if (!makeFileIsOK)
+                if (!makeFileFailed)
                 {   // [ ここから、やっとこ　file作っていけるような。 ]
                     try
                     {
@@ -128,7 +128,7 @@ namespace PELVODEX
                     }
                     catch (Exception)
                     {
-                        makeFileIsOK = true; // 確実に、NG
+                        makeFileFailed = true; // 確実に、NG
                     }
                 }
             }
@@ -140,7 +140,7 @@ namespace PELVODEX
 
             // The fallback runs only after a creation failure, never when the file already
             // existed.
-            if (makeFileIsOK)
+            if (makeFileFailed)
             {
                 // [ まずは、ファイル名だけ、あるかどうか。 ]
                 string okFileName = System.IO.Path.GetFileName(filePath);

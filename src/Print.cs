@@ -1114,13 +1114,13 @@ namespace PELVODEX
         /// </summary>
         private int getSheetPosX(int x)
         {
-            int umC = 0;
+            int widthUnits = 0;
             for (int i = 0; i < x; i++)
             {
-                umC += CellWidthSheetContent[i];
+                widthUnits += CellWidthSheetContent[i];
             }
 
-            return bounds.Left + bounds.Width * umC / 43;
+            return bounds.Left + bounds.Width * widthUnits / 43;
         }
 
         private void MakeGraphSheetPrint(int PrintListNumber, int DrawType)

@@ -100,7 +100,7 @@ namespace PELVODEX
        
 
         private IntPtr hWndOwner = IntPtr.Zero;
-        private IntPtr hListView = IntPtr.Zero;
+        private IntPtr hTreeView = IntPtr.Zero;
         private IntPtr hStaticTextTop = IntPtr.Zero;
         private IntPtr hEditBox = IntPtr.Zero;
         private IntPtr hStaticTextEditBox = IntPtr.Zero;
@@ -185,10 +185,10 @@ namespace PELVODEX
                     return DialogResult.Cancel;
                 }
                 System.Text.StringBuilder szPath = new System.Text.StringBuilder(SHBrowseForFolderExpand.MAX_PATH);
-                int useless = Win32API.Shell32.SHGetPathFromIDList(ppidl, szPath);
+                int pathFound = Win32API.Shell32.SHGetPathFromIDList(ppidl, szPath);
                 // Zero means the chosen item has no file-system path, so it is treated as a cancel
                 // and directoryPath keeps its earlier value.
-                if (useless == 0)
+                if (pathFound == 0)
                 {
                     return DialogResult.Cancel;
                 }
@@ -216,14 +216,14 @@ namespace PELVODEX
             if (BrowseForFolderMessages.BFFM_INITIALIZED == (BrowseForFolderMessages)uMsg)
             {
                 this.hStaticTextTop = Win32API.Shell32.FindWindowEx(hwnd, IntPtr.Zero, "Static", null);
-                this.hListView = Win32API.Shell32.FindWindowEx(hwnd, IntPtr.Zero, "SysTreeView32", null);
+                this.hTreeView = Win32API.Shell32.FindWindowEx(hwnd, IntPtr.Zero, "SysTreeView32", null);
                 // Some dialog styles host the tree inside this namespace control instead of
                 // exposing a SysTreeView32 directly.
-                if (this.hListView == System.IntPtr.Zero)
+                if (this.hTreeView == System.IntPtr.Zero)
                 {
-                    this.hListView = Win32API.Shell32.FindWindowEx(hwnd, IntPtr.Zero, "SHBrowseForFolder ShellNameSpace Control", null);
+                    this.hTreeView = Win32API.Shell32.FindWindowEx(hwnd, IntPtr.Zero, "SHBrowseForFolder ShellNameSpace Control", null);
                 }
-                this.hStaticTextEditBox = Win32API.Shell32.FindWindowEx(hwnd, this.hListView, "Static", null);
+                this.hStaticTextEditBox = Win32API.Shell32.FindWindowEx(hwnd, this.hTreeView, "Static", null);
                 this.hEditBox = Win32API.Shell32.FindWindowEx(hwnd, IntPtr.Zero, "Edit", null);
                 this.hMakeNewFolder = Win32API.Shell32.FindWindowEx(hwnd, this.hEditBox, "Button", null);
                 this.buttonOK = Win32API.Shell32.FindWindowEx(hwnd, this.hMakeNewFolder, "Button", null);

@@ -75,7 +75,7 @@ namespace PELVODEX
         {
             // 変化検出
             bool isInitializeSave = false;
-            int changeOmit = 0;
+            int changedSettings = 0;
 
             // Print
             // Print パネルの色断定（項目１行２列目）
@@ -87,7 +87,7 @@ namespace PELVODEX
             {
                 // Each changed setting sets its bit, and the OK branch writes only the flagged
                 // ones.
-                changeOmit |= SettingDialogDef.SheetPrintBlackWhite;
+                changedSettings |= SettingDialogDef.SheetPrintBlackWhite;
                 isInitializeSave = true;
             }
 
@@ -111,7 +111,7 @@ namespace PELVODEX
                         {
                             // Print
                             // Print パネルの色
-                            if ((changeOmit & SettingDialogDef.SheetPrintBlackWhite) != 0)
+                            if ((changedSettings & SettingDialogDef.SheetPrintBlackWhite) != 0)
                             {
                                 MainWindow.SheetPrintGraphColor = newSheetPrintGraphColor;
                                 // Stored as the integer key under the SettingPrint section.

@@ -29,7 +29,7 @@ namespace PELVODEX
         public const Int32 File_CanRead = 3;
 
         /// <summary>FNVハッシュアルゴリズムで使用するオフセット(32bit)</summary>
-        internal const UInt32 FNV_OFFSET_BASIC_32 = 2166136261;
+        internal const UInt32 FNV_OFFSET_BASIS_32 = 2166136261;
 
         /// <summary>FNVハッシュアルゴリズムで使用する素数(32bit)</summary>
         internal const UInt32 FNV_PRIME_32 = 16777619;
@@ -710,7 +710,7 @@ namespace PELVODEX
             {
                 aryLen = byteAry.Length;
             }
-            UInt32 rtnVal = FNV_OFFSET_BASIC_32;
+            UInt32 rtnVal = FNV_OFFSET_BASIS_32;
             for (int i = startCnt; i < aryLen; ++i)
             {
                 // FNV-1 order: multiply by the prime first, then XOR the byte. UInt32 arithmetic
@@ -1050,7 +1050,7 @@ namespace PELVODEX
                     cnt++;
                 }
             }
-            Int32 rtnInt = 0;
+            Int32 round = 0;
             Int32 loopCntMax = remain.Count;
             // This is a selection sort by the numeric SortClm column, smallest first. Each round
             // picks one key and blanks its SortClm so that later rounds skip it.
@@ -1082,8 +1082,8 @@ namespace PELVODEX
                     // shared with MultDict depends on MultiDictionary.Add.
                     remain[useKey][SortClm] = "";
                 }
-                rtnInt++;
-            } while (rtnInt < loopCntMax);
+                round++;
+            } while (round < loopCntMax);
             return returned;
         }
         internal static Regex ScaleFormatReg = new Regex(@"^F([0-9]{1,})$");
@@ -1177,9 +1177,9 @@ namespace PELVODEX
             // Exactly bindingLength bytes are copied from the BitConverter output, in the
             // machine's byte order. The length from BindingMap must not exceed the size of the
             // chosen type.
-            Int32 sceneEnd = startIndex + bindingLength;
+            Int32 endIndex = startIndex + bindingLength;
             Int32 tmpBindingIndex = 0;
-            while (startIndex < sceneEnd)
+            while (startIndex < endIndex)
             {
                 Binding[startIndex] = tmpBinding[tmpBindingIndex];
                 ++startIndex;
@@ -1220,12 +1220,12 @@ namespace PELVODEX
             }
             return retObj;
         }
-        internal static Dictionary<Int32, string> GetDictIntStrRemoveSome(Dictionary<Int32, string> InputDict, Int32 Some)
+        internal static Dictionary<Int32, string> GetDictIntStrRemoveSome(Dictionary<Int32, string> InputDict, Int32 key)
         {
             // This works on a copy, so InputDict is unchanged. A missing key is simply not
             // removed.
             Dictionary<Int32, string> transfer = new Dictionary<int, string>(InputDict);
-            transfer.Remove(Some);
+            transfer.Remove(key);
             return transfer;
         }
         /// <summary>
