@@ -632,7 +632,7 @@ namespace PELVODEX
 				clientSizeHeight = Math.Min(clientSizeHeight, (MainWindow.WorkingAreaHeight >> 6) * 63);
 				change = true;
 				// 説明欄とコントロール欄の高さの比率を設定
-				float th_r = (float)j / (float)clientSizeHeight * 100;
+				float th_r = (float)j / clientSizeHeight * 100;
 				// 説明が必要な高さ / 変更したダイアログの高さ * 100
 				form.tableLayoutPanelMain.RowStyles[0] = new RowStyle(SizeType.Percent, th_r);
 				form.tableLayoutPanelMain.RowStyles[1] = new RowStyle(SizeType.Percent, 100 - th_r);

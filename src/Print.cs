@@ -475,7 +475,7 @@ namespace PELVODEX
             // HasMorePages compares the zero-based counter after the increment with the one-based
             // ToPage. With ToPage=3, printing stops after the third call.
             page++;
-            e.HasMorePages = (page < e.PageSettings.PrinterSettings.ToPage) ? true : false;
+            e.HasMorePages = page < e.PageSettings.PrinterSettings.ToPage;
         }
 
         public void sheetPrint(ref Data listData, ref PrintDialog dialog)
@@ -777,8 +777,7 @@ namespace PELVODEX
                                                         headerFont, contentBrush, rect, format);
 
                 rect.Y += scellHeight;
-                MultiDictionary<string, string> CriteriaDict = HajimeDef.DictJudgment;
-                string criteriaKey = HajimeDef.IsMultiDictHasKey(CriteriaDict, cntnt.Judgment.ToString(), "-1");
+                string criteriaKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictJudgment, cntnt.Judgment.ToString(), "-1");
                 string criteriaString = HajimeDef.DictJudgment[criteriaKey][4];
                 e.Graphics.DrawString(criteriaString,
                                                         headerFont, contentBrush, rect, format);
@@ -877,9 +876,8 @@ namespace PELVODEX
                                                         headerFont, contentBrush, rect, format);
 
                 rect.Y += scellHeight;
-                MultiDictionary<string, string> unitTempDict = HajimeDef.DictUnitTemperature;
                 // Unknown temperature and pressure unit codes fall back to key "1".
-                string unitTempKey = HajimeDef.IsMultiDictHasKey(unitTempDict, cntnt.UnitTemperature.ToString(), "1");
+                string unitTempKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, cntnt.UnitTemperature.ToString(), "1");
                 string unitTempStr = HajimeDef.DictUnitTemperature[unitTempKey][0];
                 // These are static fields read by the graph drawing. They must be set before
                 // MakeGraphSheetPrint renders this record, or the graph uses the previous record's
@@ -898,8 +896,7 @@ namespace PELVODEX
                                                         headerFont, contentBrush, rect, format);
 
                 rect.Y += scellHeight;
-                MultiDictionary<string, string> unitPressDict = HajimeDef.DictUnitPressure;
-                string unitPressKey = HajimeDef.IsMultiDictHasKey(unitPressDict, cntnt.UnitPressure.ToString(), "1");
+                string unitPressKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, cntnt.UnitPressure.ToString(), "1");
                 string unitPressStr = HajimeDef.DictUnitPressure[unitPressKey][0];
                 GraphWindow.UnitPressure = unitPressStr;
                 e.Graphics.DrawString(cntnt.Data2[modeStart].Pressure.ToString("0.00") + unitPressStr,
@@ -1023,7 +1020,7 @@ namespace PELVODEX
             page++;
             // This is the same rule as the list print. With ToPage beyond maxPage, sheetBegin
             // would index past the list on the next call.
-            e.HasMorePages = (page < e.PageSettings.PrinterSettings.ToPage) ? true : false;
+            e.HasMorePages = page < e.PageSettings.PrinterSettings.ToPage;
         }
 
         /// <summary>
@@ -1147,7 +1144,7 @@ namespace PELVODEX
                         HJM.FillGraphData(ref data);
                     }
                     Size pictbxSize = new Size(PrintDef.GraphSheetPrintWidth, PrintDef.GraphSheetPrintHeight);
-                    grpShtPrtPrty = new Graph.Property("GraphSheetPrint", data, (Graph.Property)null, (Graph.Property)null, (PictureBox)null, pictbxSize,
+                    grpShtPrtPrty = new Graph.Property("GraphSheetPrint", data, null, null, null, pictbxSize,
                                                    Color.Transparent, Color.White, DrawType);
                     if (sheetGraph != (int)Criteria.ISO7483_F)
                     {
@@ -1186,9 +1183,7 @@ namespace PELVODEX
                                                                             GetDrawVertivalLineMode(deviceOperation, cntnt.Data2), null);
                     if (cntnt.TempCorrection == (int)HajimeDef.TempCorrection.With)
                     {
-                        string tcstr = Program.RsMgr.GetString("TempCorrection");
-                        string tcstr2 = HajimeDef.DictTempCorrection[cntnt.TempCorrection.ToString()][1];
-                        Graph.Prcdr.DrawTempCorrection(grpShtPrtPrty, tcstr2);
+                        Graph.Prcdr.DrawTempCorrection(grpShtPrtPrty, HajimeDef.DictTempCorrection[cntnt.TempCorrection.ToString()][1]);
                     }
                     // The cache keys are stored only after a full render. A throw in between
                     // leaves the old keys and forces a rebuild next time.

@@ -142,7 +142,7 @@ namespace PELVODEX
             graphics.Dispose();
             // The longest entry's width plus a 40 px margin, as a share of the panel. For example,
             // text 85.3 px wide gives 86 + 40 = 126 px, which in a 300 px panel is 42%.
-            float txtWidthPercent = ((float)((int)Math.Ceiling(txtWidthSize.Width) + 40) / (float)Print_SheetPrintGraphColor_tableLayoutPanel.Width) * 100;
+            float txtWidthPercent = ((float)((int)Math.Ceiling(txtWidthSize.Width) + 40) / Print_SheetPrintGraphColor_tableLayoutPanel.Width) * 100;
             // Capped at 100 so the second column never gets a negative share.
             txtWidthPercent = Math.Min(100, txtWidthPercent);
             Print_SheetPrintGraphColor_tableLayoutPanel.ColumnStyles[0] = new ColumnStyle(SizeType.Percent, txtWidthPercent);

@@ -460,7 +460,7 @@ namespace PELVODEX
                 // この if 文は、ファイルの属性“R”であるかどうかとは関係ないので注意願いたい
                 if ((131209 & (int)rule.FileSystemRights) == 131209)
                 {
-                    if ((int)rule.AccessControlType == (int)System.Security.AccessControl.AccessControlType.Allow)
+                    if (rule.AccessControlType == System.Security.AccessControl.AccessControlType.Allow)
                     {
                         allow = true;
                     }
@@ -786,7 +786,7 @@ namespace PELVODEX
             // Letters map as a=1 … z=26. Beta contributes letter×100 and edition contributes the
             // letter as is, so "b" then "t" gives 2×100 + 20 = 220. No other pair of letters sums
             // to 220, so this identifies exactly the b.t suffix.
-            if ((int)score == 220)//算出値が「b」「t」の組み合わせと一致したらBT版とみなす。
+            if (score == 220)//算出値が「b」「t」の組み合わせと一致したらBT版とみなす。
             {
                 retVersion.IsBT = true;
             }
