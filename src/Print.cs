@@ -221,14 +221,14 @@ namespace PELVODEX
         {
             StringFormat format = new StringFormat();
             Rectangle rect = new Rectangle();
-            Font headerFont = new Font("MS Mincho", 10);
-            Font headerFont2 = new Font("MS Mincho", 8);
+            Font headerFont = new Font(PrintDef.FontFamilyMain, PrintDef.FontSizeListPrintNormal);
+            Font headerFont2 = new Font(PrintDef.FontFamilyMain, 8);
             SolidBrush titleBrush = new SolidBrush(PrintDef.ColorTitle);
             SolidBrush pageBrush = new SolidBrush(PrintDef.ColorPageNumber);
             SolidBrush headerBrush = new SolidBrush(PrintDef.ColorHeader);
             SolidBrush contentBrush = new SolidBrush(PrintDef.ColorContent);
-            Font titleFont = new Font("MS Gothic", 14);
-            Font pageFont = new Font("MS Gothic", 12);
+            Font titleFont = new Font(PrintDef.FontFamilyTitle, PrintDef.FontSizeTitleLarge);
+            Font pageFont = new Font(PrintDef.FontFamilyTitle, PrintDef.FontSizeTitleSmall);
             Pen frameContentPen = new Pen(PrintDef.ColorFrameContent, 1);
             Pen frameContentPen2 = new Pen(PrintDef.ColorFrameContent, 2);
             int listBegin = page * listMax;
@@ -261,7 +261,7 @@ namespace PELVODEX
 
             rect.X = e.MarginBounds.Left;
             rect.Y = e.MarginBounds.Top + 26;
-            rect.Height = 34;
+            rect.Height = headerHeight;
             rect.Width = e.MarginBounds.Width * CellWidthList[0] / 100;
             e.Graphics.DrawString(iniData.NMLine + "\n" + iniData.NMInspectionNumber,
                                                                         headerFont, headerBrush, rect, format);
@@ -311,7 +311,7 @@ namespace PELVODEX
             e.Graphics.DrawString(iniData.NMCorrection + "\n" + iniData.NMMemo,
                                                                         headerFont, headerBrush, rect, format);
 
-            rect.Y += 34;
+            rect.Y += headerHeight;
 
             // listBegin is the same as page * listMax. The loop stops at the end of the list, so
             // the last page can hold fewer than listMax rows while the grid is still drawn for all
@@ -333,7 +333,7 @@ namespace PELVODEX
                 rect.X += rect.Width;
                 rect.Width = e.MarginBounds.Width * CellWidthList[2] / 100;
                 string inspectStr;
-                if (cntnt.DeviceOperation == 1 || cntnt.DeviceOperation == 4)
+                if (cntnt.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection || cntnt.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)
                 {
                     inspectStr = HajimeDef.GetDictStr(HajimeDef.DictInspectionDivision, cntnt.InspectionDivision, 1);
                 }
@@ -364,7 +364,7 @@ namespace PELVODEX
                 rect.Width = e.MarginBounds.Width * CellWidthList[6] / 100;
                 // Operations 1 and 4 are the only ones whose Data2 slots 2 and 3 are printed as
                 // start and end pressure. Other operations get an empty cell.
-                if (cntnt.DeviceOperation == 1 || cntnt.DeviceOperation == 4)
+                if (cntnt.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection || cntnt.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)
                 {
                     e.Graphics.DrawString(cntnt.Data2[modeStart].Pressure.ToString("0.00") + "\n" +
                                           cntnt.Data2[modeEnd].Pressure.ToString("0.00"),
@@ -381,7 +381,7 @@ namespace PELVODEX
                 // halves. rect.Y is moved back afterwards so later columns start from the top of
                 // the row.
                 rect.Height = 17;
-                if (cntnt.DeviceOperation == 1 || cntnt.DeviceOperation == 4)
+                if (cntnt.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection || cntnt.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)
                 {
                     // The difference is end minus start, so a pressure drop prints as a negative
                     // value. For example, 0.45 - 0.50 prints as -0.05.
@@ -391,8 +391,8 @@ namespace PELVODEX
 
                 // An unknown judgment code falls back to key "-1", so the dictionary lookup below
                 // always has a key. Column 3 holds the short result text.
-                string judmentKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictJudgment, cntnt.Judgment.ToString(), "-1");
-                string IsFailStr = HajimeDef.DictJudgment[judmentKey][3];
+                string judmentKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictJudgment, cntnt.Judgment.ToString(), HajimeDef.JudgmentReportDefault);
+                string IsFailStr = HajimeDef.DictJudgment[judmentKey][HajimeDef.JudgmentListPrint];
 
 
                 rect.Y += 17;
@@ -407,7 +407,7 @@ namespace PELVODEX
                                       drawFont, contentBrush, rect, format);
                 rect.Y -= 17;
 
-                rect.Height = 34;
+                rect.Height = cellHeight;
                 rect.X += rect.Width;
                 rect.Width = e.MarginBounds.Width * CellWidthList[8] / 100;
                 e.Graphics.DrawString(cntnt.InputData.Worker,
@@ -416,8 +416,8 @@ namespace PELVODEX
                 rect.X += rect.Width;
                 rect.Height = 17;
                 // An unknown correction code falls back to key "0".
-                string WaterTempKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictTempCorrection, cntnt.TempCorrection.ToString(), "0");
-                string waterTempStr = HajimeDef.DictTempCorrection[WaterTempKey][0];
+                string WaterTempKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictTempCorrection, cntnt.TempCorrection.ToString(), HajimeDef.TempCorrectionDefault);
+                string waterTempStr = HajimeDef.DictTempCorrection[WaterTempKey][HajimeDef.TempCorrectionListPrint];
                 string memoStr = cntnt.InputData.Memo;
                 e.Graphics.DrawString(waterTempStr,
                                                                         headerFont, contentBrush, rect, format);
@@ -432,13 +432,13 @@ namespace PELVODEX
                 // The second +17 completes the full 34-pixel row, because the earlier half-row
                 // step is not undone in this column.
                 rect.Y += 17;
-                rect.Height = 34;
+                rect.Height = cellHeight;
             }
 
             // The frame height is the header row plus listMax rows, for example 34 + 34*28 = 986.
             // This keeps the grid the same size on a short last page.
             e.Graphics.DrawRectangle(frameContentPen2, e.MarginBounds.Left,
-                                                e.MarginBounds.Top + 26, e.MarginBounds.Width, 34 + 34 * listMax);
+                                                e.MarginBounds.Top + 26, e.MarginBounds.Width, headerHeight + cellHeight * listMax);
 
             x = e.MarginBounds.Left;
             // Each vertical line is drawn at a column's left edge before that column's width is
@@ -446,17 +446,17 @@ namespace PELVODEX
             for (int i = 0; i < 10; i++)
             {
                 e.Graphics.DrawLine(frameContentPen, x, e.MarginBounds.Top + 26,
-                                        x, e.MarginBounds.Top + 34 + 34 * listMax + 26);
+                                        x, e.MarginBounds.Top + headerHeight + cellHeight * listMax + 26);
                 // Widths are percentages of MarginBounds.Width and sum to 100, so the last column
                 // ends at the right margin up to integer rounding.
                 x += e.MarginBounds.Width * CellWidthList[i] / 100;
             }
-            e.Graphics.DrawLine(frameContentPen2, e.MarginBounds.Left, e.MarginBounds.Top + 34 + 26,
-                                           e.MarginBounds.Right, e.MarginBounds.Top + 34 + 26);
+            e.Graphics.DrawLine(frameContentPen2, e.MarginBounds.Left, e.MarginBounds.Top + headerHeight + 26,
+                                           e.MarginBounds.Right, e.MarginBounds.Top + headerHeight + 26);
 
             for (int i = 1; i < listMax; i++)
             {
-                int y = i * 34 + e.MarginBounds.Top + 34 + 26;
+                int y = i * cellHeight + e.MarginBounds.Top + headerHeight + 26;
                 e.Graphics.DrawLine(frameContentPen, e.MarginBounds.Left, y,
                                             e.MarginBounds.Right, y);
             }
@@ -533,7 +533,7 @@ namespace PELVODEX
             Rectangle rect = new Rectangle();
             Pen frameHeaderPen = new Pen(PrintDef.ColorFrameHeader, 1);
             Pen frameContentPen = new Pen(PrintDef.ColorFrameContent, 1);
-            Font headerFont = new Font("MS Mincho", 8);
+            Font headerFont = new Font(PrintDef.FontFamilyMain, PrintDef.FontSizeSheetPrintNormal);
 
             int x;
             int yPos;
@@ -554,19 +554,19 @@ namespace PELVODEX
             rect = e.MarginBounds;
             rect.Height = 26;
             e.Graphics.DrawString(iniData.NMLineTitleSheetPrint,
-                                  new Font("MS Gothic", 14), titleBrush, rect, format);
+                                  new Font(PrintDef.FontFamilyTitle, PrintDef.FontSizeTitleLarge), titleBrush, rect, format);
 
             format.Alignment = StringAlignment.Far;
             if (isMaxRelative)
             {
                 e.Graphics.DrawString((page - e.PageSettings.PrinterSettings.FromPage + 2) + "/" +
                                       (e.PageSettings.PrinterSettings.ToPage - e.PageSettings.PrinterSettings.FromPage + 1) + "ページ",
-                                      new Font("MS Gothic", 12), pageBrush, rect, format);
+                                      new Font(PrintDef.FontFamilyTitle, PrintDef.FontSizeTitleSmall), pageBrush, rect, format);
             }
             else
             {
                 e.Graphics.DrawString((page + 1) + "/" + this.maxPage + "ページ",
-                                      new Font("MS Gothic", 12), pageBrush, rect, format);
+                                      new Font(PrintDef.FontFamilyTitle, PrintDef.FontSizeTitleSmall), pageBrush, rect, format);
             }
 
             format.Alignment = StringAlignment.Center;
@@ -777,14 +777,14 @@ namespace PELVODEX
                                                         headerFont, contentBrush, rect, format);
 
                 rect.Y += scellHeight;
-                string criteriaKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictJudgment, cntnt.Judgment.ToString(), "-1");
-                string criteriaString = HajimeDef.DictJudgment[criteriaKey][4];
+                string criteriaKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictJudgment, cntnt.Judgment.ToString(), HajimeDef.JudgmentReportDefault);
+                string criteriaString = HajimeDef.DictJudgment[criteriaKey][HajimeDef.JudgmentSheetPrint];
                 e.Graphics.DrawString(criteriaString,
                                                         headerFont, contentBrush, rect, format);
 
                 rect.Y += scellHeight;
                 string inspectString;
-                if (cntnt.DeviceOperation == 1 || cntnt.DeviceOperation == 4)
+                if (cntnt.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection || cntnt.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)
                 {
                     inspectString = HajimeDef.GetDictStr(HajimeDef.DictInspectionDivision, cntnt.InspectionDivision, 1);
                 }
@@ -801,7 +801,7 @@ namespace PELVODEX
 
                 rect.Y += scellHeight;
                 string contentString;
-                if (cntnt.DeviceOperation == 1 || cntnt.DeviceOperation == 4)
+                if (cntnt.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection || cntnt.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)
                 {
                     contentString = cntnt.Criteria1;
                 }
@@ -858,7 +858,7 @@ namespace PELVODEX
                         modeEnd = 3;
                         break;
                 }
-                if (cntnt.DeviceOperation != 1 && cntnt.DeviceOperation != 4)
+                if (cntnt.DeviceOperation != (int)HajimeDef.DeviceOperation.LeakageInspection && cntnt.DeviceOperation != (int)HajimeDef.DeviceOperation.PressureInspection)
                 {
                     setSheetPrintModeGraphStartEnd(cntnt, ref modeStart, ref modeEnd);
                 }
@@ -877,8 +877,8 @@ namespace PELVODEX
 
                 rect.Y += scellHeight;
                 // Unknown temperature and pressure unit codes fall back to key "1".
-                string unitTempKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, cntnt.UnitTemperature.ToString(), "1");
-                string unitTempStr = HajimeDef.DictUnitTemperature[unitTempKey][0];
+                string unitTempKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, cntnt.UnitTemperature.ToString(), HajimeDef.UnitTempDefault);
+                string unitTempStr = HajimeDef.DictUnitTemperature[unitTempKey][HajimeDef.UnitTempUnit];
                 // These are static fields read by the graph drawing. They must be set before
                 // MakeGraphSheetPrint renders this record, or the graph uses the previous record's
                 // unit.
@@ -896,8 +896,8 @@ namespace PELVODEX
                                                         headerFont, contentBrush, rect, format);
 
                 rect.Y += scellHeight;
-                string unitPressKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, cntnt.UnitPressure.ToString(), "1");
-                string unitPressStr = HajimeDef.DictUnitPressure[unitPressKey][0];
+                string unitPressKey = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, cntnt.UnitPressure.ToString(), HajimeDef.UnitPressureDefault);
+                string unitPressStr = HajimeDef.DictUnitPressure[unitPressKey][HajimeDef.UnitPressureUnit];
                 GraphWindow.UnitPressure = unitPressStr;
                 e.Graphics.DrawString(cntnt.Data2[modeStart].Pressure.ToString("0.00") + unitPressStr,
                                                         headerFont, contentBrush, rect, format);
@@ -1139,7 +1139,7 @@ namespace PELVODEX
                 {
                     // FillGraphData runs only for operations 1 and 4 and never for the ISO7483_F
                     // criteria graph.
-                    if (sheetGraph != (int)Criteria.ISO7483_F && (deviceOperation == 1 || deviceOperation == 4))
+                    if (sheetGraph != (int)Criteria.ISO7483_F && (deviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection || deviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection))
                     {
                         HJM.FillGraphData(ref data);
                     }
@@ -1183,7 +1183,7 @@ namespace PELVODEX
                                                                             GetDrawVertivalLineMode(deviceOperation, cntnt.Data2), null);
                     if (cntnt.TempCorrection == (int)HajimeDef.TempCorrection.With)
                     {
-                        Graph.Prcdr.DrawTempCorrection(grpShtPrtPrty, HajimeDef.DictTempCorrection[cntnt.TempCorrection.ToString()][1]);
+                        Graph.Prcdr.DrawTempCorrection(grpShtPrtPrty, HajimeDef.DictTempCorrection[cntnt.TempCorrection.ToString()][HajimeDef.TempCorrectionSheetPrint]);
                     }
                     // The cache keys are stored only after a full render. A throw in between
                     // leaves the old keys and forces a rebuild next time.
@@ -1207,7 +1207,7 @@ namespace PELVODEX
                 case (int)SheetGraph.StandByAndScan:
                     // Standby-based graph types pass the start mode with the value 20. Rescan
                     // types pass the scan end mode with GraphMode.Empty.
-                    grpShtPrtPrty.GetOffsetMode(DeviceOperation, sheetGraph, true, ModeStandby, 20);
+                    grpShtPrtPrty.GetOffsetMode(DeviceOperation, sheetGraph, true, ModeStandby, PrintDef.GraphSheetStandbyLineOffsetRate);
                     break;
                 case (int)SheetGraph.ReStandBy:
                 case (int)SheetGraph.ReScan:

@@ -49,7 +49,7 @@ namespace PELVODEX
 		/// </summary>
 		internal const float MarginBottomPortrait = 17.78f;
 
-		/// <summary> 検査記録用紙印刷で使用する項目名の文字配列範囲座標値の番号
+		/// <summary> 検査記録用紙印刷のグラフで待機開始位置を置く、グラフ幅に対する割合(%)
 		/// </summary>
 		internal const int   GraphSheetStandbyLineOffsetRate = 20;
 
