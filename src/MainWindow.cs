@@ -304,8 +304,8 @@ namespace PELVODEX
 			{
 				case (int)HajimeDef.DeviceOperation.LeakageInspection: return hc.InspectionDivision - 1;
 				case (int)HajimeDef.DeviceOperation.PressureInspection: return hc.InspectionDivision + 2;
-				case (int)HajimeDef.DeviceOperation.PressureRecord: return 6;
-				default: return 7;
+				case (int)HajimeDef.DeviceOperation.PressureRecord: return (int)HajimeDef.DeviceDetailOperation.PressureRecord;
+				default: return (int)HajimeDef.DeviceDetailOperation.HighSpeedRecord;
 			}
 		}
 

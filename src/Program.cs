@@ -86,13 +86,13 @@ namespace PELVODEX
 			// An empty value means a first start; then the previous version is written as empty.
 			string BootVersionNow = Hajime.Ini["Appli", "BootVersionNow"];
 			if (BootVersionNow.Length <= 0){
-				Hajime.Ini["Appli", "BootVersionNow"] = "1.2.0";
+				Hajime.Ini["Appli", "BootVersionNow"] = HajimeDef.ID.AppliVersion;
 				Hajime.Ini["Appli", "BootVersionPre"] = "";
 			} else {
 				// The previous version is replaced only when the stored version differs, so
 				// starting the same version again keeps the last upgrade's value.
-				if (!BootVersionNow.Equals("1.2.0")){
-					Hajime.Ini["Appli", "BootVersionNow"] = "1.2.0";
+				if (!BootVersionNow.Equals(HajimeDef.ID.AppliVersion)){
+					Hajime.Ini["Appli", "BootVersionNow"] = HajimeDef.ID.AppliVersion;
 					Hajime.Ini["Appli", "BootVersionPre"] = BootVersionNow;
 				}
 			}
@@ -122,21 +122,21 @@ namespace PELVODEX
 			                                                                      HajimeDef.SheetGraphSortShowOrderListAll);
 			// Each RemoveUD list is the list above with the entries for 6 dropped, so each one
 			// must be built after the list it comes from.
-			HajimeDef.DictSheetGraphListAllRemoveUD  = Utils.GetDictIntStrRemoveSome(HajimeDef.DictSheetGraphListAll, 6);
+			HajimeDef.DictSheetGraphListAllRemoveUD  = Utils.GetDictIntStrRemoveSome(HajimeDef.DictSheetGraphListAll, (int)HajimeDef.GraphTypeInspection.UserDefinition);
 			HajimeDef.DictSheetGraphTimeAll          = Utils.GetDictFromMultiDict("DictSheetGraph",
 			                                                                      HajimeDef.DictBaseSheetGraph,
 			                                                                      HajimeDef.SheetGraphSortShowOrderTimeAll);
-			HajimeDef.DictSheetGraphTimeAllRemoveUD  = Utils.GetDictIntStrRemoveSome(HajimeDef.DictSheetGraphTimeAll, 6);
+			HajimeDef.DictSheetGraphTimeAllRemoveUD  = Utils.GetDictIntStrRemoveSome(HajimeDef.DictSheetGraphTimeAll, (int)HajimeDef.GraphTypeInspection.UserDefinition);
 			HajimeDef.DictSheetGraphTimeAfterIns     = Utils.GetDictFromMultiDict("DictSheetGraph",
 			                                                                      HajimeDef.DictBaseSheetGraph,
 			                                                                      HajimeDef.SheetGraphSortShowOrderTimeAfterIns);
 			HajimeDef.DictSheetGraphTimeAfterInsRemoveUD = Utils.GetDictIntStrRemoveSome(
-			                                                             HajimeDef.DictSheetGraphTimeAfterIns, 6);
+			                                                             HajimeDef.DictSheetGraphTimeAfterIns, (int)HajimeDef.GraphTypeInspection.UserDefinition);
 			HajimeDef.DictSheetGraphOnlyA_Standard   = Utils.GetDictFromMultiDict("DictSheetGraph",
 			                                                                      HajimeDef.DictBaseSheetGraph,
 			                                                                      HajimeDef.SheetGraphSortShowOrderOnlyA_Standard);
 			HajimeDef.DictSheetGraphOnlyA_StandardRemoveUD = Utils.GetDictIntStrRemoveSome(
-			                                                               HajimeDef.DictSheetGraphOnlyA_Standard, 6);
+			                                                               HajimeDef.DictSheetGraphOnlyA_Standard, (int)HajimeDef.GraphTypeInspection.UserDefinition);
 			//
 			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictSheetPrintGraphColor);
 			//
@@ -170,7 +170,7 @@ namespace PELVODEX
 				}
 				// Index 1 is read after localization, so the width follows the current language; a
 				// null label is not counted.
-				string sValue = HajimeDef.DictJudgment[itemList.Key][1];
+				string sValue = HajimeDef.DictJudgment[itemList.Key][HajimeDef.JudgmentGraphWindowResult];
 				int   iValue = 0;
 				if (sValue != null) {
 					iValue = HajimeDef.EncodingType.GetByteCount(sValue);
@@ -178,7 +178,7 @@ namespace PELVODEX
 				}
 			}
 			// If every label is null or skipped, the stored width is "0".
-			HajimeDef.DictElementData["GraphWindowResult"][0] = iLenMax.ToString();
+			HajimeDef.DictElementData["GraphWindowResult"][HajimeDef.ElementAllocateByteNumber] = iLenMax.ToString();
 			//--
 			iLenMax = 0;
 			foreach (KeyValuePair<int, string> itemList in HajimeDef.DictModeLeakageInspection) {
@@ -188,7 +188,7 @@ namespace PELVODEX
 					if (iLenMax < iValue) iLenMax = iValue;
 				}
 			}
-			HajimeDef.DictElementData["InspectionResult"][0] = iLenMax.ToString();
+			HajimeDef.DictElementData["InspectionResult"][HajimeDef.ElementAllocateByteNumber] = iLenMax.ToString();
 			// x070201.l018.end     画面表示の幅に合わせて項目名の描画部分及びセル入力位置の幅が表示されるように
 			
 			//--

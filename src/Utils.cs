@@ -458,7 +458,7 @@ namespace PELVODEX
             {
                 // 読み込み権限が付与されているか？
                 // この if 文は、ファイルの属性“R”であるかどうかとは関係ないので注意願いたい
-                if ((131209 & (int)rule.FileSystemRights) == 131209)
+                if ((rule.FileSystemRights & System.Security.AccessControl.FileSystemRights.Read) == System.Security.AccessControl.FileSystemRights.Read)
                 {
                     if (rule.AccessControlType == System.Security.AccessControl.AccessControlType.Allow)
                     {
@@ -494,7 +494,7 @@ namespace PELVODEX
         public static void CheckByteNumber(ref string MsgStr, Encoding Encoding, string Target,
             string ElementName, string LocaleName)
         {
-            Int32 limitBytes = Int32.Parse(HajimeDef.DictElementData[ElementName][0]);
+            Int32 limitBytes = Int32.Parse(HajimeDef.DictElementData[ElementName][HajimeDef.ElementAllocateByteNumber]);
             Int32 useBytes = Encoding.GetByteCount(Target);
             if (limitBytes < useBytes)
             {
@@ -953,7 +953,7 @@ namespace PELVODEX
             string ElementName, string LocaleName)
         {
             CheckVarHalfFull();
-            Int32 limitBytes = Int32.Parse(HajimeDef.DictElementData[ElementName][0]);
+            Int32 limitBytes = Int32.Parse(HajimeDef.DictElementData[ElementName][HajimeDef.ElementAllocateByteNumber]);
             TextElementEnumerator enumerator = StringInfo.GetTextElementEnumerator(InputStr);
             enumerator.Reset();
             int useBytes = 0;
