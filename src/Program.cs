@@ -104,9 +104,8 @@ namespace PELVODEX
 			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictInspectionDivision);
 			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictPipeTempSensor);
 			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictTempCorrection);
-			// The dictionary is called again with an extra index, apparently to localize a second
-			// column of each entry; the judgment, pipe and result dictionaries follow the same
-			// pattern.
+			// The second call localizes column 1 of each entry (the sheet print text); the judgment,
+			// pipe and result dictionaries below are localized column by column the same way.
 			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictTempCorrection, 1);
 			//
 			HajimeDef.ReplaceDictValue2EachLang(ref HajimeDef.DictModeLeakageInspection);
@@ -120,7 +119,7 @@ namespace PELVODEX
 			HajimeDef.DictSheetGraphListAll          = Utils.GetDictFromMultiDict("DictSheetGraph",
 			                                                                      HajimeDef.DictBaseSheetGraph,
 			                                                                      HajimeDef.SheetGraphSortShowOrderListAll);
-			// Each RemoveUD list is the list above with the entries for 6 dropped, so each one
+			// Each RemoveUD list is the list above without the user-defined graph type, so each one
 			// must be built after the list it comes from.
 			HajimeDef.DictSheetGraphListAllRemoveUD  = Utils.GetDictIntStrRemoveSome(HajimeDef.DictSheetGraphListAll, (int)HajimeDef.GraphTypeInspection.UserDefinition);
 			HajimeDef.DictSheetGraphTimeAll          = Utils.GetDictFromMultiDict("DictSheetGraph",
