@@ -75,7 +75,7 @@ namespace PELVODEX
         {
             // 変化検出
             bool isInitializeSave = false;
-            int changeOmit = 0;
+            int changedSettings = 0;
 
             // Print
             // Print パネルの色断定（項目１行２列目）
@@ -87,7 +87,7 @@ namespace PELVODEX
             {
                 // Each changed setting sets its bit, and the OK branch writes only the flagged
                 // ones.
-                changeOmit |= SettingDialogDef.SheetPrintBlackWhite;
+                changedSettings |= SettingDialogDef.SheetPrintBlackWhite;
                 isInitializeSave = true;
             }
 
@@ -111,7 +111,7 @@ namespace PELVODEX
                         {
                             // Print
                             // Print パネルの色
-                            if ((changeOmit & SettingDialogDef.SheetPrintBlackWhite) != 0)
+                            if ((changedSettings & SettingDialogDef.SheetPrintBlackWhite) != 0)
                             {
                                 MainWindow.SheetPrintGraphColor = newSheetPrintGraphColor;
                                 // Stored as the integer key under the SettingPrint section.
@@ -142,7 +142,7 @@ namespace PELVODEX
             graphics.Dispose();
             // The longest entry's width plus a 40 px margin, as a share of the panel. For example,
             // text 85.3 px wide gives 86 + 40 = 126 px, which in a 300 px panel is 42%.
-            float txtWidthPercent = ((float)((int)Math.Ceiling(txtWidthSize.Width) + 40) / (float)Print_SheetPrintGraphColor_tableLayoutPanel.Width) * 100;
+            float txtWidthPercent = ((float)((int)Math.Ceiling(txtWidthSize.Width) + 40) / Print_SheetPrintGraphColor_tableLayoutPanel.Width) * 100;
             // Capped at 100 so the second column never gets a negative share.
             txtWidthPercent = Math.Min(100, txtWidthPercent);
             Print_SheetPrintGraphColor_tableLayoutPanel.ColumnStyles[0] = new ColumnStyle(SizeType.Percent, txtWidthPercent);

@@ -29,7 +29,7 @@ namespace PELVODEX
         public const Int32 File_CanRead = 3;
 
         /// <summary>FNVハッシュアルゴリズムで使用するオフセット(32bit)</summary>
-        internal const UInt32 FNV_OFFSET_BASIC_32 = 2166136261;
+        internal const UInt32 FNV_OFFSET_BASIS_32 = 2166136261;
 
         /// <summary>FNVハッシュアルゴリズムで使用する素数(32bit)</summary>
         internal const UInt32 FNV_PRIME_32 = 16777619;
@@ -458,9 +458,9 @@ namespace PELVODEX
             {
                 // 読み込み権限が付与されているか？
                 // この if 文は、ファイルの属性“R”であるかどうかとは関係ないので注意願いたい
-                if ((131209 & (int)rule.FileSystemRights) == 131209)
+                if ((rule.FileSystemRights & System.Security.AccessControl.FileSystemRights.Read) == System.Security.AccessControl.FileSystemRights.Read)
                 {
-                    if ((int)rule.AccessControlType == (int)System.Security.AccessControl.AccessControlType.Allow)
+                    if (rule.AccessControlType == System.Security.AccessControl.AccessControlType.Allow)
                     {
                         allow = true;
                     }
@@ -494,7 +494,7 @@ namespace PELVODEX
         public static void CheckByteNumber(ref string MsgStr, Encoding Encoding, string Target,
             string ElementName, string LocaleName)
         {
-            Int32 limitBytes = Int32.Parse(HajimeDef.DictElementData[ElementName][0]);
+            Int32 limitBytes = Int32.Parse(HajimeDef.DictElementData[ElementName][HajimeDef.ElementAllocateByteNumber]);
             Int32 useBytes = Encoding.GetByteCount(Target);
             if (limitBytes < useBytes)
             {
@@ -710,7 +710,7 @@ namespace PELVODEX
             {
                 aryLen = byteAry.Length;
             }
-            UInt32 rtnVal = FNV_OFFSET_BASIC_32;
+            UInt32 rtnVal = FNV_OFFSET_BASIS_32;
             for (int i = startCnt; i < aryLen; ++i)
             {
                 // FNV-1 order: multiply by the prime first, then XOR the byte. UInt32 arithmetic
@@ -786,7 +786,7 @@ namespace PELVODEX
             // Letters map as a=1 … z=26. Beta contributes letter×100 and edition contributes the
             // letter as is, so "b" then "t" gives 2×100 + 20 = 220. No other pair of letters sums
             // to 220, so this identifies exactly the b.t suffix.
-            if ((int)score == 220)//算出値が「b」「t」の組み合わせと一致したらBT版とみなす。
+            if (score == 220)//算出値が「b」「t」の組み合わせと一致したらBT版とみなす。
             {
                 retVersion.IsBT = true;
             }
@@ -953,7 +953,7 @@ namespace PELVODEX
             string ElementName, string LocaleName)
         {
             CheckVarHalfFull();
-            Int32 limitBytes = Int32.Parse(HajimeDef.DictElementData[ElementName][0]);
+            Int32 limitBytes = Int32.Parse(HajimeDef.DictElementData[ElementName][HajimeDef.ElementAllocateByteNumber]);
             TextElementEnumerator enumerator = StringInfo.GetTextElementEnumerator(InputStr);
             enumerator.Reset();
             int useBytes = 0;
@@ -1050,7 +1050,7 @@ namespace PELVODEX
                     cnt++;
                 }
             }
-            Int32 rtnInt = 0;
+            Int32 round = 0;
             Int32 loopCntMax = remain.Count;
             // This is a selection sort by the numeric SortClm column, smallest first. Each round
             // picks one key and blanks its SortClm so that later rounds skip it.
@@ -1082,8 +1082,8 @@ namespace PELVODEX
                     // shared with MultDict depends on MultiDictionary.Add.
                     remain[useKey][SortClm] = "";
                 }
-                rtnInt++;
-            } while (rtnInt < loopCntMax);
+                round++;
+            } while (round < loopCntMax);
             return returned;
         }
         internal static Regex ScaleFormatReg = new Regex(@"^F([0-9]{1,})$");
@@ -1177,9 +1177,9 @@ namespace PELVODEX
             // Exactly bindingLength bytes are copied from the BitConverter output, in the
             // machine's byte order. The length from BindingMap must not exceed the size of the
             // chosen type.
-            Int32 sceneEnd = startIndex + bindingLength;
+            Int32 endIndex = startIndex + bindingLength;
             Int32 tmpBindingIndex = 0;
-            while (startIndex < sceneEnd)
+            while (startIndex < endIndex)
             {
                 Binding[startIndex] = tmpBinding[tmpBindingIndex];
                 ++startIndex;
@@ -1220,12 +1220,12 @@ namespace PELVODEX
             }
             return retObj;
         }
-        internal static Dictionary<Int32, string> GetDictIntStrRemoveSome(Dictionary<Int32, string> InputDict, Int32 Some)
+        internal static Dictionary<Int32, string> GetDictIntStrRemoveSome(Dictionary<Int32, string> InputDict, Int32 key)
         {
             // This works on a copy, so InputDict is unchanged. A missing key is simply not
             // removed.
             Dictionary<Int32, string> transfer = new Dictionary<int, string>(InputDict);
-            transfer.Remove(Some);
+            transfer.Remove(key);
             return transfer;
         }
         /// <summary>
