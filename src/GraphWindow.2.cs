@@ -57,9 +57,9 @@ namespace PELVODEX {
         /// <summary>
         /// Ａ点Ｂ点をモードに合わせ、差を表示する
         /// </summary>
-        private void ShowModeDifferenceValueABLine(int ALineMode, bool ShowALine, int BLineMode, bool ShowBLine) {
-            ALine2Mode(ALineMode, ShowALine);
-            BLine2Mode(BLineMode, ShowBLine);
+        private void ShowModeDifferenceValueABLine(int ALineMode, bool skipDrawALine, int BLineMode, bool skipDrawBLine) {
+            ALine2Mode(ALineMode, skipDrawALine);
+            BLine2Mode(BLineMode, skipDrawBLine);
             SetDataDifference_textBox(Hajime.List[listNum]);
         }
 

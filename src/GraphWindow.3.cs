@@ -210,7 +210,7 @@ namespace PELVODEX
                 disposePictureBoxs();
             }
 
-            int initPenWidth = 5;
+            int drawType = 5;
             // When both flags are false this is a first draw, so the layer chain is built from
             // scratch.
             if ((ChangeWindowSize == false) && (ChangeGraphScale == false))
@@ -219,14 +219,14 @@ namespace PELVODEX
                 // previous one as its parent, stacking OutTemp, PipeTemp, Pressure, VerticalLine
                 // and ABLine in that order. Reordering these calls changes which curve is drawn
                 // above which.
-                grpBasePrty = new Graph.Property("Base", Hajime.List[listNum], null, null, pictureBoxGraph, pictureBoxGraph.Size, Color.Transparent, Color.White, initPenWidth);
+                grpBasePrty = new Graph.Property("Base", Hajime.List[listNum], null, null, pictureBoxGraph, pictureBoxGraph.Size, Color.Transparent, Color.White, drawType);
                 // This runs after Base exists and before the curve layers are built from it.
                 GetYLfExtShkCnt(grpSclGraphWindowInit, false);
-                grpOutTempPrty = new Graph.Property("OutTemp", Hajime.List[listNum], grpBasePrty, grpBasePrty, null, pictureBoxGraph.Size, Color.Transparent, Color.White, initPenWidth);
-                grpPipeTempPrty = new Graph.Property("PipeTemp", Hajime.List[listNum], grpBasePrty, grpOutTempPrty, null, pictureBoxGraph.Size, Color.Transparent, Color.White, initPenWidth);
-                grpPressurePrty = new Graph.Property("Pressure", Hajime.List[listNum], grpBasePrty, grpPipeTempPrty, null, pictureBoxGraph.Size, Color.Transparent, Color.White, initPenWidth);
-                grpVerticalLinePrty = new Graph.Property("VerticalLine", Hajime.List[listNum], grpBasePrty, grpPressurePrty, null, pictureBoxGraph.Size, Color.Transparent, Color.White, initPenWidth);
-                grpABLinePrty = new Graph.Property("ABLine", Hajime.List[listNum], grpBasePrty, grpVerticalLinePrty, null, pictureBoxGraph.Size, Color.Transparent, Color.White, initPenWidth);
+                grpOutTempPrty = new Graph.Property("OutTemp", Hajime.List[listNum], grpBasePrty, grpBasePrty, null, pictureBoxGraph.Size, Color.Transparent, Color.White, drawType);
+                grpPipeTempPrty = new Graph.Property("PipeTemp", Hajime.List[listNum], grpBasePrty, grpOutTempPrty, null, pictureBoxGraph.Size, Color.Transparent, Color.White, drawType);
+                grpPressurePrty = new Graph.Property("Pressure", Hajime.List[listNum], grpBasePrty, grpPipeTempPrty, null, pictureBoxGraph.Size, Color.Transparent, Color.White, drawType);
+                grpVerticalLinePrty = new Graph.Property("VerticalLine", Hajime.List[listNum], grpBasePrty, grpPressurePrty, null, pictureBoxGraph.Size, Color.Transparent, Color.White, drawType);
+                grpABLinePrty = new Graph.Property("ABLine", Hajime.List[listNum], grpBasePrty, grpVerticalLinePrty, null, pictureBoxGraph.Size, Color.Transparent, Color.White, drawType);
                 MakeWidgetSheetGraph();
             }
 
@@ -244,12 +244,12 @@ namespace PELVODEX
                 {
                     // Base is scaled first with true. The other layers then take their scale from
                     // Base, so Base must already be updated when they run.
-                    grpBasePrty.SetPropertyScale(null, true, initPenWidth);
-                    grpPressurePrty.SetPropertyScale(grpBasePrty, false, initPenWidth);
-                    grpPipeTempPrty.SetPropertyScale(grpBasePrty, false, initPenWidth);
-                    grpOutTempPrty.SetPropertyScale(grpBasePrty, false, initPenWidth);
-                    grpVerticalLinePrty.SetPropertyScale(grpBasePrty, false, initPenWidth);
-                    grpABLinePrty.SetPropertyScale(grpBasePrty, false, initPenWidth);
+                    grpBasePrty.SetPropertyScale(null, true, drawType);
+                    grpPressurePrty.SetPropertyScale(grpBasePrty, false, drawType);
+                    grpPipeTempPrty.SetPropertyScale(grpBasePrty, false, drawType);
+                    grpOutTempPrty.SetPropertyScale(grpBasePrty, false, drawType);
+                    grpVerticalLinePrty.SetPropertyScale(grpBasePrty, false, drawType);
+                    grpABLinePrty.SetPropertyScale(grpBasePrty, false, drawType);
                     MakeWidgetSheetGraph();
                 }
                 grpBasePrty.SetCase_Null_WindowSizeChange_GraphScaleChange();

@@ -15,8 +15,8 @@ namespace PELVODEX
 		private const double GraphRedrawTimerRate = 10d;
 		//スケール候補リストの開始番号
 		private const int ScaleCandidateStartNumber = 6;
-		//BasicTraceデータのData2番号
-		private const int BasicTraceData2Index = 2;
+		//BluetoothデータのData2番号
+		private const int BluetoothStartData2Index = 2;
 
 		////////////////////////////////////////////////////////////////
 		//グラフスケール変更時に使用する処理群
@@ -194,10 +194,10 @@ namespace PELVODEX
 			Graph.ScaleData DstSD = Prty.YLeft.SDList[(int)Graph.PartsList.Unit];							// 倍率変更するSD
 			Graph.ScaleData OrgSD = Prty.YLeft.SDList[(int)Graph.PartsList.Header];							// SDの参照SD
 			double IntervalMove;
-			bool ErrNoError = false;
+			bool unchanged = false;
 
 			//現在選択されている目盛間隔
-			double CandidateList = DstSD.CandidateList[DstSD.CandidateNumber];
+			double tick = DstSD.CandidateList[DstSD.CandidateNumber];
 			Hajime.InternalData InternalPrs = Hajime.List[listNum].Header.Content.InternalData;
 			double PressMax = InternalPrs.MaxPressure;
 			double PressMin = InternalPrs.MinPressure;
@@ -206,20 +206,20 @@ namespace PELVODEX
 			double MinoritySmallestUnit = 1d / Math.Pow(10, unitPressureMinorityDigits + 1);
 			// If the view top is within 0.4 of a tick above the data maximum, the allowed top is
 			// widened by one tick so the last gridline can be reached.
-			if ((InternalPrs.MaxPressure <= DstSD.ScaleMax) && (DstSD.ScaleMax <= InternalPrs.MaxPressure + CandidateList * 0.4))
+			if ((InternalPrs.MaxPressure <= DstSD.ScaleMax) && (DstSD.ScaleMax <= InternalPrs.MaxPressure + tick * 0.4))
 			{
 				// 1目盛分表示範囲を広げる
-				PressMax = InternalPrs.MaxPressure + CandidateList;
+				PressMax = InternalPrs.MaxPressure + tick;
 			}
 			// 左Yに初めに表示されたスケールに戻る
 			if (yLfExtShkCnt == ScaleCandidateStartNumber)
 			{
 				PressMax = GraphDef.YLeftScaleMax;
 			}
-			if ((InternalPrs.MinPressure - CandidateList * 0.4 <= DstSD.ScaleMin) && (DstSD.ScaleMin <= InternalPrs.MinPressure))
+			if ((InternalPrs.MinPressure - tick * 0.4 <= DstSD.ScaleMin) && (DstSD.ScaleMin <= InternalPrs.MinPressure))
 			{
 				// 1目盛分表示範囲を広げる
-				PressMin = InternalPrs.MinPressure - CandidateList;
+				PressMin = InternalPrs.MinPressure - tick;
 			}
 
 			// グラフスケールの変更
@@ -255,18 +255,18 @@ namespace PELVODEX
 								Prty.YLfMvPlusSclMax = DstSD.ScaleMax;
 								while (Prty.YLfMvPlusSclMax < PressMax)
 								{
-									Prty.YLfMvPlusSclMax += CandidateList;
+									Prty.YLfMvPlusSclMax += tick;
 								}
-								var RetCorrectValAxisMinMax = Graph.Prcdr.CorrectAxisMinMax(Prty, CandidateList, DstSD.ScaleMax, DstSD.ScaleMin);
+								var RetCorrectValAxisMinMax = Graph.Prcdr.CorrectAxisMinMax(Prty, tick, DstSD.ScaleMax, DstSD.ScaleMin);
 								if ((GraphDef.YLeftScaleMax == RetCorrectValAxisMinMax.max) && (Prty.YLfMvPlusSclMax != PressMax))
 								{
-									PressMax += CandidateList;
+									PressMax += tick;
 								}
 								if (yLfExtShkCnt == ScaleCandidateStartNumber)		//初期値の時
 								{
 									PressMax = Prty.YLfMvPlusSclMax;
 								}
-								Prty.YLfMvPlusSclMax -= CandidateList;
+								Prty.YLfMvPlusSclMax -= tick;
 								Prty.YLfSclRange = Math.Abs(DstSD.ScaleMax - DstSD.ScaleMin);
 								// The view is pinned to the limit while keeping its current span.
 								DstSD.ScaleMax = PressMax;
@@ -274,7 +274,7 @@ namespace PELVODEX
 							}
 							else
 							{
-								ErrNoError = true;
+								unchanged = true;
 							}
 						}
 						else
@@ -288,13 +288,13 @@ namespace PELVODEX
 							}
 							else
 							{
-								ErrNoError = true;
+								unchanged = true;
 							}
 						}
 					}
 					else
 					{
-						ErrNoError = true;
+						unchanged = true;
 					}
 					break;
 				case GraphWindowDef.ScaleMove.minus:
@@ -324,25 +324,25 @@ namespace PELVODEX
 								Prty.YLfMvMinusSclMin = DstSD.ScaleMin;
 								while (PressMin < Prty.YLfMvMinusSclMin)
 								{
-									Prty.YLfMvMinusSclMin -= CandidateList;
+									Prty.YLfMvMinusSclMin -= tick;
 								}
-								var RetCorrectValAxisMinMax = Graph.Prcdr.CorrectAxisMinMax(Prty, CandidateList, DstSD.ScaleMax, DstSD.ScaleMin);
+								var RetCorrectValAxisMinMax = Graph.Prcdr.CorrectAxisMinMax(Prty, tick, DstSD.ScaleMax, DstSD.ScaleMin);
 								if ((GraphDef.YLeftScaleMin == RetCorrectValAxisMinMax.min) && (Prty.YLfMvMinusSclMin != PressMin))
 								{
-									PressMin -= CandidateList;
+									PressMin -= tick;
 								}
 								if (yLfExtShkCnt == ScaleCandidateStartNumber)		//初期値の時
 								{
 									PressMin = Prty.YLfMvMinusSclMin;
 								}
-								Prty.YLfMvMinusSclMin += CandidateList;
+								Prty.YLfMvMinusSclMin += tick;
 								Prty.YLfSclRange = Math.Abs(DstSD.ScaleMax - DstSD.ScaleMin);
 								DstSD.ScaleMax = PressMin + Prty.YLfSclRange;
 								DstSD.ScaleMin = PressMin;
 							}
 							else
 							{
-								ErrNoError = true;
+								unchanged = true;
 							}
 						}
 						else
@@ -354,18 +354,18 @@ namespace PELVODEX
 							}
 							else
 							{
-								ErrNoError = true;
+								unchanged = true;
 							}
 						}
 					}
 					else
 					{
-						ErrNoError = true;
+						unchanged = true;
 					}
 					break;
 			}
 			// A redraw happens only when the view actually changed.
-			if (!ErrNoError)
+			if (!unchanged)
 			{
 				DrawAllGraphProperty(false, true);
 				if ((0 < grpBasePrty.YRight.SDList.Count) && GraphDef.GraphScaleFirstDraw)
@@ -382,7 +382,7 @@ namespace PELVODEX
 			Graph.ScaleData DstSD = Prty.XBottom.SDList[(int)Graph.PartsList.Unit];
 			Graph.ScaleData OrgSD = Prty.XBottom.SDList[(int)Graph.PartsList.Header];
 			double IntervalMove;
-			bool ErrNoError = false;
+			bool unchanged = false;
 
 			// グラフスケールの変更
 			switch (scaleMove)
@@ -412,7 +412,7 @@ namespace PELVODEX
 							}
 							else
 							{
-								ErrNoError = true;
+								unchanged = true;
 							}
 						}
 						else
@@ -427,13 +427,13 @@ namespace PELVODEX
 							}
 							else
 							{
-								ErrNoError = true;
+								unchanged = true;
 							}
 						}
 					}
 					else
 					{
-						ErrNoError = true;
+						unchanged = true;
 					}
 					break;
 				case GraphWindowDef.ScaleMove.minus:
@@ -456,7 +456,7 @@ namespace PELVODEX
 							}
 							else
 							{
-								ErrNoError = true;
+								unchanged = true;
 							}
 						}
 						else
@@ -469,17 +469,17 @@ namespace PELVODEX
 							}
 							else
 							{
-								ErrNoError = true;
+								unchanged = true;
 							}
 						}
 					}
 					else
 					{
-						ErrNoError = true;
+						unchanged = true;
 					}
 					break;
 			}
-			if (!ErrNoError)
+			if (!unchanged)
 			{
 				DrawAllGraphProperty(false, true);
 				if ((0 < grpBasePrty.YRight.SDList.Count) && GraphDef.GraphScaleFirstDraw)
@@ -516,8 +516,8 @@ namespace PELVODEX
 			//最短間隔に達した後は、押し続けている時間に応じて変更倍率を上げる
 			int graphRedraw_timer_rate = 1;
 			Graph.Property GrpPrty = grpBasePrty;
-			int intervalDiv2 = GraphRedraw_timer_counter * GraphRedraw_timer_counter;
-			int tmpInterval = GraphRedraw_timer.Interval - intervalDiv2;
+			int intervalDecrease = GraphRedraw_timer_counter * GraphRedraw_timer_counter;
+			int tmpInterval = GraphRedraw_timer.Interval - intervalDecrease;
 			if (tmpInterval <= 50)
 			{
 				tmpInterval = 5;
@@ -593,9 +593,9 @@ namespace PELVODEX
 				{
 					// For BT data, a marker before the start count of the Data2 entry is moved up
 					// to that start count, and the stored index is changed too.
-					if (GrpPrty.Hjm.IsBT && ALineData1ListNum < GrpPrty.Hjm.Header.Content.Data2[BasicTraceData2Index].StartCountOnWhole)
+					if (GrpPrty.Hjm.IsBT && ALineData1ListNum < GrpPrty.Hjm.Header.Content.Data2[BluetoothStartData2Index].StartCountOnWhole)
 					{
-						ALineData1ListNum = GrpPrty.Hjm.Header.Content.Data2[BasicTraceData2Index].StartCountOnWhole;
+						ALineData1ListNum = GrpPrty.Hjm.Header.Content.Data2[BluetoothStartData2Index].StartCountOnWhole;
 					}
 					using (Pen pen = new Pen(GraphWindowDef.ColorALine, (float)GraphWindowDef.LineWidthALine))
 					{
@@ -604,9 +604,9 @@ namespace PELVODEX
 				}
 				if (BLine2Enable)
 				{
-					if (GrpPrty.Hjm.IsBT && BLineData1ListNum < GrpPrty.Hjm.Header.Content.Data2[BasicTraceData2Index].StartCountOnWhole)
+					if (GrpPrty.Hjm.IsBT && BLineData1ListNum < GrpPrty.Hjm.Header.Content.Data2[BluetoothStartData2Index].StartCountOnWhole)
 					{
-						BLineData1ListNum = GrpPrty.Hjm.Header.Content.Data2[BasicTraceData2Index].StartCountOnWhole;
+						BLineData1ListNum = GrpPrty.Hjm.Header.Content.Data2[BluetoothStartData2Index].StartCountOnWhole;
 					}
 					using (Pen pen = new Pen(GraphWindowDef.ColorBLine, (float)GraphWindowDef.LineWidthBLine))
 					{
@@ -647,11 +647,11 @@ namespace PELVODEX
 		//マウスイベントからクリックした位置のデータリストナンバーを特定する
 		private int IdentifyLineData(Graph.Property GrpPrty, double lineXCord)
 		{
-			Graph.ScaleData XBtmSDOrg = GrpPrty.XBottom.SDList[(int)Graph.PartsList.Unit];
+			Graph.ScaleData XBtmSDUnit = GrpPrty.XBottom.SDList[(int)Graph.PartsList.Unit];
 			//グラフ始点
-			double XbtmOrgMin = (XBtmSDOrg.ScaleMin * GrpPrty.Hjm.Header.Content.SamplingRate);
+			double XbtmOrgMin = (XBtmSDUnit.ScaleMin * GrpPrty.Hjm.Header.Content.SamplingRate);
 			//グラフ始点～終点
-			double XbtmOrgSmplCntWdth = (XBtmSDOrg.ScaleMax * GrpPrty.Hjm.Header.Content.SamplingRate - XbtmOrgMin);
+			double XbtmOrgSmplCntWdth = (XBtmSDUnit.ScaleMax * GrpPrty.Hjm.Header.Content.SamplingRate - XbtmOrgMin);
 			int retList = -1;
 			//物理座標の距離をデータリストカウントの距離に直す
 			double actualListPos = lineXCord / GrpPrty.GraphWidth * XbtmOrgSmplCntWdth + XbtmOrgMin;
@@ -699,14 +699,14 @@ namespace PELVODEX
 
 		private void ABLineDrawPictureBox(Graph.Property GrpPrty, int Data1ListNum, Pen Pen)
 		{
-			Graph.ScaleData XBtmSDOrg = GrpPrty.XBottom.SDList[(int)Graph.PartsList.Unit];
-			Graph.ScaleData XBtmSDUnit = GrpPrty.XBottom.SDList[(int)Graph.PartsList.Header];
+			Graph.ScaleData XBtmSDUnit = GrpPrty.XBottom.SDList[(int)Graph.PartsList.Unit];
+			Graph.ScaleData XBtmSDHeader = GrpPrty.XBottom.SDList[(int)Graph.PartsList.Header];
 
 			double SmpTm = GrpPrty.Hjm.Header.Content.SamplingRate;
-			double SDOrgMin = (XBtmSDOrg.ScaleMin * SmpTm);
-			double SDOrgMax = (XBtmSDOrg.ScaleMax * SmpTm);
+			double SDOrgMin = (XBtmSDUnit.ScaleMin * SmpTm);
+			double SDOrgMax = (XBtmSDUnit.ScaleMax * SmpTm);
 			double l1TmpX = Data1ListNum * SmpTm;
-			bool isPrcdr = false;
+			bool isOutOfView = false;
 			int l1x = 0;
 
 			//選択データ位置の物理座標を計算する
@@ -718,16 +718,16 @@ namespace PELVODEX
 			{
 				l1x = GrpPrty.PhyCordOrgPos.X;
 			}
-			else if ((l1TmpX == SDOrgMax) || ((SDOrgMax < l1TmpX) && (XBtmSDOrg.ScaleMax == XBtmSDUnit.ScaleMax)))
+			else if ((l1TmpX == SDOrgMax) || ((SDOrgMax < l1TmpX) && (XBtmSDUnit.ScaleMax == XBtmSDHeader.ScaleMax)))
 			{
 				l1x = (GrpPrty.PhyCordOrgPos.X + GrpPrty.GraphWidth);
 			}
 			else
 			{
 				//表示されていないデータ選択時
-				isPrcdr = true;
+				isOutOfView = true;
 			}
-			if (!isPrcdr) GrpPrty.Graphics.DrawLine(Pen, (float)l1x, GrpPrty.PhyCordOrgPos.Y + GraphWindowDef.GraphFrameWidth / 2f, (float)l1x, GrpPrty.PhyCordOrgPos.Y - GraphWindowDef.GraphFrameWidth / 2f + GrpPrty.GraphHeight);
+			if (!isOutOfView) GrpPrty.Graphics.DrawLine(Pen, (float)l1x, GrpPrty.PhyCordOrgPos.Y + GraphWindowDef.GraphFrameWidth / 2f, (float)l1x, GrpPrty.PhyCordOrgPos.Y - GraphWindowDef.GraphFrameWidth / 2f + GrpPrty.GraphHeight);
 
 			Hajime.DataSection1 data1 = Hajime.List[listNum].Content.Data1[Data1ListNum];
 			DateTime dt0 = new DateTime(0);

@@ -409,13 +409,13 @@ namespace PELVODEX
 						ALineData1ListNum--;
 
 						// A表示データインデックスが下限未満か
-						if (this.grpABLinePrty.Hjm.IsBT && ALineData1ListNum < this.grpABLinePrty.Hjm.Header.Content.Data2[2].StartCountOnWhole)
+						if (this.grpABLinePrty.Hjm.IsBT && ALineData1ListNum < this.grpABLinePrty.Hjm.Header.Content.Data2[BluetoothStartData2Index].StartCountOnWhole)
 						{
 							// When the header flag IsBT is set, the A cursor may not move left of
 							// the start count held in Data2[2]; it is clamped there first and then
 							// checked against zero below, so lineChanged can still be set even
 							// when the clamp left the index where it was.
-							ALineData1ListNum = this.grpABLinePrty.Hjm.Header.Content.Data2[2].StartCountOnWhole;
+							ALineData1ListNum = this.grpABLinePrty.Hjm.Header.Content.Data2[BluetoothStartData2Index].StartCountOnWhole;
 						}
 						// Zero is the lowest valid index into Data1. Stepping left from 0 gives
 						// -1, which is put back to 0 and no redraw is done.
