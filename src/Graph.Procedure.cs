@@ -31,7 +31,7 @@ namespace PELVODEX
 				{
 					// 左Y: 圧力
 					ScaleData y = p.YLeft.SDList[0];
-					string key = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, hc.UnitPressure.ToString(), "1");
+					string key = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, hc.UnitPressure.ToString(), HajimeDef.UnitPressureDefault);
 					string fmt = LabelFormat(y.Tick, int.Parse(HajimeDef.DictUnitPressure[key][HajimeDef.UnitPressureGraphMinorityDigits]));
 					foreach (double v in Ticks(y.ScaleMin, y.ScaleMax, y.Tick))
 					{
@@ -58,7 +58,7 @@ namespace PELVODEX
 					if (!hc.IsWaterHammer())
 					{
 						ScaleData t = p.YRight.SDList[0];
-						key = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, hc.UnitTemperature.ToString(), "1");
+						key = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, hc.UnitTemperature.ToString(), HajimeDef.UnitTempDefault);
 						fmt = LabelFormat(t.Tick, int.Parse(HajimeDef.DictUnitTemperature[key][HajimeDef.UnitTempGraphMinorityDigits]));
 						foreach (double v in Ticks(t.ScaleMin, t.ScaleMax, t.Tick))
 						{

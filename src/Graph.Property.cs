@@ -78,7 +78,7 @@ namespace PELVODEX
 					SetLayout();
 					if ((DrawType & 1) != 0)
 					{
-						var first = AlignMinMax(YLeft.SDList[6].Tick, YLeft.SDList[6].ScaleMax, YLeft.SDList[6].ScaleMin);
+						var first = AlignMinMax(YLeft.SDList[(int)YLeftScaleDef.MaxPreesure].Tick, YLeft.SDList[(int)YLeftScaleDef.MaxPreesure].ScaleMax, YLeft.SDList[(int)YLeftScaleDef.MaxPreesure].ScaleMin);
 						GraphDef.YLeftScaleMax     = first.max;
 						GraphDef.YLeftScaleMin     = first.min;
 						GraphDef.YRightScaleMax    = YRight.SDList[0].ScaleMax;
@@ -253,8 +253,8 @@ namespace PELVODEX
 				if (max <= min)
 				{
 					string key = HajimeDef.IsMultiDictHasKey(HajimeDef.DictPressureSensorScale, hc.PressureSensorNumber.ToString(), "1");
-					max = double.Parse(HajimeDef.DictPressureSensorScale[key][0]);
-					min = double.Parse(HajimeDef.DictPressureSensorScale[key][1]);
+					max = double.Parse(HajimeDef.DictPressureSensorScale[key][HajimeDef.PressureSensorScaleMax]);
+					min = double.Parse(HajimeDef.DictPressureSensorScale[key][HajimeDef.PressureSensorScaleMin]);
 				}
 				YLeft = MakeAxis(GraphDef.YLeftCandidateList, min, max, 1, TotalScaleCount, GraphDef.YLeftCandidateList[0]);
 				SetYLeftPreset(4, ii.DetailPressureOneScale_kPa, ii.DetailPressureScaleCount);
@@ -468,7 +468,7 @@ namespace PELVODEX
 						ReadBindingScale(YLeft.SDList[0], "YLf", "UD", 1);
 						break;
 					default:
-						SetYLeftScaleDataSizeStep(6);
+						SetYLeftScaleDataSizeStep((int)YLeftScaleDef.MaxPreesure);
 						break;
 				}
 			}

@@ -24,8 +24,8 @@ namespace PELVODEX {
                 // In water-hammer records mode 4's stored time holds only an offset, so its
                 // time-of-day seconds are added to the mode 0 time to get a clock time. Example:
                 // mode 0 at 10:00:00 and an offset of 00:00:12.5 give 10:00:12.5.
-                if(Hdct.IsWaterHammer() && Mode == 4 /*Close*/) {
-                    var str = Hdct.Data2[0].Time;
+                if(Hdct.IsWaterHammer() && Mode == (int)HajimeDef.ModeWaterHammer.Close) {
+                    var str = Hdct.Data2[(int)HajimeDef.ModeWaterHammer.Open].Time;
                     Time = str.AddSeconds(Time.TimeOfDay.TotalSeconds);
                 }
                 ret = Time.ToString(TimeFormat);
@@ -121,14 +121,14 @@ namespace PELVODEX {
                         BLineData1ListNum = Hajime.List[listNum].Content.Data1.Count - 1;
 
                         //単位圧力コード
-                        unitPressureCode                = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, Hdct.UnitPressure.ToString(), "1");
-                        UnitPressure                    = HajimeDef.DictUnitPressure[unitPressureCode][0];
-                        unitPressureMinorityDigits      = int.Parse(HajimeDef.DictUnitPressure[unitPressureCode][2]);
+                        unitPressureCode                = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure, Hdct.UnitPressure.ToString(), HajimeDef.UnitPressureDefault);
+                        UnitPressure                    = HajimeDef.DictUnitPressure[unitPressureCode][HajimeDef.UnitPressureUnit];
+                        unitPressureMinorityDigits      = int.Parse(HajimeDef.DictUnitPressure[unitPressureCode][HajimeDef.UnitPressureMinorityDigits]);
 
                         //単位温度
-                        unitTemperatureCode        = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, Hdct.UnitTemperature.ToString(), "1");
-                        UnitTemp                   = HajimeDef.DictUnitTemperature[unitTemperatureCode][0];
-                        unitTempMinorityDigits     = int.Parse(HajimeDef.DictUnitTemperature[unitTemperatureCode][2]);
+                        unitTemperatureCode        = HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature, Hdct.UnitTemperature.ToString(), HajimeDef.UnitTempDefault);
+                        UnitTemp                   = HajimeDef.DictUnitTemperature[unitTemperatureCode][HajimeDef.UnitTempUnit];
+                        unitTempMinorityDigits     = int.Parse(HajimeDef.DictUnitTemperature[unitTemperatureCode][HajimeDef.UnitTempMinorityDigits]);
 
                         //時間の刻み幅
                         if(Hdct.SamplingRate < 1.0) {
@@ -136,8 +136,8 @@ namespace PELVODEX {
                         } else {
                             TimeFormat = "HH:mm:ss";
                         }
-                        PressureFormat = HajimeDef.DictUnitPressure[unitPressureCode][3];
-                        TempFormat = HajimeDef.DictUnitTemperature[unitTemperatureCode][3];
+                        PressureFormat = HajimeDef.DictUnitPressure[unitPressureCode][HajimeDef.UnitPressureStringFormat];
+                        TempFormat = HajimeDef.DictUnitTemperature[unitTemperatureCode][HajimeDef.UnitTempStringFormat];
 
                         //管理No.
                         labelControleInspectionNumber.Text = Hdct.InspectionNumber;
@@ -162,10 +162,10 @@ namespace PELVODEX {
                         textBoxVolume.TextAlign = HorizontalAlignment.Center;
                         textBoxPressure.TextAlign = HorizontalAlignment.Center;
 
-                        textBoxDeviceOperation.Text=HajimeDef.GetDictStr(HajimeDef.DictDeviceOperation, Hdct.DeviceOperation, 1);
+                        textBoxDeviceOperation.Text=HajimeDef.GetDictStr(HajimeDef.DictDeviceOperation, Hdct.DeviceOperation, HajimeDef.DeviceOperationDefault);
                         if(Hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection ||
                            Hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection) {
-                            textBoxInspectionDivision.Text = HajimeDef.GetDictStr(HajimeDef.DictInspectionDivision, Hdct.InspectionDivision, 1);
+                            textBoxInspectionDivision.Text = HajimeDef.GetDictStr(HajimeDef.DictInspectionDivision, Hdct.InspectionDivision, HajimeDef.InspectionDivisionDefault);
                         } else {
                             textBoxInspectionDivision.Text = "";
                         }
@@ -175,49 +175,49 @@ namespace PELVODEX {
 
                         //判定
                         string judgKey = HajimeDef.IsMultiDictHasKey( 
-                                            HajimeDef.DictJudgment, Hdct.Judgment.ToString(), "-1");
-                        var resultTitle = HajimeDef.DictJudgment[judgKey][1];
+                                            HajimeDef.DictJudgment, Hdct.Judgment.ToString(), HajimeDef.JudgmentReportDefault);
+                        var resultTitle = HajimeDef.DictJudgment[judgKey][HajimeDef.JudgmentGraphWindowResult];
                         string errContent = null;
                         // For these judgement keys, including the "-1" fallback for an unknown
                         // judgement, the record's own error text is shown; any other key takes its
                         // fixed text from the judgement table.
-                        if(judgKey == "-1" || judgKey == "20" || judgKey == "21" || judgKey == "30") {
+                        if(judgKey == HajimeDef.JudgmentReportDefault || judgKey == "20" || judgKey == "21" || judgKey == "30") {
                             errContent = Hdct.ErrorContent;
                         } else {
-                            errContent = HajimeDef.DictJudgment[judgKey][2];
+                            errContent = HajimeDef.DictJudgment[judgKey][HajimeDef.JudgmentGraphWindowErrorContent];
                         }
 
                         //検査結果（２０２３年－導入決定は封印）
                         string inspectionResult = "";
                         if(DetailData_tableLayoutPanel_InspectionResult.Visible) {
-                            inspectionResult = HajimeDef.GetDictStr(HajimeDef.DictModeLeakageInspection, Hdct.InspectionResult, 1);
+                            inspectionResult = HajimeDef.GetDictStr(HajimeDef.DictModeLeakageInspection, Hdct.InspectionResult, HajimeDef.ModeLeakageInspectionDefault);
                         }
 
                         //作業記録
                         //Ａ列
                         float strLen = HajimeDef.EncodingType.GetByteCount(DetailData_label_Line.Text) + 3.0f;
-                        float boxLen = float.Parse(HajimeDef.DictElementData["Line"][0]) + 2.0f;
+                        float boxLen = float.Parse(HajimeDef.DictElementData["Line"][HajimeDef.ElementAllocateByteNumber]) + 2.0f;
                         float totalLen = strLen + boxLen;
                         DetailData_tableLayoutPanel_Line.ColumnStyles[0] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, strLen / totalLen * 100);
                         DetailData_tableLayoutPanel_Line.ColumnStyles[1] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, boxLen / totalLen * 100);
 
                         //Ａ列
                         float strLen2 = HajimeDef.EncodingType.GetByteCount(DetailData_label_ConstructionName.Text) + 4.0f;
-                        float boxLen2 = float.Parse(HajimeDef.DictElementData["ConstructionName"][0]);
+                        float boxLen2 = float.Parse(HajimeDef.DictElementData["ConstructionName"][HajimeDef.ElementAllocateByteNumber]);
                         float totalLen2 = strLen2 + boxLen2;
                         DetailData_tableLayoutPanel_ConstructionName.ColumnStyles[0] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, strLen2 / totalLen2 * 100);
                         DetailData_tableLayoutPanel_ConstructionName.ColumnStyles[1] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, boxLen2 / totalLen2 * 100);
 
                         //Ａ列
                         float strLen3 = HajimeDef.EncodingType.GetByteCount(DetailData_label_Worker.Text) + 3.6f;
-                        float boxLen3 = float.Parse(HajimeDef.DictElementData["Worker"][0]);
+                        float boxLen3 = float.Parse(HajimeDef.DictElementData["Worker"][HajimeDef.ElementAllocateByteNumber]);
                         float totalLen3 = strLen3 + boxLen3;
                         DetailData_tableLayoutPanel_Worker.ColumnStyles[0] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, strLen3 / totalLen3 * 100);
                         DetailData_tableLayoutPanel_Worker.ColumnStyles[1] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, boxLen3 / totalLen3 * 100);
 
                         //Ａ列
                         float strLen4 = HajimeDef.EncodingType.GetByteCount(DetailData_label_Judgment.Text) + 3.4f;
-                        float boxLen4 = float.Parse(HajimeDef.DictElementData["GraphWindowResult"][0]) + 3.0f;
+                        float boxLen4 = float.Parse(HajimeDef.DictElementData["GraphWindowResult"][HajimeDef.ElementAllocateByteNumber]) + 3.0f;
                         // For key "21" the box is sized to fit the judgement title itself instead
                         // of the table width.
                         if(judgKey == "21") {
@@ -234,7 +234,7 @@ namespace PELVODEX {
                         float totalLen5 = 0.0f;
                         if(DetailData_tableLayoutPanel_InspectionResult.Visible) {
                             strLen5 = HajimeDef.EncodingType.GetByteCount(DetailData_label_InspectionResult.Text) + 4.0f;
-                            boxLen5 = float.Parse(HajimeDef.DictElementData["InspectionResult"][0]) + 1.4f;
+                            boxLen5 = float.Parse(HajimeDef.DictElementData["InspectionResult"][HajimeDef.ElementAllocateByteNumber]) + 1.4f;
                             totalLen5 = strLen5 + boxLen5;
                             DetailData_tableLayoutPanel_InspectionResult.ColumnStyles[0] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, strLen5 / totalLen5 * 100);
                             DetailData_tableLayoutPanel_InspectionResult.ColumnStyles[1] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, boxLen5 / totalLen5 * 100);
@@ -245,7 +245,7 @@ namespace PELVODEX {
                         if(DetailData_label_ErrorContent.Visible) {
                             strLen6 = HajimeDef.EncodingType.GetByteCount(DetailData_label_ErrorContent.Text) + 3.6f;
                         }
-                        float boxLen6 = float.Parse(HajimeDef.DictElementData["GraphWindowErrorContent"][0]) - 2.0f;
+                        float boxLen6 = float.Parse(HajimeDef.DictElementData["GraphWindowErrorContent"][HajimeDef.ElementAllocateByteNumber]) - 2.0f;
                         float totalLen6 = strLen6 + boxLen6;
                         DetailData_tableLayoutPanel_ErrorContent.ColumnStyles[0] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, strLen6 / totalLen6 * 100);
                         DetailData_tableLayoutPanel_ErrorContent.ColumnStyles[1] = new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, boxLen6 / totalLen6 * 100);
@@ -520,14 +520,14 @@ namespace PELVODEX {
             // so that no marker is drawn.
             if(false == IsDefaultDisplay) {
                 //単位圧力
-                unitPressureCode               = "1";
-                UnitPressure                   = HajimeDef.DictUnitPressure[unitPressureCode][0];
-                unitPressureMinorityDigits     = int.Parse(HajimeDef.DictUnitPressure[unitPressureCode][2]);
+                unitPressureCode               = HajimeDef.UnitPressureDefault;
+                UnitPressure                   = HajimeDef.DictUnitPressure[unitPressureCode][HajimeDef.UnitPressureUnit];
+                unitPressureMinorityDigits     = int.Parse(HajimeDef.DictUnitPressure[unitPressureCode][HajimeDef.UnitPressureMinorityDigits]);
 
                 //単位温度
-                unitTemperatureCode       = "1";
-                UnitTemp                  = HajimeDef.DictUnitTemperature[unitTemperatureCode][0];
-                unitTempMinorityDigits    = int.Parse(HajimeDef.DictUnitTemperature[unitTemperatureCode][2]);
+                unitTemperatureCode       = HajimeDef.UnitTempDefault;
+                UnitTemp                  = HajimeDef.DictUnitTemperature[unitTemperatureCode][HajimeDef.UnitTempUnit];
+                unitTempMinorityDigits    = int.Parse(HajimeDef.DictUnitTemperature[unitTemperatureCode][HajimeDef.UnitTempMinorityDigits]);
 
                 //Ａ点Ｂ点の動的表示
                 ALineData1ListNum = -1;

@@ -313,7 +313,7 @@ namespace PELVODEX
             // unitPressureCode must hold an integer string, or int.Parse throws. For code 2 the
             // temperature unit font is the average of both sizes. For any other code it is at most
             // the pressure unit size.
-            if (int.Parse(unitPressureCode) != 2)
+            if (int.Parse(unitPressureCode) != (int)HajimeDef.UnitPressure.KgfPercm2)
             {
                 // 最大で圧力の単位と同じフォントサイズ
                 fontSize = Math.Min(MaxMinPressure_labelUnitMax.Font.Size, fontSize);

@@ -409,7 +409,7 @@ namespace PELVODEX {
       // Always recorded as expand after a move, so every later shrink steps down by exactly one.
       yLfLastPushScale = (int)GraphWindowDef.ScaleSize.expand;
       if (((int)YLeftScaleDef.MaxPreesure <= yLfExtShkCnt) && (yLfExtShkCnt < sdList.Count)) {
-        Graph.ScaleData ldata = grpBasePrty.YLeft.SDList[0], rdata = grpBasePrty.YLeft.SDList[1];
+        Graph.ScaleData ldata = grpBasePrty.YLeft.SDList[(int)Graph.PartsList.Unit], rdata = grpBasePrty.YLeft.SDList[(int)Graph.PartsList.Header];
         Graph.ScaleData cdata = grpBasePrty.YLeft.SDList[yLfExtShkCnt];
         double cDiff = Math.Abs(cdata.ScaleMax - cdata.ScaleMin), rMin = rdata.ScaleMin;
         // The centre comes from GetCenterPressure only at the widest step. Otherwise the midpoint

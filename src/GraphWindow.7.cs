@@ -26,28 +26,28 @@ namespace PELVODEX
 			// needs its own case here only if its phase order is different.
 			switch (grpABLinePrty.Hjm.Header.Content.DeviceOperation)
 			{
-				case 1:	//AE
+				case (int)HajimeDef.DeviceOperation.LeakageInspection:	//AE
 					ModeOpenIndex = 0;
 					ModeStandbyIndex = 1;
 					ModeScanIndex = 2;
 					ModeJudgeIndex = 3;
 					ModeCloseIndex = 4;
 					break;
-				case 2:	//IE
+				case (int)HajimeDef.DeviceOperation.PressureRecord:	//IE
 					ModeOpenIndex = 0;
 					ModeStandbyIndex = 1;
 					ModeScanIndex = 2;
 					ModeJudgeIndex = 3;
 					ModeCloseIndex = 4;
 					break;
-				case 3:	//FUEL
+				case (int)HajimeDef.DeviceOperation.WaterHammer:	//FUEL
 					ModeOpenIndex = 0;
 					ModeStandbyIndex = 1;
 					ModeScanIndex = 2;
 					ModeJudgeIndex = 3;
 					ModeCloseIndex = 4;
 					break;
-				case 4: //HE
+				case (int)HajimeDef.DeviceOperation.PressureInspection: //HE
 					ModeOpenIndex = 0;
 					ModeStandbyIndex = 1;
 					ModeScanIndex = 2;
@@ -101,11 +101,11 @@ namespace PELVODEX
 				ABLineClear();
 
 				// RS発動モードの場合
-				if ((HDATA != null) && ((HDATA.DeviceOperation == 1) || (HDATA.DeviceOperation == 4)))
+				if ((HDATA != null) && ((HDATA.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection) || (HDATA.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)))
 				{
 					// Shows the difference value for the Judge mode on the AB line graph. Nothing
 					// is drawn here for DeviceOperation 2, 3 or any other value.
-					ShowModeDifferenceValueABLine(2, true, ModeJudgeIndex, true);
+					ShowModeDifferenceValueABLine(ModeScanIndex, true, ModeJudgeIndex, true);
 				}
 
 				#endregion
@@ -293,13 +293,13 @@ namespace PELVODEX
 		/// <param name="e">イベントデータ</param>
 		private void GraphScale_button_XY_Axis_All_Click(object sender, EventArgs e)
 		{
-			xBtmExtShkCnt = 6;
+			xBtmExtShkCnt = (int)XBottomScaleDef.MaxSecond;
 			// Index 0 of SDList is the scale in use, and index 6 holds the full-range preset
 			// copied into it. GetYLfExtShkCnt takes the preset index to apply to the left Y axis:
 			// 6 for all, 5 for new standard, 4 for detail.
-			grpBasePrty.XBottom.SDList[0].ShallowCopy(grpBasePrty.XBottom.SDList[6]);
+			grpBasePrty.XBottom.SDList[0].ShallowCopy(grpBasePrty.XBottom.SDList[(int)XBottomScaleDef.MaxSecond]);
 
-			GetYLfExtShkCnt(6, true);
+			GetYLfExtShkCnt((int)YLeftScaleDef.MaxPreesure, true);
 		}
 
 		/// <summary>
@@ -327,8 +327,8 @@ namespace PELVODEX
 			// With this setting on, the Y-only scale buttons also reset X to the full preset.
 			if (GraphDef.DetailNewStandardForce2TimeAll)
 			{
-				xBtmExtShkCnt = 6;
-				grpBasePrty.XBottom.SDList[0].ShallowCopy(grpBasePrty.XBottom.SDList[6]);
+				xBtmExtShkCnt = (int)XBottomScaleDef.MaxSecond;
+				grpBasePrty.XBottom.SDList[0].ShallowCopy(grpBasePrty.XBottom.SDList[(int)XBottomScaleDef.MaxSecond]);
 			}
 
 			GetYLfExtShkCnt(5, true);
@@ -343,8 +343,8 @@ namespace PELVODEX
 		{
 			if (GraphDef.DetailNewStandardForce2TimeAll)
 			{
-				xBtmExtShkCnt = 6;
-				grpBasePrty.XBottom.SDList[0].ShallowCopy(grpBasePrty.XBottom.SDList[6]);
+				xBtmExtShkCnt = (int)XBottomScaleDef.MaxSecond;
+				grpBasePrty.XBottom.SDList[0].ShallowCopy(grpBasePrty.XBottom.SDList[(int)XBottomScaleDef.MaxSecond]);
 			}
 
 			GetYLfExtShkCnt(4, true);
@@ -587,10 +587,10 @@ namespace PELVODEX
 			// Picks which scale button to highlight. Presets are checked in the order 6, 5, 4, and
 			// the first match wins. With DetailNewStandardForce2TimeAll on, a highlight is chosen
 			// only while X still matches its full-range preset.
-			if (!GraphDef.DetailNewStandardForce2TimeAll || (GraphDef.DetailNewStandardForce2TimeAll && xsdList[0].CompareExceptList(xsdList[6], 0)))		//-1≦X≦901 or (0≦X≦901 and 1800.3Hz情報あり)
+			if (!GraphDef.DetailNewStandardForce2TimeAll || (GraphDef.DetailNewStandardForce2TimeAll && xsdList[0].CompareExceptList(xsdList[(int)XBottomScaleDef.MaxSecond], 0)))		//-1≦X≦901 or (0≦X≦901 and 1800.3Hz情報あり)
 			{
 				List<ScaleData> ysdList = grpBasePrty.YLeft.SDList;
-				if (ysdList[0].CompareExceptList(ysdList[6], unitPressureMinorityDigits))			// 前ゼロ≠無し and [X]≠[U]
+				if (ysdList[0].CompareExceptList(ysdList[(int)YLeftScaleDef.MaxPreesure], unitPressureMinorityDigits))			// 前ゼロ≠無し and [X]≠[U]
 				{
 					if (!SetFocus)
 					{
@@ -822,7 +822,7 @@ namespace PELVODEX
 					{
 						// Type 6 is the user-defined format. Only the other types are saved as the
 						// format to return to when the user definition is removed.
-						if (newShtGrp != 6)
+						if (newShtGrp != (int)HajimeDef.GraphTypeInspection.UserDefinition)
 						{
 							Utils.BindingWrite("SheetGraphExcUD", (byte)newShtGrp, Utils.BindingType.Byte, hc.Binding);
 						}
@@ -864,7 +864,7 @@ namespace PELVODEX
 			var hc = grpBasePrty.Hjm.Header.Content as HeaderContent;
 			byte[] newBind = hc.Binding;
 
-			if (hc.InputData.GraphType != 6)
+			if (hc.InputData.GraphType != (int)HajimeDef.GraphTypeInspection.UserDefinition)
 			{
 				Utils.BindingWrite("SheetGraphExcUD", (byte)hc.InputData.GraphType, Utils.BindingType.Byte, newBind);
 			}
@@ -884,7 +884,7 @@ namespace PELVODEX
 			Utils.BindingWrite("YLfScaleValueUD", ys.CandidateList[ys.CandidateNumber], Utils.BindingType.Double, newBind);
 			Utils.BindingWrite("YLfScaleCountUD", ys.ScaleCount, Utils.BindingType.Int32, newBind);
 			#endregion
-			ReflectChangeSheetGraph(6, true);
+			ReflectChangeSheetGraph((int)HajimeDef.GraphTypeInspection.UserDefinition, true);
 		}
 
 		/// <summary>

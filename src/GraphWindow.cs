@@ -348,8 +348,8 @@ namespace PELVODEX
 
 			// Both axis step counters are static, so opening any graph window resets the scale
 			// state seen by every open window back to the default of 6.
-			xBtmExtShkCnt = 6; //デフォルト時。
-			yLfExtShkCnt = 6;
+			xBtmExtShkCnt = (int)XBottomScaleDef.MaxSecond; //デフォルト時。
+			yLfExtShkCnt = (int)YLeftScaleDef.MaxPreesure;
 			// The last pushed Y scale is static too and is reset to 0 for each new window.
 			yLfLastPushScale = 0;
 
