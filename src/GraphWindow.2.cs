@@ -25,8 +25,7 @@ namespace PELVODEX {
                 // time-of-day seconds are added to the mode 0 time to get a clock time. Example:
                 // mode 0 at 10:00:00 and an offset of 00:00:12.5 give 10:00:12.5.
                 if(Hdct.IsWaterHammer() && Mode == (int)HajimeDef.ModeWaterHammer.Close) {
-                    var str = Hdct.Data2[(int)HajimeDef.ModeWaterHammer.Open].Time;
-                    Time = str.AddSeconds(Time.TimeOfDay.TotalSeconds);
+                    Time = Hdct.Data2[(int)HajimeDef.ModeWaterHammer.Open].Time.AddSeconds(Time.TimeOfDay.TotalSeconds);
                 }
                 ret = Time.ToString(TimeFormat);
             } else {
@@ -289,8 +288,7 @@ namespace PELVODEX {
                             // each). Example: count 250 at a 0.2 s rate is 50 s, or 500,000,000
                             // ticks, shown as 00:00:50.0. The result is elapsed time, not a clock
                             // time.
-                            DateTime dt5 = new DateTime((long)(Hdct.InternalData.CountMaxPressure * Hdct.SamplingRate * 1.0e7));
-                            MaxMinPressure_textBoxTimeMaxPressure.Text = dt5.ToString(TimeFormat);
+                            MaxMinPressure_textBoxTimeMaxPressure.Text = new DateTime((long)(Hdct.InternalData.CountMaxPressure * Hdct.SamplingRate * 1.0e7)).ToString(TimeFormat);
                         } else {
                             changeTextboxEnable(MaxMinPressure_textBoxMaxPressure    , false);
                             changeTextboxEnable(MaxMinPressure_textBoxTimeMaxPressure, false);
@@ -298,8 +296,7 @@ namespace PELVODEX {
 
                         if(IsInRangePressure(Hdct.InternalData.MinPressure, Hdct.InternalData)) {
                             MaxMinPressure_textBoxMinPressure.Text = Utils.ToRoundDown(Hdct.InternalData.MinPressure, unitPressureMinorityDigits).ToString(PressureFormat);
-                            DateTime dt6 = new DateTime((long)(Hdct.InternalData.CountMinPressure * Hdct.SamplingRate * 1.0e7));
-                            MaxMinPressure_textBoxTimeMinPressure.Text = dt6.ToString(TimeFormat);
+                            MaxMinPressure_textBoxTimeMinPressure.Text = new DateTime((long)(Hdct.InternalData.CountMinPressure * Hdct.SamplingRate * 1.0e7)).ToString(TimeFormat);
                         } else {
                             changeTextboxEnable(MaxMinPressure_textBoxMinPressure    , false);
                             changeTextboxEnable(MaxMinPressure_textBoxTimeMinPressure, false);
@@ -313,16 +310,14 @@ namespace PELVODEX {
                         // temperature limits.
                         if(IsInRangeTemperature(Hdct.InternalData.MaxPipeTemp, Hdct.InternalData)) {
                             MaxMinPipeTemp_textBoxMaxPipeTemp.Text = Utils.ToRoundDown(Hdct.InternalData.MaxPipeTemp, unitTempMinorityDigits).ToString(TempFormat);
-                            DateTime dt7 = new DateTime((long)(Hdct.InternalData.CountMaxPipeTemp * Hdct.SamplingRate * 1.0e7));
-                            MaxMinPipeTemp_textBoxTimeMaxPipeTemp.Text = dt7.ToString(TimeFormat);
+                            MaxMinPipeTemp_textBoxTimeMaxPipeTemp.Text = new DateTime((long)(Hdct.InternalData.CountMaxPipeTemp * Hdct.SamplingRate * 1.0e7)).ToString(TimeFormat);
                         } else {
                             changeTextboxEnable(MaxMinPipeTemp_textBoxMaxPipeTemp    , false);
                             changeTextboxEnable(MaxMinPipeTemp_textBoxTimeMaxPipeTemp, false);
                         }
                         if(IsInRangeTemperature(Hdct.InternalData.MinPipeTemp, Hdct.InternalData)) {
                             MaxMinPipeTemp_textBoxMinPipeTemp.Text = Utils.ToRoundDown(Hdct.InternalData.MinPipeTemp, unitTempMinorityDigits).ToString(TempFormat);
-                            DateTime dt8 = new DateTime((long)(Hdct.InternalData.CountMinPipeTemp * Hdct.SamplingRate * 1.0e7));
-                            MaxMinPipeTemp_textBoxTimeMinPipeTemp.Text = dt8.ToString(TimeFormat);
+                            MaxMinPipeTemp_textBoxTimeMinPipeTemp.Text = new DateTime((long)(Hdct.InternalData.CountMinPipeTemp * Hdct.SamplingRate * 1.0e7)).ToString(TimeFormat);
                         } else {
                             changeTextboxEnable(MaxMinPipeTemp_textBoxMinPipeTemp    , false);
                             changeTextboxEnable(MaxMinPipeTemp_textBoxTimeMinPipeTemp, false);
@@ -334,16 +329,14 @@ namespace PELVODEX {
 
                         if(IsInRangeTemperature(Hdct.InternalData.MaxOutTemp, Hdct.InternalData)) {
                             MaxMinOutTemp_textBoxMaxOutTemp.Text = Utils.ToRoundDown(Hdct.InternalData.MaxOutTemp, unitTempMinorityDigits).ToString(TempFormat);
-                            DateTime dt9 = new DateTime((long)(Hdct.InternalData.CountMaxOutTemp * Hdct.SamplingRate * 1.0e7));
-                            MaxMinOutTemp_textBoxTimeMaxOutTemp.Text = dt9.ToString(TimeFormat);
+                            MaxMinOutTemp_textBoxTimeMaxOutTemp.Text = new DateTime((long)(Hdct.InternalData.CountMaxOutTemp * Hdct.SamplingRate * 1.0e7)).ToString(TimeFormat);
                         } else {
                             changeTextboxEnable(MaxMinOutTemp_textBoxMaxOutTemp    , false);
                             changeTextboxEnable(MaxMinOutTemp_textBoxTimeMaxOutTemp, false);
                         }
                         if(IsInRangeTemperature(Hdct.InternalData.MinOutTemp, Hdct.InternalData)) {
                             MaxMinOutTemp_textBoxMinOutTemp.Text = Utils.ToRoundDown(Hdct.InternalData.MinOutTemp, unitTempMinorityDigits).ToString(TempFormat);
-                            DateTime dt10 = new DateTime((long)(Hdct.InternalData.CountMinOutTemp * Hdct.SamplingRate * 1.0e7));
-                            MaxMinOutTemp_textBoxTimeMinOutTemp.Text = dt10.ToString(TimeFormat);
+                            MaxMinOutTemp_textBoxTimeMinOutTemp.Text = new DateTime((long)(Hdct.InternalData.CountMinOutTemp * Hdct.SamplingRate * 1.0e7)).ToString(TimeFormat);
                         } else {
                             changeTextboxEnable(MaxMinOutTemp_textBoxMinOutTemp    , false);
                             changeTextboxEnable(MaxMinOutTemp_textBoxTimeMinOutTemp, false);

@@ -253,7 +253,7 @@ namespace PELVODEX
             GetTextBoxMaxMinPressureMostLongLength();
             // Six pixels more come off the height than for the labels, leaving room for the text
             // box's own border.
-            fontSize = Utils.GetFitFontSize((Control)textBoxMaxMinPressureMostLongLength, MainWindowDef.FontFamilyMain, FontStyle.Regular, 0.98f, 0.98f, 0, 0
+            fontSize = Utils.GetFitFontSize(textBoxMaxMinPressureMostLongLength, MainWindowDef.FontFamilyMain, FontStyle.Regular, 0.98f, 0.98f, 0, 0
                 , (int)(MaxMinPressureWidth * MaxMinPressure_tableLayoutPanel.ColumnStyles[1].Width) - horizontalMargin
                 , hight - (verticalMargin + 6));
 
@@ -362,7 +362,7 @@ namespace PELVODEX
             GetTextBoxModeDataMostLongLength();
             // The panel for the open mode stands in for every mode column. The result is also
             // reused for the data difference values below.
-            fontSize = Utils.GetFitFontSize((Control)textBoxModeDataMostLongLength, MainWindowDef.FontFamilyMain, FontStyle.Regular, 0.98f, 0.98f, 0, 0
+            fontSize = Utils.GetFitFontSize(textBoxModeDataMostLongLength, MainWindowDef.FontFamilyMain, FontStyle.Regular, 0.98f, 0.98f, 0, 0
                 , tableLayoutPanelTextBoxsModeOpen.Width - horizontalMargin
                 , height1 - (verticalMargin + 6));
 

@@ -597,7 +597,7 @@ namespace PELVODEX
 					{
 						ALineData1ListNum = GrpPrty.Hjm.Header.Content.Data2[BluetoothStartData2Index].StartCountOnWhole;
 					}
-					using (Pen pen = new Pen(GraphWindowDef.ColorALine, (float)GraphWindowDef.LineWidthALine))
+					using (Pen pen = new Pen(GraphWindowDef.ColorALine, GraphWindowDef.LineWidthALine))
 					{
 						ABLineDrawPictureBox(GrpPrty, ALineData1ListNum, pen);
 					}
@@ -608,7 +608,7 @@ namespace PELVODEX
 					{
 						BLineData1ListNum = GrpPrty.Hjm.Header.Content.Data2[BluetoothStartData2Index].StartCountOnWhole;
 					}
-					using (Pen pen = new Pen(GraphWindowDef.ColorBLine, (float)GraphWindowDef.LineWidthBLine))
+					using (Pen pen = new Pen(GraphWindowDef.ColorBLine, GraphWindowDef.LineWidthBLine))
 					{
 						ABLineDrawPictureBox(GrpPrty, BLineData1ListNum, pen);
 					}

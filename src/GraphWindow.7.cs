@@ -740,7 +740,7 @@ namespace PELVODEX
 
 					DictPartShtGrp = MainWindow.GetDataSourceSheetGraph(grpBasePrty.Hjm, DictPartShtGrp);
 					List<string> cmbBoxDS = new List<string>(DictPartShtGrp.Values);
-					int cmbBoxOrder = Utils.GetCountFromKey(DictPartShtGrp, (hc as HeaderContent).InputData.GraphType);
+					int cmbBoxOrder = Utils.GetCountFromKey(DictPartShtGrp, hc.InputData.GraphType);
 					// Extra width for the drop-down arrow: the scroll bar width plus one and a
 					// half times the frame border width.
 					int vsbWidth = SystemInformation.VerticalScrollBarWidth + (SystemInformation.FrameBorderSize.Width >> 1) * 3;
@@ -811,7 +811,7 @@ namespace PELVODEX
 			{
 				if (grpBasePrty.Hjm.Header != null && grpBasePrty.Hjm.Header.Content != null)
 				{
-					var hc = (grpBasePrty.Hjm.Header.Content as HeaderContent);
+					var hc = grpBasePrty.Hjm.Header.Content;
 
 					int prevShtGrp = hc.InputData.GraphType;
 
@@ -861,7 +861,7 @@ namespace PELVODEX
 		/// <param name="e">EventArgs</param>
 		private void BtShtGrpUserDef_Click(object sender, EventArgs e)
 		{
-			var hc = grpBasePrty.Hjm.Header.Content as HeaderContent;
+			var hc = grpBasePrty.Hjm.Header.Content;
 			byte[] newBind = hc.Binding;
 
 			if (hc.InputData.GraphType != (int)HajimeDef.GraphTypeInspection.UserDefinition)
@@ -894,7 +894,7 @@ namespace PELVODEX
 		/// <param name="DoGraphWindowComboBox">グラフ画面のグラフ表示形式変更コンボボックスの選択状態反映</param>
 		private void ReflectChangeSheetGraph(int NewShtGrp, bool DoGraphWindowComboBox)
 		{
-			var hc = grpBasePrty.Hjm.Header.Content as HeaderContent;
+			var hc = grpBasePrty.Hjm.Header.Content;
 			// The requested format is checked against the list for this device first, so GraphType
 			// is always stored with a checked value.
 			NewShtGrp = MainWindow.CheckValueSheetGraph(NewShtGrp, grpBasePrty.Hjm.IsBT, hc.DeviceOperation);		//ユーザ定義で指定した値がリストの中にあるか確認

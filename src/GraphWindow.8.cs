@@ -34,9 +34,8 @@ namespace PELVODEX
             Utils.BindingWrite("YLfScaleCountGrpWd", yLeftScaleData.ScaleCount, Utils.BindingType.Int32, childbind);
 
             //HJMのヘッダ変更を反映する
-            bool flag = Hajime.HJM.ReflectInputData2File(Hajime.List[listNum]);
             // A failed reflect is reported only when CheckDictValue is not true.
-            if (flag != true && HajimeDef.CheckDictValue != true)
+            if (Hajime.HJM.ReflectInputData2File(Hajime.List[listNum]) != true && HajimeDef.CheckDictValue != true)
             {
                 MainWindow.ShowMessageDialog(this, Program.RsMgr.GetString("ErrorRetry"));
                 // Resetting the result to None keeps the window open so the user can retry.
