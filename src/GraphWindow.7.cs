@@ -11,7 +11,7 @@ namespace PELVODEX
 {
 	public partial class GraphWindow : Form
 	{
-		#region NameSpaceSystemWindowsFormsControl
+		#region AB表示ラジオボタン
 
 		private void DataDifference_radioButton_ABView_Click(object sender, EventArgs e)
 		{
@@ -587,10 +587,10 @@ namespace PELVODEX
 			// Picks which scale button to highlight. Presets are checked in the order 6, 5, 4, and
 			// the first match wins. With DetailNewStandardForce2TimeAll on, a highlight is chosen
 			// only while X still matches its full-range preset.
-			if (!GraphDef.DetailNewStandardForce2TimeAll || (GraphDef.DetailNewStandardForce2TimeAll && xsdList[0].CompareExceptList(xsdList[(int)XBottomScaleDef.MaxSecond], 0)))		//-1≦X≦901 or (0≦X≦901 and 1800.3Hz情報あり)
+			if (!GraphDef.DetailNewStandardForce2TimeAll || (GraphDef.DetailNewStandardForce2TimeAll && xsdList[0].CompareExceptList(xsdList[(int)XBottomScaleDef.MaxSecond], 0)))
 			{
 				List<ScaleData> ysdList = grpBasePrty.YLeft.SDList;
-				if (ysdList[0].CompareExceptList(ysdList[(int)YLeftScaleDef.MaxPreesure], unitPressureMinorityDigits))			// 前ゼロ≠無し and [X]≠[U]
+				if (ysdList[0].CompareExceptList(ysdList[(int)YLeftScaleDef.MaxPreesure], unitPressureMinorityDigits))
 				{
 					if (!SetFocus)
 					{
@@ -604,7 +604,7 @@ namespace PELVODEX
 					}
 					Coined = true;
 				}
-				else if (ysdList[0].CompareExceptList(ysdList[5], unitPressureMinorityDigits))	// [U]≠[Z] and [X]≠[Z]
+				else if (ysdList[0].CompareExceptList(ysdList[5], unitPressureMinorityDigits))
 				{
 					if (!SetFocus)
 					{
@@ -616,7 +616,7 @@ namespace PELVODEX
 					}
 					Coined = true;
 				}
-				else if (ysdList[0].CompareExceptList(ysdList[4], unitPressureMinorityDigits))	// [U]≠[d] and [X]≠[d]
+				else if (ysdList[0].CompareExceptList(ysdList[4], unitPressureMinorityDigits))
 				{
 					if (!SetFocus)
 					{

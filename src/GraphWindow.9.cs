@@ -11,7 +11,7 @@ namespace PELVODEX
         /// </summary>
         internal static string UnitTime = Program.RsMgr.GetString("Time");
         /// <summary>
-        /// Static and writable, so one value is shared by every window.
+        /// Holds the scale of the last Y-axis button press and is shared by all graph windows.
         /// </summary>
         internal static int yLfLastPushScale = 6;
     }

@@ -65,9 +65,6 @@ namespace PELVODEX
 		// 短縮矢印ボタン（GraphScale）用変数。
 		internal static int xBtmExtShkCnt = 0;
 		internal static int yLfExtShkCnt = 0;
-		/// <summary>
-		/// Holds the scale of the last Y-axis button press and is shared by all graph windows.
-		/// </summary>
 		#endregion 共通変数
 
 		#region レイアウト・描画用変数
