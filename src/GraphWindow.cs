@@ -65,9 +65,6 @@ namespace PELVODEX
 		// 短縮矢印ボタン（GraphScale）用変数。
 		internal static int xBtmExtShkCnt = 0;
 		internal static int yLfExtShkCnt = 0;
-		/// <summary>
-		/// Holds the scale of the last Y-axis button press and is shared by all graph windows.
-		/// </summary>
 		#endregion 共通変数
 
 		#region レイアウト・描画用変数
@@ -348,8 +345,8 @@ namespace PELVODEX
 
 			// Both axis step counters are static, so opening any graph window resets the scale
 			// state seen by every open window back to the default of 6.
-			xBtmExtShkCnt = 6; //デフォルト時。
-			yLfExtShkCnt = 6;
+			xBtmExtShkCnt = (int)XBottomScaleDef.MaxSecond; //デフォルト時。
+			yLfExtShkCnt = (int)YLeftScaleDef.MaxPreesure;
 			// The last pushed Y scale is static too and is reset to 0 for each new window.
 			yLfLastPushScale = 0;
 
@@ -409,13 +406,13 @@ namespace PELVODEX
 						ALineData1ListNum--;
 
 						// A表示データインデックスが下限未満か
-						if (this.grpABLinePrty.Hjm.IsBT && ALineData1ListNum < this.grpABLinePrty.Hjm.Header.Content.Data2[2].StartCountOnWhole)
+						if (this.grpABLinePrty.Hjm.IsBT && ALineData1ListNum < this.grpABLinePrty.Hjm.Header.Content.Data2[BluetoothStartData2Index].StartCountOnWhole)
 						{
 							// When the header flag IsBT is set, the A cursor may not move left of
 							// the start count held in Data2[2]; it is clamped there first and then
 							// checked against zero below, so lineChanged can still be set even
 							// when the clamp left the index where it was.
-							ALineData1ListNum = this.grpABLinePrty.Hjm.Header.Content.Data2[2].StartCountOnWhole;
+							ALineData1ListNum = this.grpABLinePrty.Hjm.Header.Content.Data2[BluetoothStartData2Index].StartCountOnWhole;
 						}
 						// Zero is the lowest valid index into Data1. Stepping left from 0 gives
 						// -1, which is put back to 0 and no redraw is done.
