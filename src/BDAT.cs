@@ -442,17 +442,17 @@ namespace PELVODEX
                 }
 
                 // 1バイトなので強制でint型にキャストして計算する。ポインタ/配列の長さは生成/参照するだけしか使わないからいい…はず！
-                byte[] BufferByte8 = BitConverter.GetBytes((int)PressureRecordLeaveTimeOriginal);
+                byte[] samplingRateBytes = BitConverter.GetBytes((int)PressureRecordLeaveTimeOriginal);
 
                 int ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_SamplingRate"][0]);
                 int ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_SamplingRate"][1]);
-                int aHumanRightL = ConvBufferStartIndex;
-                int aHumanRightM = ConvBufferStartIndex + ConvBufferSize;
-                int aPumppp = 0;
-                for (; aHumanRightL < aHumanRightM; aHumanRightL++)
+                int bufferIndex = ConvBufferStartIndex;
+                int bufferEnd = ConvBufferStartIndex + ConvBufferSize;
+                int byteIndex = 0;
+                for (; bufferIndex < bufferEnd; bufferIndex++)
                 {
-                    Buffer[aHumanRightL] = BufferByte8[aPumppp];
-                    aPumppp++;
+                    Buffer[bufferIndex] = samplingRateBytes[byteIndex];
+                    byteIndex++;
                 }
                 Item += 1;
 
@@ -603,12 +603,12 @@ namespace PELVODEX
                 string ShippingDateMonth = "00";
                 string ShippingDateDay = "00";
                 string ShippingDateHour = "00";
-                string[] Mayamasasa = ShippingDate.Split(new char[] { '/' });
-                if (3 <= Mayamasasa.Length)
+                string[] shippingDateParts = ShippingDate.Split(new char[] { '/' });
+                if (3 <= shippingDateParts.Length)
                 {
-                    ShippingDateYear = Mayamasasa[0];
-                    ShippingDateMonth = Mayamasasa[1];
-                    ShippingDateDay = Mayamasasa[2];
+                    ShippingDateYear = shippingDateParts[0];
+                    ShippingDateMonth = shippingDateParts[1];
+                    ShippingDateDay = shippingDateParts[2];
                 }
                 Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateYear"][0])] = byte.Parse(ShippingDateYear);
                 Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateMonth"][0])] = byte.Parse(ShippingDateMonth);
@@ -798,7 +798,7 @@ namespace PELVODEX
                 // Each of these values is copied in as the 8 bytes of a double. The size that
                 // BindingMap gives for the target slot must not exceed 8, or the copy loop indexes
                 // past the array.
-                byte[] BufferByte4 = BitConverter.GetBytes(
+                byte[] deltaPressureBytes = BitConverter.GetBytes(
                         double.Parse(
                                 Utils.GetDeleteTailNotNumeric(
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
@@ -806,17 +806,17 @@ namespace PELVODEX
 
                 ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_DeltaPressure"][0]);
                 ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_DeltaPressure"][1]); // 8固定？
-                aHumanRightL = ConvBufferStartIndex;
-                aHumanRightM = ConvBufferStartIndex + ConvBufferSize;
-                aPumppp = 0;
-                for (; aHumanRightL < aHumanRightM; aHumanRightL++)
+                bufferIndex = ConvBufferStartIndex;
+                bufferEnd = ConvBufferStartIndex + ConvBufferSize;
+                byteIndex = 0;
+                for (; bufferIndex < bufferEnd; bufferIndex++)
                 {
-                    Buffer[aHumanRightL] = BufferByte4[aPumppp];
-                    aPumppp++;
+                    Buffer[bufferIndex] = deltaPressureBytes[byteIndex];
+                    byteIndex++;
                 }
                 Item += 1;
 
-                byte[] BufferByte4_2 = BitConverter.GetBytes(
+                byte[] deltaTemperatureClose2ScanBytes = BitConverter.GetBytes(
                         double.Parse(
                                 Utils.GetDeleteTailNotNumeric(
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
@@ -824,17 +824,17 @@ namespace PELVODEX
 
                 ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_DeltaTemperatureClose2Scan"][0]);
                 ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_DeltaTemperatureClose2Scan"][1]); // 8固定？
-                aHumanRightL = ConvBufferStartIndex;
-                aHumanRightM = ConvBufferStartIndex + ConvBufferSize;
-                aPumppp = 0;
-                for (; aHumanRightL < aHumanRightM; aHumanRightL++)
+                bufferIndex = ConvBufferStartIndex;
+                bufferEnd = ConvBufferStartIndex + ConvBufferSize;
+                byteIndex = 0;
+                for (; bufferIndex < bufferEnd; bufferIndex++)
                 {
-                    Buffer[aHumanRightL] = BufferByte4_2[aPumppp];
-                    aPumppp++;
+                    Buffer[bufferIndex] = deltaTemperatureClose2ScanBytes[byteIndex];
+                    byteIndex++;
                 }
                 Item += 1;
                 
-                byte[] BufferByte4_3 = BitConverter.GetBytes(
+                byte[] changedTemperatureMax2MinBytes = BitConverter.GetBytes(
                         double.Parse(
                                 Utils.GetDeleteTailNotNumeric(
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
@@ -842,17 +842,17 @@ namespace PELVODEX
 
                 ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_ChangedTemperatureMax2Min"][0]);
                 ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_ChangedTemperatureMax2Min"][1]); // 8固定？
-                aHumanRightL = ConvBufferStartIndex;
-                aHumanRightM = ConvBufferStartIndex + ConvBufferSize;
-                aPumppp = 0;
-                for (; aHumanRightL < aHumanRightM; aHumanRightL++)
+                bufferIndex = ConvBufferStartIndex;
+                bufferEnd = ConvBufferStartIndex + ConvBufferSize;
+                byteIndex = 0;
+                for (; bufferIndex < bufferEnd; bufferIndex++)
                 {
-                    Buffer[aHumanRightL] = BufferByte4_3[aPumppp];
-                    aPumppp++;
+                    Buffer[bufferIndex] = changedTemperatureMax2MinBytes[byteIndex];
+                    byteIndex++;
                 }
                 Item += 1;
 
-                byte[] BufferByte4_4 = BitConverter.GetBytes(
+                byte[] maxPressureBytes = BitConverter.GetBytes(
                         double.Parse(
                                 Utils.GetDeleteTailNotNumeric(
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
@@ -860,13 +860,13 @@ namespace PELVODEX
 
                 ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][0]);
                 ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][1]); // 8固定？
-                aHumanRightL = ConvBufferStartIndex;
-                aHumanRightM = ConvBufferStartIndex + ConvBufferSize;
-                aPumppp = 0;
-                for (; aHumanRightL < aHumanRightM; aHumanRightL++)
+                bufferIndex = ConvBufferStartIndex;
+                bufferEnd = ConvBufferStartIndex + ConvBufferSize;
+                byteIndex = 0;
+                for (; bufferIndex < bufferEnd; bufferIndex++)
                 {
-                    Buffer[aHumanRightL] = BufferByte4_4[aPumppp];
-                    aPumppp++;
+                    Buffer[bufferIndex] = maxPressureBytes[byteIndex];
+                    byteIndex++;
                 }
                 Item += 1;
                 
@@ -905,12 +905,12 @@ namespace PELVODEX
                 string GraphContentLine = System.Text.Encoding.ASCII.GetString(Bytes200);
 
                 Hajime.DataSection1 DataSlice1;
-                int Count0At = 0;
+                int recordOffset = 0;
                 for (Item = 0; Item < GraphLineCounter; Item++)
                 {
                     // Each record is cut out at a running offset. Its fields sit at fixed offsets
                     // within the record.
-                    string DataContentLineX = GraphContentLine.Substring(Count0At, BDAT_Def.GraphOneSize);
+                    string DataContentLineX = GraphContentLine.Substring(recordOffset, BDAT_Def.GraphOneSize);
 
                     string DrawMode =
                             Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[0], BDAT_Def.GraphOneItemSize[0]));
@@ -931,7 +931,7 @@ namespace PELVODEX
                     DataSlice1.TimeSerialNumber = int.Parse(TimeSerialCounter);
 
                     Data1List.Add(DataSlice1);
-                    Count0At += BDAT_Def.GraphOneSize;
+                    recordOffset += BDAT_Def.GraphOneSize;
                 }
 
                 // [2.0] 全体
@@ -1074,42 +1074,42 @@ namespace PELVODEX
 
                         if (pointslength < Data1List.Count)
                         {
-                            int haemorrhoid = Data1List.Count - pointslength;
+                            int surplus = Data1List.Count - pointslength;
                             // The surplus is removed from just before the final element, so the
                             // last sample, which marks the scanning point, is kept.
-                            Data1List.RemoveRange(Data1List.Count - 1 - haemorrhoid, haemorrhoid);
+                            Data1List.RemoveRange(Data1List.Count - 1 - surplus, surplus);
                         }
                         else
                         {
                             int insert = pointslength - Data1List.Count;
                             double insertsplit = insert + 1;
 
-                            int Data1ListGankenTheEndo1 = Data1List.Count - 1;
-                            int Data1ListGankenTheEndo2 = Data1List.Count - 2;
+                            int lastIndex = Data1List.Count - 1;
+                            int secondLastIndex = Data1List.Count - 2;
 
                             // Missing points are filled by linear interpolation between the last
                             // two samples. For example, going from 1.0 to 1.4 with 3 points to
                             // insert gives a step of 0.4 / 4 = 0.1, so the inserted values are
                             // 1.1, 1.2 and 1.3.
-                            double PressureStepPerSplit = (Data1List[Data1ListGankenTheEndo1].Pressure - Data1List[Data1ListGankenTheEndo2].Pressure) / insertsplit;
-                            double pipeTempStepPerSplit = (Data1List[Data1ListGankenTheEndo1].PipeTemp - Data1List[Data1ListGankenTheEndo2].PipeTemp) / insertsplit;
-                            double OutTempStepPerSplit = (Data1List[Data1ListGankenTheEndo1].OutTemp - Data1List[Data1ListGankenTheEndo2].OutTemp) / insertsplit;
+                            double PressureStepPerSplit = (Data1List[lastIndex].Pressure - Data1List[secondLastIndex].Pressure) / insertsplit;
+                            double pipeTempStepPerSplit = (Data1List[lastIndex].PipeTemp - Data1List[secondLastIndex].PipeTemp) / insertsplit;
+                            double OutTempStepPerSplit = (Data1List[lastIndex].OutTemp - Data1List[secondLastIndex].OutTemp) / insertsplit;
 
-                            Hajime.DataSection1 copys = new Hajime.DataSection1(Data1List[Data1ListGankenTheEndo2]);
+                            Hajime.DataSection1 copys = new Hajime.DataSection1(Data1List[secondLastIndex]);
                             for (int i = 1; i <= insert; i++)
                             {
-                                Hajime.DataSection1 ggs = new Hajime.DataSection1();
-                                ggs.Mode = StandbyModeMOpen + 1;
-                                ggs.Pressure = copys.Pressure + (PressureStepPerSplit * i);
-                                ggs.PipeTemp = copys.PipeTemp + (pipeTempStepPerSplit * i);
-                                ggs.OutTemp = copys.OutTemp + (OutTempStepPerSplit * i);
+                                Hajime.DataSection1 insertedSample = new Hajime.DataSection1();
+                                insertedSample.Mode = StandbyModeMOpen + 1;
+                                insertedSample.Pressure = copys.Pressure + (PressureStepPerSplit * i);
+                                insertedSample.PipeTemp = copys.PipeTemp + (pipeTempStepPerSplit * i);
+                                insertedSample.OutTemp = copys.OutTemp + (OutTempStepPerSplit * i);
                                 // The time serial counts half-second ticks. With a sampling rate
                                 // of 1 s, each inserted point is 2 ticks after the one before it.
-                                ggs.TimeSerialNumber = copys.TimeSerialNumber + ((int)(SamplingRate / 0.5) * i);
+                                insertedSample.TimeSerialNumber = copys.TimeSerialNumber + ((int)(SamplingRate / 0.5) * i);
 
                                 // Each point is inserted before the last element, which stays at
                                 // the end of the list.
-                                Data1List.Insert(Data1List.Count - 1, ggs);
+                                Data1List.Insert(Data1List.Count - 1, insertedSample);
                             }
                         }
                     }
@@ -1134,7 +1134,7 @@ namespace PELVODEX
                         Data1List[0].TimeSerialNumber = Data1List[1].TimeSerialNumber - StartTimeSerialOriginal;
                         Data1List[Data1List.Count - 1].TimeSerialNumber = Data1List[Data1List.Count - 2].TimeSerialNumber + StartTimeSerialOriginal;
 
-                        Hajime.DataSection1 ggs2;
+                        Hajime.DataSection1 prependedSample;
                         int i1 = Data1List[0].TimeSerialNumber;
                         int Data1List0TimeSerialNumber2 = Data1List[0].TimeSerialNumber;
 
@@ -1151,13 +1151,13 @@ namespace PELVODEX
                         // of 30 inserts points at 10 and −10.
                         while (Data1List0TimeSerialNumber2 >= 0)
                         {
-                            ggs2 = new Hajime.DataSection1();
-                            ggs2.Mode = 0;
-                            ggs2.Pressure = Data2List[StandbyModeMOpen].Pressure - (splitPressure * (i1 - Data1List0TimeSerialNumber2));
-                            ggs2.PipeTemp = Data2List[StandbyModeMOpen].PipeTemp - (splitpipeTemperature * (i1 - Data1List0TimeSerialNumber2));
-                            ggs2.OutTemp = Data2List[StandbyModeMOpen].OutTemp - (splitOutTemperature * (i1 - Data1List0TimeSerialNumber2));
-                            ggs2.TimeSerialNumber = Data1List0TimeSerialNumber2 - StartTimeSerialOriginal;
-                            Data1List.Insert(0, ggs2);
+                            prependedSample = new Hajime.DataSection1();
+                            prependedSample.Mode = 0;
+                            prependedSample.Pressure = Data2List[StandbyModeMOpen].Pressure - (splitPressure * (i1 - Data1List0TimeSerialNumber2));
+                            prependedSample.PipeTemp = Data2List[StandbyModeMOpen].PipeTemp - (splitpipeTemperature * (i1 - Data1List0TimeSerialNumber2));
+                            prependedSample.OutTemp = Data2List[StandbyModeMOpen].OutTemp - (splitOutTemperature * (i1 - Data1List0TimeSerialNumber2));
+                            prependedSample.TimeSerialNumber = Data1List0TimeSerialNumber2 - StartTimeSerialOriginal;
+                            Data1List.Insert(0, prependedSample);
 
                             Data1List0TimeSerialNumber2 = Data1List0TimeSerialNumber2 - StartTimeSerialOriginal;
                             insertDataNumber++;
@@ -1265,19 +1265,19 @@ namespace PELVODEX
                         Bytes200 = Utils.StringToBytes(System.Text.Encoding.ASCII.GetString(Bytes400));
 
                         // ヘッダサイズ
-                        int HeadminSize = int.Parse(Utils.GetDeleteLastAsterisk(System.Text.Encoding.ASCII.GetString(Bytes200)));
+                        int blockSize = int.Parse(Utils.GetDeleteLastAsterisk(System.Text.Encoding.ASCII.GetString(Bytes200)));
 
-                        byte[] HeadminContent = null;
+                        byte[] blockBytes = null;
 
                         // 有字列の場合
-                        if (-1 < HeadminSize)
+                        if (-1 < blockSize)
                         {
-                            HeadminContent = new byte[HeadminSize];
-                            if (sr.Read(HeadminContent, 0, HeadminSize) != HeadminContent.Length)
+                            blockBytes = new byte[blockSize];
+                            if (sr.Read(blockBytes, 0, blockSize) != blockBytes.Length)
                             {
                                 return -19;
                             }
-                            hjmAdd.Payload.BytesList.Add(HeadminContent);
+                            hjmAdd.Payload.BytesList.Add(blockBytes);
                         }
                     }
 
@@ -1288,30 +1288,30 @@ namespace PELVODEX
                         bool bNeedPayloadOfTopReset = false;
 
                         // 1オリジンでfor文を組んでいるのは記録時に付けた番号から1始まりで追加されているから
-                        for (int KuJounJau = 1; KuJounJau < jDataCount; KuJounJau++)
+                        for (int payloadIndex = 1; payloadIndex < jDataCount; payloadIndex++)
                         {
-                            byte[] DataSerialWordDump = hjmAdd.Payload.BytesList[KuJounJau];
+                            byte[] DataSerialWordDump = hjmAdd.Payload.BytesList[payloadIndex];
 
                             // The text is UTF-16, which needs an even byte count. An odd trailing
                             // byte is dropped, and the Payload is rebuilt afterwards so that it
                             // matches the trimmed bytes.
-                            if ((1 <= KuJounJau) && ((DataSerialWordDump.Length & 1) != 0))
+                            if ((1 <= payloadIndex) && ((DataSerialWordDump.Length & 1) != 0))
                             {
-                                byte[] aPumpkinman_kun = new byte[DataSerialWordDump.Length - 1];
+                                byte[] trimmedBytes = new byte[DataSerialWordDump.Length - 1];
 
-                                if (aPumpkinman_kun.Length != 0)
+                                if (trimmedBytes.Length != 0)
                                 {
-                                    Array.Copy(DataSerialWordDump, 0, aPumpkinman_kun, 0, aPumpkinman_kun.Length);
+                                    Array.Copy(DataSerialWordDump, 0, trimmedBytes, 0, trimmedBytes.Length);
                                 }
 
-                                hjmAdd.Payload.BytesList[KuJounJau] = (byte[])aPumpkinman_kun.Clone();
+                                hjmAdd.Payload.BytesList[payloadIndex] = (byte[])trimmedBytes.Clone();
                                 bNeedPayloadOfTopReset = true; // 置き換えたら初めからのParyloadのstringを更新する
                             }
 
-                            string DataSerialWord = System.Text.Encoding.Unicode.GetString(hjmAdd.Payload.BytesList[KuJounJau]);
+                            string DataSerialWord = System.Text.Encoding.Unicode.GetString(hjmAdd.Payload.BytesList[payloadIndex]);
 
                             int DataSerialSize;
-                            switch (KuJounJau)
+                            switch (payloadIndex)
                             {
                                 case 1:
                                     DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionName"][0]);
@@ -1463,11 +1463,11 @@ namespace PELVODEX
             // mode's time.
             if ((TimeDistance.TotalSeconds % GraphDrawDataInterval) == 0) // 切り上げ時には行わない
             {
-                int haeng1 = Data2[TargetMode].StartCountOnWhole;
-                Data1[haeng1].Mode = TargetMode + 1;
-                Data1[haeng1].Pressure = Data2[TargetMode].Pressure;
-                Data1[haeng1].PipeTemp = Data2[TargetMode].PipeTemp;
-                Data1[haeng1].OutTemp = Data2[TargetMode].OutTemp;
+                int startIndex = Data2[TargetMode].StartCountOnWhole;
+                Data1[startIndex].Mode = TargetMode + 1;
+                Data1[startIndex].Pressure = Data2[TargetMode].Pressure;
+                Data1[startIndex].PipeTemp = Data2[TargetMode].PipeTemp;
+                Data1[startIndex].OutTemp = Data2[TargetMode].OutTemp;
             }
         }
 
@@ -1495,11 +1495,11 @@ namespace PELVODEX
                 (int)Math.Ceiling(TimeDistance.TotalSeconds / GraphDrawDataInterval);
             if ((TimeDistance.TotalSeconds % GraphDrawDataInterval) == 0) // 切り上げ時には行わない
             {
-                int haeng2 = Data2[TargetMode].StartCountOnWhole;
-                Data1[haeng2].Mode = TargetMode + 1;
-                Data1[haeng2].Pressure = Data2[TargetMode].Pressure;
-                Data1[haeng2].PipeTemp = Data2[TargetMode].PipeTemp;
-                Data1[haeng2].OutTemp = Data2[TargetMode].OutTemp;
+                int startIndex = Data2[TargetMode].StartCountOnWhole;
+                Data1[startIndex].Mode = TargetMode + 1;
+                Data1[startIndex].Pressure = Data2[TargetMode].Pressure;
+                Data1[startIndex].PipeTemp = Data2[TargetMode].PipeTemp;
+                Data1[startIndex].OutTemp = Data2[TargetMode].OutTemp;
             }
         }
 #endregion ReadAfterVersion
