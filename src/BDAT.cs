@@ -336,14 +336,14 @@ namespace PELVODEX
                 Header.DeviceOperation = DeviceOperation;
                 Item += 1;
 
-                int OpenRecordMode = 0;
-                int ClosingRecordMode = 0;
-                int StandbyModeMOpen = 0;
-                int StandbyModeAClose = 0;
-                int ScanningMode = 0;
+                int modeOpen = 0;
+                int modeStandby = 0;
+                int modeScan = 0;
+                int modeJudge = 0;
+                int modeClose = 0;
                 bool bOpenCloseInspection = false;
 
-                Hajime.GetModes(Header.DeviceOperation, ref OpenRecordMode, ref ClosingRecordMode, ref StandbyModeMOpen, ref StandbyModeAClose, ref ScanningMode);
+                Hajime.GetModes(Header.DeviceOperation, ref modeOpen, ref modeStandby, ref modeScan, ref modeJudge, ref modeClose);
 
                 // Operations 1 and 4 are the open/close inspections. They select the timing
                 // correction and the point padding further down.
@@ -940,11 +940,11 @@ namespace PELVODEX
                     if (0 < Data1List.Count)
                     {
                         // リストデータ内の開始（開放試験モードリストのほう）が開始データ（リストデータの先頭）と被るので、無条件で上書
-                        Data1List[0].Mode = Data2List[OpenRecordMode].Mode;
-                        Data1List[0].Pressure = Data2List[OpenRecordMode].Pressure;
-                        Data1List[0].PipeTemp = Data2List[OpenRecordMode].PipeTemp;
-                        Data1List[0].OutTemp = Data2List[OpenRecordMode].OutTemp;
-                        Data1List[0].TimeSerialNumber = Data2List[OpenRecordMode].TimeSerialNumber;
+                        Data1List[0].Mode = Data2List[modeOpen].Mode;
+                        Data1List[0].Pressure = Data2List[modeOpen].Pressure;
+                        Data1List[0].PipeTemp = Data2List[modeOpen].PipeTemp;
+                        Data1List[0].OutTemp = Data2List[modeOpen].OutTemp;
+                        Data1List[0].TimeSerialNumber = Data2List[modeOpen].TimeSerialNumber;
                     }
                 }
                 // At least two samples are needed, because the code below indexes Count − 1 and
@@ -978,25 +978,25 @@ namespace PELVODEX
                     }
                     if (!bModeCommand)
                     {
-                        // The expected end is standby-open time plus the scanning setting in
-                        // minutes. If the recorded scanning time differs, it is moved to that end.
-                        // Standby-close is also moved, but only when it was not after the scanning
-                        // time.
-                        System.DateTime JudgeTime = Data2List[StandbyModeMOpen].Time.AddSeconds(Header.SettingTimeScan * 60);
-                        System.DateTime PressureRecordLeaveTime = Data2List[ScanningMode].Time;
-                        if (Data2List[ScanningMode].Time < Data2List[StandbyModeMOpen].Time)
+                        // The expected end is the scan time plus the scanning setting in
+                        // minutes. If the recorded close time differs, it is moved to that end.
+                        // The judge time is also moved, but only when the close time was not after
+                        // it.
+                        System.DateTime JudgeTime = Data2List[modeScan].Time.AddSeconds(Header.SettingTimeScan * 60);
+                        System.DateTime PressureRecordLeaveTime = Data2List[modeClose].Time;
+                        if (Data2List[modeClose].Time < Data2List[modeScan].Time)
                         {
                             // The recorded end is moved to the next day when it is earlier than
-                            // standby-open, so that the comparison works across midnight.
+                            // the scan time, so that the comparison works across midnight.
                             PressureRecordLeaveTime = PressureRecordLeaveTime.AddSeconds(24 * 60 * 60);
                         }
                         if (JudgeTime != PressureRecordLeaveTime)
                         {
-                            if (Data2List[ScanningMode].Time <= Data2List[StandbyModeAClose].Time)
+                            if (Data2List[modeClose].Time <= Data2List[modeJudge].Time)
                             {
-                                Data2List[StandbyModeAClose].Time = JudgeTime;
+                                Data2List[modeJudge].Time = JudgeTime;
                             }
-                            Data2List[ScanningMode].Time = JudgeTime;
+                            Data2List[modeClose].Time = JudgeTime;
                         }
                     }
                 }
@@ -1014,7 +1014,7 @@ namespace PELVODEX
                         // 終了時刻のチェック（生地補正の前にチェックする）
                         Data_4and5RegisterTimeValueMakingCorrection =
                         Hajime.HJM.CorrectDataSection2CloseTimePressureRecordBHJM(
-                                ref hjmAdd, DataFilePath, OpenRecordMode, ScanningMode);
+                                ref hjmAdd, DataFilePath, modeOpen, modeClose);
 
                         // Every mode is reset to 0 before the overall adjustment recomputes the
                         // mode assignment.
@@ -1023,22 +1023,22 @@ namespace PELVODEX
                             Data1List[elementofData1List].Mode = 0;     // ※処理の分け方が・・・ とりあえず0で
                         }
 
-                        Hajime.HJM.AdjustOverallPressureRecordBHJM(ref hjmAdd, DataFilePath, OpenRecordMode, ClosingRecordMode, StandbyModeMOpen, StandbyModeAClose, ScanningMode);
+                        Hajime.HJM.AdjustOverallPressureRecordBHJM(ref hjmAdd, DataFilePath, modeOpen, modeStandby, modeScan, modeJudge, modeClose);
 
                         // 生地補正
                         if (!Data_4and5RegisterTimeValueMakingCorrection)
                         {
                             Hajime.HJM.CorrectDataSection1ModeOverShortBHJM(
-                                    ref hjmAdd, DataFilePath, OpenRecordMode, ClosingRecordMode, StandbyModeMOpen, StandbyModeAClose, ScanningMode);
+                                    ref hjmAdd, DataFilePath, modeOpen, modeStandby, modeScan, modeJudge, modeClose);
                         }
                         //<GetData開始>開閉水圧試験記録BHJMのData1のタイムシリアルナンバーを指定のオフセット分だけ移動（削除）する
                         Hajime.HJM.Data1Data2ResetPressureRecord(
-                            ref hjmAdd, DataFilePath, StandbyModeAClose, ScanningMode, true, true, true);
+                            ref hjmAdd, DataFilePath, modeJudge, modeClose, true, true, true);
                         //<GetData終了>開閉水圧試験記録BHJMのData1のタイムシリアルナンバーを移動（削除）する
 
                     //<GetData開始>開閉水圧試験記録BHJMのData1,2のモード開始位置や時刻を算出する
                         Hajime.HJM.InputTimeDataSection2PressureRecordBHJM(
-                            ref hjmAdd, OpenRecordMode, ClosingRecordMode, StandbyModeMOpen, StandbyModeAClose, ScanningMode);
+                            ref hjmAdd, modeOpen, modeStandby, modeScan, modeJudge, modeClose);
                     //<GetData終了>開閉水圧試験記録BHJMのData1,2のモード開始位置や時刻を算出する
                 }
 
@@ -1055,15 +1055,15 @@ namespace PELVODEX
                 if (bOpenCloseInspection)
                 {
                     TimeSpan threshold;
-                    if (Data2List[StandbyModeMOpen].Time < Data2List[ScanningMode].Time)
+                    if (Data2List[modeScan].Time < Data2List[modeClose].Time)
                     {
-                        threshold = Data2List[ScanningMode].Time - Data2List[StandbyModeMOpen].Time;
+                        threshold = Data2List[modeClose].Time - Data2List[modeScan].Time;
                     }
                     else
                     {
-                        // If the scanning time is earlier than the standby-open time, the test
+                        // If the close time is earlier than the scan time, the test
                         // crossed midnight, so one day is added before subtracting.
-                        threshold = Data2List[ScanningMode].Time.AddDays(1) - Data2List[StandbyModeMOpen].Time;
+                        threshold = Data2List[modeClose].Time.AddDays(1) - Data2List[modeScan].Time;
                     }
 
                     // 着目点の個数
@@ -1076,7 +1076,7 @@ namespace PELVODEX
                         {
                             int surplus = Data1List.Count - pointslength;
                             // The surplus is removed from just before the final element, so the
-                            // last sample, which marks the scanning point, is kept.
+                            // last sample, which marks the close point, is kept.
                             Data1List.RemoveRange(Data1List.Count - 1 - surplus, surplus);
                         }
                         else
@@ -1099,7 +1099,7 @@ namespace PELVODEX
                             for (int i = 1; i <= insert; i++)
                             {
                                 Hajime.DataSection1 insertedSample = new Hajime.DataSection1();
-                                insertedSample.Mode = StandbyModeMOpen + 1;
+                                insertedSample.Mode = modeScan + 1;
                                 insertedSample.Pressure = copys.Pressure + (PressureStepPerSplit * i);
                                 insertedSample.PipeTemp = copys.PipeTemp + (pipeTempStepPerSplit * i);
                                 insertedSample.OutTemp = copys.OutTemp + (OutTempStepPerSplit * i);
@@ -1114,14 +1114,14 @@ namespace PELVODEX
                         }
                     }
 
-                    // All samples except the last two are marked as standby-open. The final sample
-                    // is set to scanning below.
+                    // All samples except the last two are marked as scan. The final sample
+                    // is set to close below.
                     for (int i = 0; i < Data1List.Count - 2; i++)
                     {
-                        Data1List[i].Mode = StandbyModeMOpen + 1;
+                        Data1List[i].Mode = modeScan + 1;
                     }
                 }
-                Data1List[Data1List.Count - 1].Mode = ScanningMode + 1;
+                Data1List[Data1List.Count - 1].Mode = modeClose + 1;
 
                 // Openゲージの開始を一定間隔時刻前から開始させる
                 if (bOpenCloseInspection)
@@ -1140,9 +1140,9 @@ namespace PELVODEX
 
                         // A first serial of 0 prepends one point at offset 0, which needs no slope;
                         // the divisor is kept at 1 or more so that point does not become NaN.
-                        double splitPressure = (Data1List[0].Pressure - Data2List[OpenRecordMode].Pressure) / Math.Max(1, Data1List[0].TimeSerialNumber);
-                        double splitpipeTemperature = (Data1List[0].PipeTemp - Data2List[OpenRecordMode].PipeTemp) / Math.Max(1, Data1List[0].TimeSerialNumber);
-                        double splitOutTemperature = (Data1List[0].OutTemp - Data2List[OpenRecordMode].OutTemp) / Math.Max(1, Data1List[0].TimeSerialNumber);
+                        double splitPressure = (Data1List[0].Pressure - Data2List[modeOpen].Pressure) / Math.Max(1, Data1List[0].TimeSerialNumber);
+                        double splitpipeTemperature = (Data1List[0].PipeTemp - Data2List[modeOpen].PipeTemp) / Math.Max(1, Data1List[0].TimeSerialNumber);
+                        double splitOutTemperature = (Data1List[0].OutTemp - Data2List[modeOpen].OutTemp) / Math.Max(1, Data1List[0].TimeSerialNumber);
 
                         int insertDataNumber = 0;
                         // Points are prepended in 20-tick steps until the counter drops below
@@ -1153,9 +1153,9 @@ namespace PELVODEX
                         {
                             prependedSample = new Hajime.DataSection1();
                             prependedSample.Mode = 0;
-                            prependedSample.Pressure = Data2List[StandbyModeMOpen].Pressure - (splitPressure * (i1 - Data1List0TimeSerialNumber2));
-                            prependedSample.PipeTemp = Data2List[StandbyModeMOpen].PipeTemp - (splitpipeTemperature * (i1 - Data1List0TimeSerialNumber2));
-                            prependedSample.OutTemp = Data2List[StandbyModeMOpen].OutTemp - (splitOutTemperature * (i1 - Data1List0TimeSerialNumber2));
+                            prependedSample.Pressure = Data2List[modeScan].Pressure - (splitPressure * (i1 - Data1List0TimeSerialNumber2));
+                            prependedSample.PipeTemp = Data2List[modeScan].PipeTemp - (splitpipeTemperature * (i1 - Data1List0TimeSerialNumber2));
+                            prependedSample.OutTemp = Data2List[modeScan].OutTemp - (splitOutTemperature * (i1 - Data1List0TimeSerialNumber2));
                             prependedSample.TimeSerialNumber = Data1List0TimeSerialNumber2 - StartTimeSerialOriginal;
                             Data1List.Insert(0, prependedSample);
 
@@ -1167,31 +1167,31 @@ namespace PELVODEX
                             insertData1 = true;
                         }
 
-                        // The number of prepended points is the position of the standby-open mode
+                        // The number of prepended points is the position of the scan mode
                         // in the whole list. The other mode positions are measured from it, so it
                         // must be set before the two helper calls that follow.
-                        Data2List[StandbyModeMOpen].StartCountOnWhole = insertDataNumber;
+                        Data2List[modeScan].StartCountOnWhole = insertDataNumber;
                         setOpenStandbyStartCountOnWhile(
-                            OpenRecordMode, StandbyModeMOpen, SamplingRate, ref Data1List, ref Data2List);
+                            modeOpen, modeScan, SamplingRate, ref Data1List, ref Data2List);
                         setOpenStandbyStartCountOnWhile(
-                            ClosingRecordMode, StandbyModeMOpen, SamplingRate, ref Data1List, ref Data2List);
+                            modeStandby, modeScan, SamplingRate, ref Data1List, ref Data2List);
                         setJudgeCloseStartCountOnWhile(
-                            StandbyModeAClose, StandbyModeMOpen, SamplingRate, ref Data1List, ref Data2List);
-                        Data2List[ScanningMode].StartCountOnWhole = Data1List.Count - 1;
+                            modeJudge, modeScan, SamplingRate, ref Data1List, ref Data2List);
+                        Data2List[modeClose].StartCountOnWhole = Data1List.Count - 1;
 
-                        int StartCountScanning = Data2List[ScanningMode].StartCountOnWhole;
-                        Data1List[StartCountScanning].Mode = ScanningMode + 1;
-                        Data1List[StartCountScanning].Pressure = Data2List[ScanningMode].Pressure;
-                        Data1List[StartCountScanning].PipeTemp = Data2List[ScanningMode].PipeTemp;
-                        Data1List[StartCountScanning].OutTemp = Data2List[ScanningMode].OutTemp;
-                        if (Data2List[StandbyModeAClose].Time == Data2List[ScanningMode].Time)
+                        int StartCountClose = Data2List[modeClose].StartCountOnWhole;
+                        Data1List[StartCountClose].Mode = modeClose + 1;
+                        Data1List[StartCountClose].Pressure = Data2List[modeClose].Pressure;
+                        Data1List[StartCountClose].PipeTemp = Data2List[modeClose].PipeTemp;
+                        Data1List[StartCountClose].OutTemp = Data2List[modeClose].OutTemp;
+                        if (Data2List[modeJudge].Time == Data2List[modeClose].Time)
                         {
-                            // When standby-close and scanning share a timestamp, standby-close
-                            // takes on the scanning values, so both entries agree.
-                            Data2List[StandbyModeAClose].Pressure = Data2List[ScanningMode].Pressure;
-                            Data2List[StandbyModeAClose].PipeTemp = Data2List[ScanningMode].PipeTemp;
-                            Data2List[StandbyModeAClose].OutTemp = Data2List[ScanningMode].OutTemp;
-                            Data2List[StandbyModeAClose].TimeSerialNumber = Data2List[ScanningMode].TimeSerialNumber;
+                            // When judge and close share a timestamp, judge
+                            // takes on the close values, so both entries agree.
+                            Data2List[modeJudge].Pressure = Data2List[modeClose].Pressure;
+                            Data2List[modeJudge].PipeTemp = Data2List[modeClose].PipeTemp;
+                            Data2List[modeJudge].OutTemp = Data2List[modeClose].OutTemp;
+                            Data2List[modeJudge].TimeSerialNumber = Data2List[modeClose].TimeSerialNumber;
                         }
 
                         int Data2ListCount = Data2List.Count - 1;
@@ -1199,36 +1199,36 @@ namespace PELVODEX
                         {
                             // A mode's sample count is the distance to the next mode's start. A
                             // zero or negative distance, where modes share a start, is raised to
-                            // 1. The scanning mode is last and always counts as 1.
+                            // 1. The close mode is last and always counts as 1.
                             Data2List[i].Count = Data2List[i + 1].StartCountOnWhole - Data2List[i].StartCountOnWhole;
                             if (Data2List[i].Count <= 0)
                             {
                                 Data2List[i].Count = 1;
                             }
                         }
-                        Data2List[ScanningMode].Count = 1;
+                        Data2List[modeClose].Count = 1;
 
                         int Data1ListCount = Data1List.Count;
-                        int modeOpenRecord = OpenRecordMode + 1;
+                        int modeOpenRecord = modeOpen + 1;
                         // Walks the list and assigns each sample the 1-based number of the mode
-                        // whose start it has reached. It stops once it passes the scanning mode,
-                        // and the final sample is then forced to the scanning mode.
+                        // whose start it has reached. It stops once it passes the close mode,
+                        // and the final sample is then forced to the close mode.
                         for (int i = 0; i < Data1ListCount; i++)
                         {
                             if (Data2List[modeOpenRecord].StartCountOnWhole <= i)
                             {
                                 modeOpenRecord++;
-                                if (ScanningMode < modeOpenRecord)
+                                if (modeClose < modeOpenRecord)
                                 {
                                     break;
                                 }
                             }
                             Data1List[i].Mode = modeOpenRecord;
                         }
-                        Data1List[Data1List.Count - 1].Mode = ScanningMode + 1;
+                        Data1List[Data1List.Count - 1].Mode = modeClose + 1;
 
                         Hajime.HJM.InputTimeDataSection2BHJM(
-                            ref hjmAdd, OpenRecordMode, ClosingRecordMode, StandbyModeMOpen, StandbyModeAClose, ScanningMode);
+                            ref hjmAdd, modeOpen, modeStandby, modeScan, modeJudge, modeClose);
                     }
                     else
                     {
