@@ -58,7 +58,6 @@ namespace PELVODEX
             try
             {
                 sr = File.OpenRead(BDATFilePath);
-                BinaryReader br = new BinaryReader(sr);
             }
             catch
             {
@@ -225,7 +224,7 @@ namespace PELVODEX
                     return -12; // 現状はこのエラーはたぶん出てこない
                 }
                 
-                UInt32 CalculateHashValue = Utils.GetHashFNV1(TotalByteData.ToArray());
+                UInt32 CalculateHashValue = Utils.GetHashFNV1(TotalByteData);
 
                 if (FileHashValue != CalculateHashValue)
                 {
@@ -1304,7 +1303,7 @@ namespace PELVODEX
                                     Array.Copy(DataSerialWordDump, 0, trimmedBytes, 0, trimmedBytes.Length);
                                 }
 
-                                hjmAdd.Payload.BytesList[payloadIndex] = (byte[])trimmedBytes.Clone();
+                                hjmAdd.Payload.BytesList[payloadIndex] = trimmedBytes;
                                 bNeedPayloadOfTopReset = true; // 置き換えたら初めからのParyloadのstringを更新する
                             }
 
