@@ -256,12 +256,12 @@ namespace PELVODEX
                 int DataNumberNow =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
                 // Counts and codes are stored as single bytes, so values above 255 wrap.
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_DataNumberNow"][0])] = (byte)DataNumberNow;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_DataNumberNow"][HajimeDef.BindingMapIndexBegin])] = (byte)DataNumberNow;
                 Item += 1;
 
                 int DataNumberMax =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_DataNumberMax"][0])] = (byte)DataNumberMax;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_DataNumberMax"][HajimeDef.BindingMapIndexBegin])] = (byte)DataNumberMax;
                 Item += 1;
 
                 // 機能 3.0
@@ -272,9 +272,9 @@ namespace PELVODEX
                 // parts. Each part must fit in a byte.
                 if (3 <= VerMajorMinorMaintenance.Length)
                 {
-                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMajor"][0])] = byte.Parse(VerMajorMinorMaintenance[0]);
-                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMinor"][0])] = byte.Parse(VerMajorMinorMaintenance[1]);
-                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMaintenance"][0])] = byte.Parse(VerMajorMinorMaintenance[2]);
+                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMajor"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(VerMajorMinorMaintenance[0]);
+                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMinor"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(VerMajorMinorMaintenance[1]);
+                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMaintenance"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(VerMajorMinorMaintenance[2]);
                 }
                 Item += 1;
 
@@ -346,7 +346,7 @@ namespace PELVODEX
 
                 // Operations 1 and 4 are the open/close inspections. They select the timing
                 // correction and the point padding further down.
-                if ((Header.DeviceOperation == 1) || (Header.DeviceOperation == 4))
+                if ((Header.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection) || (Header.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection))
                 {
                     bOpenCloseInspection = true;
                 }
@@ -358,20 +358,20 @@ namespace PELVODEX
 
                 int PipeType =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                string PipeTypeVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeType, PipeType.ToString(), "0");
-                Header.PipeType = BDAT_Def.DictPipeType[PipeTypeVal][1];
+                string PipeTypeVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeType, PipeType.ToString(), BDAT_Def.PipeTypeDefault);
+                Header.PipeType = BDAT_Def.DictPipeType[PipeTypeVal][BDAT_Def.PipeTypeNameShort];
                 Item += 1;
 
                 int Volume =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                string VolumeVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeVolume, Volume.ToString(), "0");
-                Header.Volume = BDAT_Def.DictPipeVolume[VolumeVal][0];
+                string VolumeVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeVolume, Volume.ToString(), BDAT_Def.PipeVolumeDefault);
+                Header.Volume = BDAT_Def.DictPipeVolume[VolumeVal][BDAT_Def.PipeVolumeNameFull];
                 Item += 1;
 
                 int Pressure =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                string PressureVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictInspectionPressure, Pressure.ToString(), "0");
-                Header.Pressure = BDAT_Def.DictInspectionPressure[PressureVal][0];
+                string PressureVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictInspectionPressure, Pressure.ToString(), BDAT_Def.InspectionPressureDefault);
+                Header.Pressure = BDAT_Def.DictInspectionPressure[PressureVal][BDAT_Def.InspectionPressureNameFull];
                 Item += 1;
 
                 int SettingTimeStandby =
@@ -386,7 +386,7 @@ namespace PELVODEX
 
                 int GrayAreaTime =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_GrayAreaTime"][0])] = (byte)GrayAreaTime;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_GrayAreaTime"][HajimeDef.BindingMapIndexBegin])] = (byte)GrayAreaTime;
                 Item += 1;
 
                 string Recorded =
@@ -427,7 +427,7 @@ namespace PELVODEX
                 double PressureRecordLeaveTimeOriginal2 = (PressureRecordLeaveTimeOriginal + 1) * 0.5;
 
                 // 機能2.0はサンプリング周期は修正
-                if (Header.DeviceOperation == 2)
+                if (Header.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                 {
                     // For operation 2 the file's sampling value is replaced. For example, 0.5 ×
                     // 120 = 60. The pipe type, volume and pressure labels are cleared, so they are
@@ -443,8 +443,8 @@ namespace PELVODEX
                 // 1バイトなので強制でint型にキャストして計算する。ポインタ/配列の長さは生成/参照するだけしか使わないからいい…はず！
                 byte[] samplingRateBytes = BitConverter.GetBytes((int)PressureRecordLeaveTimeOriginal);
 
-                int ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_SamplingRate"][0]);
-                int ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_SamplingRate"][1]);
+                int ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_SamplingRate"][HajimeDef.BindingMapIndexBegin]);
+                int ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_SamplingRate"][HajimeDef.BindingMapUsedBytes]);
                 int bufferIndex = ConvBufferStartIndex;
                 int bufferEnd = ConvBufferStartIndex + ConvBufferSize;
                 int byteIndex = 0;
@@ -473,7 +473,7 @@ namespace PELVODEX
 
                 int DeviceID =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_DeviceID"][0])] = (byte)DeviceID;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_DeviceID"][HajimeDef.BindingMapIndexBegin])] = (byte)DeviceID;
                 Item += 1;
 
                 int ChangeCoefficient =
@@ -482,7 +482,7 @@ namespace PELVODEX
                 Header.SensorNumberCoefficient = 0f;
                 Item += 1;
 
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_TemperatureSensorNumber"][0])] =
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_TemperatureSensorNumber"][HajimeDef.BindingMapIndexBegin])] =
                         (byte)int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
                 Item += 1;
 
@@ -556,13 +556,13 @@ namespace PELVODEX
 
                 int PipeTemperatureEnable =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_PipeTemperatureSensorEnable"][0])] = (byte)PipeTemperatureEnable;
-                bool bPipeTemperatureSensorEnable = (Buffer[int.Parse(HajimeDef.BindingMap["BT_PipeTemperatureSensorEnable"][0])] != 0);
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_PipeTemperatureSensorEnable"][HajimeDef.BindingMapIndexBegin])] = (byte)PipeTemperatureEnable;
+                bool bPipeTemperatureSensorEnable = (Buffer[int.Parse(HajimeDef.BindingMap["BT_PipeTemperatureSensorEnable"][HajimeDef.BindingMapIndexBegin])] != 0);
                 Item += 1;
 
                 int OutTemperatureEnable =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_OutTemperatureSensorEnable"][0])] = (byte)OutTemperatureEnable;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_OutTemperatureSensorEnable"][HajimeDef.BindingMapIndexBegin])] = (byte)OutTemperatureEnable;
                 Item += 1;
 
                 int TempCompensation =
@@ -577,15 +577,15 @@ namespace PELVODEX
 
                 int Result =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Result"][0])] = (byte)Result;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Result"][HajimeDef.BindingMapIndexBegin])] = (byte)Result;
                 Item += 1;
 
                 int Judgment =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
                 Header.Judgment = Judgment;
                 // A judgment code that is not in the dictionary looks up the "-1" entry instead.
-                string Judgment1 = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictErrorContent, Judgment.ToString(), "-1");
-                Header.ErrorContent = BDAT_Def.DictErrorContent[Judgment1][0];
+                string Judgment1 = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictErrorContent, Judgment.ToString(), BDAT_Def.ErrorContentDefault);
+                Header.ErrorContent = BDAT_Def.DictErrorContent[Judgment1][BDAT_Def.ErrorContentNameFull];
                 Item += 1;
 
                 int SerialNumber =
@@ -609,10 +609,10 @@ namespace PELVODEX
                     ShippingDateMonth = shippingDateParts[1];
                     ShippingDateDay = shippingDateParts[2];
                 }
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateYear"][0])] = byte.Parse(ShippingDateYear);
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateMonth"][0])] = byte.Parse(ShippingDateMonth);
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateDay"][0])] = byte.Parse(ShippingDateDay);
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateHour"][0])] = byte.Parse(ShippingDateHour);
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateYear"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(ShippingDateYear);
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateMonth"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(ShippingDateMonth);
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateDay"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(ShippingDateDay);
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateHour"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(ShippingDateHour);
                 Item += 1;
 
                 // yyyy/mm/dd のハズ
@@ -627,27 +627,27 @@ namespace PELVODEX
 
                 int ProhibitDataSet1_1 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_1"][0])] = (byte)ProhibitDataSet1_1;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_1"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet1_1;
                 Item += 1;
 
                 int ProhibitDataSet1_2 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_2"][0])] = (byte)ProhibitDataSet1_2;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_2"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet1_2;
                 Item += 1;
 
                 int ProhibitDataSet1_3 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_3"][0])] = (byte)ProhibitDataSet1_3;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_3"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet1_3;
                 Item += 1;
 
                 int ProhibitDataSet1_4 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_4"][0])] = (byte)ProhibitDataSet1_4;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_4"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet1_4;
                 Item += 1;
 
                 int ProhibitDataSet1_5 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_5"][0])] = (byte)ProhibitDataSet1_5;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_5"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet1_5;
 
                 Header.StopAction = ProhibitDataSet1_5; // 一応
                 // Only the value 2 means stop after measurement and becomes 1. Every other value
@@ -664,22 +664,22 @@ namespace PELVODEX
 
                 int ProhibitDataSet2_1 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set2_1"][0])] = (byte)ProhibitDataSet2_1;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set2_1"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet2_1;
                 Item += 1;
 
                 int ProhibitDataSet2_5 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set2_5"][0])] = (byte)ProhibitDataSet2_5;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set2_5"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet2_5;
                 Item += 1;
 
                 int ProhibitDataSet3_1 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set3_1"][0])] = (byte)ProhibitDataSet3_1;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set3_1"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet3_1;
                 Item += 1;
 
                 int ProhibitDataSet3_5 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set3_5"][0])] = (byte)ProhibitDataSet3_5;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set3_5"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet3_5;
                 Item += 1;
 
                 // DataContent解析部 終了
@@ -803,8 +803,8 @@ namespace PELVODEX
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
         )));
 
-                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_DeltaPressure"][0]);
-                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_DeltaPressure"][1]); // 8固定？
+                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_DeltaPressure"][HajimeDef.BindingMapIndexBegin]);
+                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_DeltaPressure"][HajimeDef.BindingMapUsedBytes]); // 8固定？
                 bufferIndex = ConvBufferStartIndex;
                 bufferEnd = ConvBufferStartIndex + ConvBufferSize;
                 byteIndex = 0;
@@ -821,8 +821,8 @@ namespace PELVODEX
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
         )));
 
-                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_DeltaTemperatureClose2Scan"][0]);
-                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_DeltaTemperatureClose2Scan"][1]); // 8固定？
+                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_DeltaTemperatureClose2Scan"][HajimeDef.BindingMapIndexBegin]);
+                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_DeltaTemperatureClose2Scan"][HajimeDef.BindingMapUsedBytes]); // 8固定？
                 bufferIndex = ConvBufferStartIndex;
                 bufferEnd = ConvBufferStartIndex + ConvBufferSize;
                 byteIndex = 0;
@@ -839,8 +839,8 @@ namespace PELVODEX
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
         )));
 
-                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_ChangedTemperatureMax2Min"][0]);
-                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_ChangedTemperatureMax2Min"][1]); // 8固定？
+                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_ChangedTemperatureMax2Min"][HajimeDef.BindingMapIndexBegin]);
+                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_ChangedTemperatureMax2Min"][HajimeDef.BindingMapUsedBytes]); // 8固定？
                 bufferIndex = ConvBufferStartIndex;
                 bufferEnd = ConvBufferStartIndex + ConvBufferSize;
                 byteIndex = 0;
@@ -857,8 +857,8 @@ namespace PELVODEX
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
         )));
 
-                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][0]);
-                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][1]); // 8固定？
+                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][HajimeDef.BindingMapIndexBegin]);
+                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][HajimeDef.BindingMapUsedBytes]); // 8固定？
                 bufferIndex = ConvBufferStartIndex;
                 bufferEnd = ConvBufferStartIndex + ConvBufferSize;
                 byteIndex = 0;
@@ -872,8 +872,8 @@ namespace PELVODEX
                 string[] HourMin = Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])).Split(new char[] { ':' });
                 if (2 <= HourMin.Length)
                 {
-                    Buffer[int.Parse(HajimeDef.BindingMap["BT_JugementTimeHour"][0])] = byte.Parse(HourMin[0]);
-                    Buffer[int.Parse(HajimeDef.BindingMap["BT_JugementTimeMinute"][0])] = byte.Parse(HourMin[1]);
+                    Buffer[int.Parse(HajimeDef.BindingMap["BT_JugementTimeHour"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(HourMin[0]);
+                    Buffer[int.Parse(HajimeDef.BindingMap["BT_JugementTimeMinute"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(HourMin[1]);
                 }
                 Item += 1;
 
@@ -912,15 +912,15 @@ namespace PELVODEX
                     string DataContentLineX = GraphContentLine.Substring(recordOffset, BDAT_Def.GraphOneSize);
 
                     string DrawMode =
-                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[0], BDAT_Def.GraphOneItemSize[0]));
+                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[(int)BDAT_Def.GraphOneData.Mode], BDAT_Def.GraphOneItemSize[(int)BDAT_Def.GraphOneData.Mode]));
                     string GraphPressure =
-                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[1], BDAT_Def.GraphOneItemSize[1]));
+                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[(int)BDAT_Def.GraphOneData.Pressure], BDAT_Def.GraphOneItemSize[(int)BDAT_Def.GraphOneData.Pressure]));
                     string PipeTemp =
-                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[2], BDAT_Def.GraphOneItemSize[2]));
+                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[(int)BDAT_Def.GraphOneData.PipeTemperature], BDAT_Def.GraphOneItemSize[(int)BDAT_Def.GraphOneData.PipeTemperature]));
                     string OutTemp =
-                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[3], BDAT_Def.GraphOneItemSize[3]));
+                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[(int)BDAT_Def.GraphOneData.OutTemperature], BDAT_Def.GraphOneItemSize[(int)BDAT_Def.GraphOneData.OutTemperature]));
                     string TimeSerialCounter =
-                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[4], BDAT_Def.GraphOneItemSize[4]));
+                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[(int)BDAT_Def.GraphOneData.TimeSerialNumber], BDAT_Def.GraphOneItemSize[(int)BDAT_Def.GraphOneData.TimeSerialNumber]));
 
                     DataSlice1 = new Hajime.DataSection1();
                     DataSlice1.Mode = int.Parse(DrawMode);
@@ -934,7 +934,7 @@ namespace PELVODEX
                 }
 
                 // [2.0] 全体
-                if (Header.DeviceOperation == 2)
+                if (Header.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                 {
                     if (0 < Data1List.Count)
                     {
@@ -999,7 +999,7 @@ namespace PELVODEX
                         }
                     }
                 }
-                else if (Header.DeviceOperation == 2)
+                else if (Header.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                 {
                     int PressureRecordLeaveTime2Originaltimes60 = 120; // 元：24/60 変更:24/120
 
@@ -1313,64 +1313,64 @@ namespace PELVODEX
                             switch (payloadIndex)
                             {
                                 case 1:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionName"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionName"][HajimeDef.ElementAllocateByteNumber]);
                                     // Each text field is cut to the size given for it in
                                     // DictElementData.
                                     Header.InputData.ConstructionName = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 2:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionCompany"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionCompany"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.ConstructionCompany = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 3:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionOfficer"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionOfficer"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.ConstructionOfficer = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 4:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionCompany"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionCompany"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.InspectionCompany = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 5:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionOfficer"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionOfficer"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.InspectionOfficer = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 6:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionArea"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionArea"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.InspectionArea = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 7:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Line"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Line"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.Line = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 8:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["PipeUses"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["PipeUses"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.PipeUses = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 9:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["JoinType"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["JoinType"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.JoinType = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 10:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["PipeMaterial"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["PipeMaterial"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.PipeMaterial = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 11:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Worker"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Worker"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.Worker = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 12:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Memo"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Memo"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.Memo = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
