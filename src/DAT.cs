@@ -294,14 +294,14 @@ namespace PELVODEX
                     {
                         DateTime recordDateTime = hc.InspectionDateTime;
 
-                        DateTime era = hc.Data2[judge].Time;
-                        DateTime skip = hc.Data2[close].Time;
+                        DateTime judgeTime = hc.Data2[judge].Time;
+                        DateTime closeTime = hc.Data2[close].Time;
                         // Data2 times hold only a time of day, so the judge and close times are
                         // given the inspection date.
                         hc.Data2[judge].Time =
-                            new DateTime(recordDateTime.Year, recordDateTime.Month, recordDateTime.Day, era.Hour, era.Minute, era.Second);
+                            new DateTime(recordDateTime.Year, recordDateTime.Month, recordDateTime.Day, judgeTime.Hour, judgeTime.Minute, judgeTime.Second);
                         hc.Data2[close].Time =
-                            new DateTime(recordDateTime.Year, recordDateTime.Month, recordDateTime.Day, skip.Hour, skip.Minute, skip.Second);
+                            new DateTime(recordDateTime.Year, recordDateTime.Month, recordDateTime.Day, closeTime.Hour, closeTime.Minute, closeTime.Second);
 
                         recordDateTime = hc.Data2[close].Time;
 
@@ -313,7 +313,7 @@ namespace PELVODEX
                             Inspection_SetData2ModeJudge(ref hc, standby, judge, close);
                         }
 
-                        bool mit = false;
+                        bool anyStageRebuilt = false;
                         // Walks backwards from judge, subtracting each stage's length (Count ×
                         // SamplingRate) to rebuild its date. The hour, minute and second read from
                         // the file are kept.
@@ -325,7 +325,7 @@ namespace PELVODEX
                                 recordDateTime = recordDateTime.AddSeconds((-1 * time));
                                 hc.Data2[i].Time = new DateTime(recordDateTime.Year, recordDateTime.Month, recordDateTime.Day,
                                                         hc.Data2[i].Time.Hour, hc.Data2[i].Time.Minute, hc.Data2[i].Time.Second);
-                                mit = true;
+                                anyStageRebuilt = true;
                             }
                             else
                             {
@@ -336,7 +336,7 @@ namespace PELVODEX
                         }
 
                         // The inspection start is moved to the rebuilt time of stage 0.
-                        if (mit && 0 < hc.Data2.Count)
+                        if (anyStageRebuilt && 0 < hc.Data2.Count)
                         {
                             hc.InspectionDateTime = hc.Data2[0].Time;
                         }
@@ -711,8 +711,8 @@ namespace PELVODEX
 
                     // Takes the time of day from Data2[0], so the footer must come after at least
                     // one complete Data2 block.
-                    DateTime now = hjm.Header.Content.Data2[0].Time;
-                    hdct.InspectionDateTime = new DateTime(yyyy, MM, dd, now.Hour, now.Minute, now.Second);
+                    DateTime openTime = hjm.Header.Content.Data2[0].Time;
+                    hdct.InspectionDateTime = new DateTime(yyyy, MM, dd, openTime.Hour, openTime.Minute, openTime.Second);
 
                     //15-16行目項目1-2(圧力の単位)//36
 
@@ -938,8 +938,8 @@ namespace PELVODEX
                     }
 
                     //日付難しい。とりあえず月secまで残し１日へ。
-                    DateTime now = hjm.Header.Content.InspectionDateTime;
-                    dataSection2.Time = new DateTime(now.Year, now.Month, now.Day, dt.Hour, dt.Minute, dt.Second);
+                    DateTime inspectionDate = hjm.Header.Content.InspectionDateTime;
+                    dataSection2.Time = new DateTime(inspectionDate.Year, inspectionDate.Month, inspectionDate.Day, dt.Hour, dt.Minute, dt.Second);
                     break;
                 case 3:
                     dataSection2.PipeTemp = Double.Parse(str);
@@ -1048,7 +1048,7 @@ namespace PELVODEX
 
         private void PressureRecord_SetModeData2Data1(ref Hajime.Data Hjm)
         {
-            double SecFcst = Hjm.Header.Content.SamplingRate;
+            double samplingRate = Hjm.Header.Content.SamplingRate;
             List<Hajime.DataSection1> Data1 = Hjm.Content.Data1;
             List<Hajime.DataSection2> Data2 = Hjm.Header.Content.Data2;
             int Data2Max = Data2.Count;
@@ -1059,20 +1059,20 @@ namespace PELVODEX
             {
                 //初期値設定。
                 Data2[0].StartCountOnWhole = 0;
-                DateTime myT = Data2[0].Time;
+                DateTime sampleTime = Data2[0].Time;
                 int D2NextMode = 1;
                 int D2PreMode = 0;
                 long D2LongNow;
                 int RelativeCount = 0;
 
                 Data2[0].StartCountOnWhole = 0;
-                D2LongNow = GetD2LongNextMode(myT, ref D2PreMode, Data2, Data2Max);
+                D2LongNow = GetD2LongNextMode(sampleTime, ref D2PreMode, Data2, Data2Max);
                 for (int i = 0; i < Data1Max; i++)
                 {
                     // Each time the running sample time reaches the next Data2 boundary, the
                     // finished stage's Count is set to the number of Data1 records counted since
                     // the last boundary, and the next boundary is looked up.
-                    if (D2LongNow <= myT.ToBinary())
+                    if (D2LongNow <= sampleTime.ToBinary())
                     {
                         // Works backwards to the nearest earlier stage that has records (Count >=
                         // 0). Stages marked -1 are empty and are skipped.
@@ -1085,7 +1085,7 @@ namespace PELVODEX
                             }
                         }
 
-                        D2LongNow = GetD2LongNextMode(myT, ref D2PreMode, Data2, Data2Max);
+                        D2LongNow = GetD2LongNextMode(sampleTime, ref D2PreMode, Data2, Data2Max);
                         D2NextMode = GetD1Mode(D2PreMode, Data2, Data2Max);
 
                         // A result of -1 means there is no later boundary, so the remaining
@@ -1106,7 +1106,7 @@ namespace PELVODEX
                     RelativeCount++;
                     // Each Data1 record is taken to lie one sampling interval after the one before
                     // it, starting from the time of Data2[0].
-                    myT = myT.AddSeconds(SecFcst);
+                    sampleTime = sampleTime.AddSeconds(samplingRate);
                 }
 
                 //最後の終端を求める。
@@ -1123,9 +1123,9 @@ namespace PELVODEX
                         TimeSpan data4Moved = Data2[4].Time - Data2[0].Time;
                         // For example, 3000 ms at a 0.5 s rate gives 3000 / 0.5 / 1000 = 6
                         // samples.
-                        double dataCount = data4Moved.TotalMilliseconds / SecFcst / 1000;//sec
+                        double dataCount = data4Moved.TotalMilliseconds / samplingRate / 1000;//sec
                         //割り切れない時は1減らす。
-                        if (data4Moved.TotalMilliseconds % (SecFcst * 1000) != 0)
+                        if (data4Moved.TotalMilliseconds % (samplingRate * 1000) != 0)
                         {
                             dataCount--;
                         }
