@@ -220,7 +220,7 @@ namespace PELVODEX
                 {
                     switch (hc.DeviceOperation)
                     {
-                        case 3:
+                        case (int)HajimeDef.DeviceOperation.WaterHammer:
                             // For device operation 3, the first and last Data1 records are
                             // replaced by copies of their neighbours, and the last one is marked
                             // mode 5. This needs at least two Data1 entries, and index 4 must
@@ -248,7 +248,7 @@ namespace PELVODEX
 
                 if (!GetOnlyHash && d2 != null)
                 {
-                    if (hc.DeviceOperation == 2)
+                    if (hc.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                     {
                         PressureRecord_SetModeData2Data0(ref hjmAdd);
                     }
@@ -257,25 +257,25 @@ namespace PELVODEX
                     int standby;
                     int judge;
                     int close;
-                    if (hc.DeviceOperation == 1)
+                    if (hc.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection)
                     {
                         standby = 1;
                         judge = 3;
                         close = 4;
                     }
-                    else if (hc.DeviceOperation == 2)
+                    else if (hc.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                     {
                         standby = 1;
                         judge = 3;
                         close = 4;
                     }
-                    else if (hc.DeviceOperation == 3)
+                    else if (hc.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer)
                     {
                         standby = 1;
                         judge = 3;
                         close = 4;
                     }
-                    else if (hc.DeviceOperation == 4)
+                    else if (hc.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)
                     {
                         standby = 1;
                         judge = 3;
@@ -305,7 +305,7 @@ namespace PELVODEX
 
                         recordDateTime = hc.Data2[close].Time;
 
-                        if (hc.DeviceOperation == 1 || hc.DeviceOperation == 4)
+                        if (hc.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection || hc.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)
                         {
                             //始まりの判定、圧力経過記録。
                             //始まり判定は２４時過ぎても判定不能。
@@ -342,7 +342,7 @@ namespace PELVODEX
                         }
                     }
 
-                    if (hc.DeviceOperation == 2)
+                    if (hc.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                     {
                         PressureRecord_SetModeData2Data1(ref hjmAdd);
                     }
@@ -450,7 +450,7 @@ namespace PELVODEX
                     }
                     else
                     {
-                        hdct.PipeTempSensor = 0;
+                        hdct.PipeTempSensor = HajimeDef.PipeTempSensorDefault;
                     }
 
                     strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 26, 1);//30
@@ -460,7 +460,7 @@ namespace PELVODEX
                     }
                     else
                     {
-                        hdct.TempCorrection = Int32.Parse("0");
+                        hdct.TempCorrection = Int32.Parse(HajimeDef.TempCorrectionDefault);
                     }
 
                     strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 36, 4);//40
@@ -472,7 +472,7 @@ namespace PELVODEX
                     }
                     else
                     {
-                        hdct.SamplingRate = 0.5;
+                        hdct.SamplingRate = HajimeDef.SamplingRateDefault;
                     }
                     #endregion
                     break;
@@ -484,18 +484,18 @@ namespace PELVODEX
                         hdct.DeviceOperation = tmpInt;
                         // Device operation 3 forces a 0.005 s rate, and operations 1 and 4 force
                         // 0.5 s. This overrides the rate read from header line 2.
-                        if (tmpInt == 3)
+                        if (tmpInt == (int)HajimeDef.DeviceOperation.WaterHammer)
                         {
-                            hdct.SamplingRate = 0.005;
+                            hdct.SamplingRate = HajimeDef.SamplingRateWaterHammerDefault;
                         }
                     }
                     else
                     {
-                        hdct.DeviceOperation = 1;
+                        hdct.DeviceOperation = HajimeDef.DeviceOperationDefault;
                     }
-                    if (hdct.DeviceOperation == 1 || hdct.DeviceOperation == 4)
+                    if (hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection || hdct.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)
                     {
-                        hdct.SamplingRate = 0.5;
+                        hdct.SamplingRate = HajimeDef.SamplingRateDefault;
                     }
                     #endregion
                     break;
@@ -508,7 +508,7 @@ namespace PELVODEX
                     }
                     else
                     {
-                        hdct.InspectionDivision = 1;
+                        hdct.InspectionDivision = HajimeDef.InspectionDivisionDefault;
                     }
                     #endregion
                     break;
@@ -610,7 +610,7 @@ namespace PELVODEX
                     }
                     else
                     {
-                        hdct.StopAction = 1;
+                        hdct.StopAction = HajimeDef.StopActionDefault;
                     }
                     #endregion
                     break;
@@ -657,7 +657,7 @@ namespace PELVODEX
                     }
                     else
                     {
-                        hdct.Judgment = Int32.Parse("-1");
+                        hdct.Judgment = Int32.Parse(HajimeDef.JudgmentReportDefault);
                     }
 
                     strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 38, 1);//33
@@ -667,7 +667,7 @@ namespace PELVODEX
                     }
                     else
                     {
-                        hdct.PressureSensorNumber = 1;
+                        hdct.PressureSensorNumber = HajimeDef.PressureSensorDefault;
                     }
 
                     break;
@@ -722,11 +722,11 @@ namespace PELVODEX
                         //圧力単位
                         hdct.UnitPressure = Int32.Parse(
                             HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitPressure,
-                                tmpInt.ToString(), "1"));
+                                tmpInt.ToString(), HajimeDef.UnitPressureDefault));
                     }
                     else
                     {
-                        hdct.UnitPressure = Int32.Parse("1");
+                        hdct.UnitPressure = Int32.Parse(HajimeDef.UnitPressureDefault);
                     }
 
                     strField = Utils.GetRoundString(HajimeDef.EncodingType, str, 27, 2);
@@ -734,11 +734,11 @@ namespace PELVODEX
                     {
                         hdct.UnitTemperature = Int32.Parse(
                             HajimeDef.IsMultiDictHasKey(HajimeDef.DictUnitTemperature,
-                                tmpInt.ToString(), "1"));
+                                tmpInt.ToString(), HajimeDef.UnitTempDefault));
                     }
                     else
                     {
-                        hdct.UnitTemperature = Int32.Parse("1");
+                        hdct.UnitTemperature = Int32.Parse(HajimeDef.UnitTempDefault);
                     }
                     break;
                 case 4://---
@@ -963,24 +963,24 @@ namespace PELVODEX
             if ((data2InnerLineCnt) % 6 == 0)
             {
                 //20171010　イッキ結合記録をD2から流す前に消す。
-                if (hjm.Header.Content.DeviceOperation == 1)
+                if (hjm.Header.Content.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection)
                 {
                     if (mode - 1 <= 0)
                     {
                         data2PreModeCopy = false;
                     }
                 }
-                else if (hjm.Header.Content.DeviceOperation == 2)
+                else if (hjm.Header.Content.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                 {
                     //今回でもI=0番目はいつでも０
                     data2PreModeCopy = false;
                 }
-                else if (hjm.Header.Content.DeviceOperation == 3)
+                else if (hjm.Header.Content.DeviceOperation == (int)HajimeDef.DeviceOperation.WaterHammer)
                 {
                     //今回でもI=0番目はいつでも０
                     data2PreModeCopy = false;
                 }
-                else if (hjm.Header.Content.DeviceOperation == 4)
+                else if (hjm.Header.Content.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection)
                 {
                     if (mode - 1 <= 0)
                     {
