@@ -512,14 +512,14 @@ namespace PELVODEX
                 // Index InfoValueDigit holds the field width as text. int.Parse accepts the
                 // leading space in entries such as " 8", which parses as 8. A non-numeric width
                 // throws FormatException, and the arrays are left partly filled.
-                int ctySzA = int.Parse(SumInfo[item.Key][InfoValueDigit]);
+                int itemSize = int.Parse(SumInfo[item.Key][InfoValueDigit]);
                 // Running total, now the end offset of this field. For graphDrawDataInterval this
                 // is 3.
-                ContentBodySize += ctySzA;
+                ContentBodySize += itemSize;
                 // Records the field's width in its slot.
-                ContentItemSize[ite] = ctySzA;
+                ContentItemSize[ite] = itemSize;
                 // Start offset = running end minus own width. graphDrawDataInterval starts at 0.
-                ContentSubIndex[ite] = ContentBodySize - ctySzA;
+                ContentSubIndex[ite] = ContentBodySize - itemSize;
                 // Advance to the next slot. This must happen exactly once per field, or later
                 // offsets land in the wrong slots.
                 ite++;
@@ -531,15 +531,15 @@ namespace PELVODEX
             foreach (KeyValuePair<string, List<string>> item in InsDtInfo)
             {
                 // Same width parse as above. Entries such as " 9" and " 5" parse to 9 and 5.
-                int ctySzB = int.Parse(InsDtInfo[item.Key][InfoValueDigit]);
+                int itemSize = int.Parse(InsDtInfo[item.Key][InfoValueDigit]);
                 // Accumulates after SumInfo's 3 characters. For example, dataNumberNow ends at 5,
                 // dataNumberMax at 7, and deviceNameRepotType at 36.
-                ContentBodySize += ctySzB;
+                ContentBodySize += itemSize;
                 // The slot index continues from SumInfo, so dataNumberNow is slot 1.
-                ContentItemSize[ite] = ctySzB;
+                ContentItemSize[ite] = itemSize;
                 // Start offsets continue the same way: dataNumberNow at 3, dataNumberMax at 5,
                 // deviceNameRepotType at 7, msgVer at 36.
-                ContentSubIndex[ite] = ContentBodySize - ctySzB;
+                ContentSubIndex[ite] = ContentBodySize - itemSize;
                 // After this loop ite equals SumInfo.Count + InsDtInfo.Count, which fills both
                 // arrays exactly.
                 ite++;
