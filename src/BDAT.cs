@@ -58,7 +58,6 @@ namespace PELVODEX
             try
             {
                 sr = File.OpenRead(BDATFilePath);
-                BinaryReader br = new BinaryReader(sr);
             }
             catch
             {
@@ -225,7 +224,7 @@ namespace PELVODEX
                     return -12; // 現状はこのエラーはたぶん出てこない
                 }
                 
-                UInt32 CalculateHashValue = Utils.GetHashFNV1(TotalByteData.ToArray());
+                UInt32 CalculateHashValue = Utils.GetHashFNV1(TotalByteData);
 
                 if (FileHashValue != CalculateHashValue)
                 {
@@ -257,12 +256,12 @@ namespace PELVODEX
                 int DataNumberNow =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
                 // Counts and codes are stored as single bytes, so values above 255 wrap.
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_DataNumberNow"][0])] = (byte)DataNumberNow;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_DataNumberNow"][HajimeDef.BindingMapIndexBegin])] = (byte)DataNumberNow;
                 Item += 1;
 
                 int DataNumberMax =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_DataNumberMax"][0])] = (byte)DataNumberMax;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_DataNumberMax"][HajimeDef.BindingMapIndexBegin])] = (byte)DataNumberMax;
                 Item += 1;
 
                 // 機能 3.0
@@ -273,9 +272,9 @@ namespace PELVODEX
                 // parts. Each part must fit in a byte.
                 if (3 <= VerMajorMinorMaintenance.Length)
                 {
-                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMajor"][0])] = byte.Parse(VerMajorMinorMaintenance[0]);
-                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMinor"][0])] = byte.Parse(VerMajorMinorMaintenance[1]);
-                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMaintenance"][0])] = byte.Parse(VerMajorMinorMaintenance[2]);
+                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMajor"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(VerMajorMinorMaintenance[0]);
+                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMinor"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(VerMajorMinorMaintenance[1]);
+                    Buffer[int.Parse(HajimeDef.BindingMap["BT_MsgVerMaintenance"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(VerMajorMinorMaintenance[2]);
                 }
                 Item += 1;
 
@@ -336,18 +335,18 @@ namespace PELVODEX
                 Header.DeviceOperation = DeviceOperation;
                 Item += 1;
 
-                int OpenRecordMode = 0;
-                int ClosingRecordMode = 0;
-                int StandbyModeMOpen = 0;
-                int StandbyModeAClose = 0;
-                int ScanningMode = 0;
+                int modeOpen = 0;
+                int modeStandby = 0;
+                int modeScan = 0;
+                int modeJudge = 0;
+                int modeClose = 0;
                 bool bOpenCloseInspection = false;
 
-                Hajime.GetModes(Header.DeviceOperation, ref OpenRecordMode, ref ClosingRecordMode, ref StandbyModeMOpen, ref StandbyModeAClose, ref ScanningMode);
+                Hajime.GetModes(Header.DeviceOperation, ref modeOpen, ref modeStandby, ref modeScan, ref modeJudge, ref modeClose);
 
                 // Operations 1 and 4 are the open/close inspections. They select the timing
                 // correction and the point padding further down.
-                if ((Header.DeviceOperation == 1) || (Header.DeviceOperation == 4))
+                if ((Header.DeviceOperation == (int)HajimeDef.DeviceOperation.LeakageInspection) || (Header.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureInspection))
                 {
                     bOpenCloseInspection = true;
                 }
@@ -359,20 +358,20 @@ namespace PELVODEX
 
                 int PipeType =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                string PipeTypeVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeType, PipeType.ToString(), "0");
-                Header.PipeType = BDAT_Def.DictPipeType[PipeTypeVal][1];
+                string PipeTypeVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeType, PipeType.ToString(), BDAT_Def.PipeTypeDefault);
+                Header.PipeType = BDAT_Def.DictPipeType[PipeTypeVal][BDAT_Def.PipeTypeNameShort];
                 Item += 1;
 
                 int Volume =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                string VolumeVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeVolume, Volume.ToString(), "0");
-                Header.Volume = BDAT_Def.DictPipeVolume[VolumeVal][0];
+                string VolumeVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictPipeVolume, Volume.ToString(), BDAT_Def.PipeVolumeDefault);
+                Header.Volume = BDAT_Def.DictPipeVolume[VolumeVal][BDAT_Def.PipeVolumeNameFull];
                 Item += 1;
 
                 int Pressure =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                string PressureVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictInspectionPressure, Pressure.ToString(), "0");
-                Header.Pressure = BDAT_Def.DictInspectionPressure[PressureVal][0];
+                string PressureVal = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictInspectionPressure, Pressure.ToString(), BDAT_Def.InspectionPressureDefault);
+                Header.Pressure = BDAT_Def.DictInspectionPressure[PressureVal][BDAT_Def.InspectionPressureNameFull];
                 Item += 1;
 
                 int SettingTimeStandby =
@@ -387,7 +386,7 @@ namespace PELVODEX
 
                 int GrayAreaTime =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_GrayAreaTime"][0])] = (byte)GrayAreaTime;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_GrayAreaTime"][HajimeDef.BindingMapIndexBegin])] = (byte)GrayAreaTime;
                 Item += 1;
 
                 string Recorded =
@@ -428,7 +427,7 @@ namespace PELVODEX
                 double PressureRecordLeaveTimeOriginal2 = (PressureRecordLeaveTimeOriginal + 1) * 0.5;
 
                 // 機能2.0はサンプリング周期は修正
-                if (Header.DeviceOperation == 2)
+                if (Header.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                 {
                     // For operation 2 the file's sampling value is replaced. For example, 0.5 ×
                     // 120 = 60. The pipe type, volume and pressure labels are cleared, so they are
@@ -442,17 +441,17 @@ namespace PELVODEX
                 }
 
                 // 1バイトなので強制でint型にキャストして計算する。ポインタ/配列の長さは生成/参照するだけしか使わないからいい…はず！
-                byte[] BufferByte8 = BitConverter.GetBytes((int)PressureRecordLeaveTimeOriginal);
+                byte[] samplingRateBytes = BitConverter.GetBytes((int)PressureRecordLeaveTimeOriginal);
 
-                int ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_SamplingRate"][0]);
-                int ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_SamplingRate"][1]);
-                int aHumanRightL = ConvBufferStartIndex;
-                int aHumanRightM = ConvBufferStartIndex + ConvBufferSize;
-                int aPumppp = 0;
-                for (; aHumanRightL < aHumanRightM; aHumanRightL++)
+                int ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_SamplingRate"][HajimeDef.BindingMapIndexBegin]);
+                int ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_SamplingRate"][HajimeDef.BindingMapUsedBytes]);
+                int bufferIndex = ConvBufferStartIndex;
+                int bufferEnd = ConvBufferStartIndex + ConvBufferSize;
+                int byteIndex = 0;
+                for (; bufferIndex < bufferEnd; bufferIndex++)
                 {
-                    Buffer[aHumanRightL] = BufferByte8[aPumppp];
-                    aPumppp++;
+                    Buffer[bufferIndex] = samplingRateBytes[byteIndex];
+                    byteIndex++;
                 }
                 Item += 1;
 
@@ -474,7 +473,7 @@ namespace PELVODEX
 
                 int DeviceID =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_DeviceID"][0])] = (byte)DeviceID;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_DeviceID"][HajimeDef.BindingMapIndexBegin])] = (byte)DeviceID;
                 Item += 1;
 
                 int ChangeCoefficient =
@@ -483,7 +482,7 @@ namespace PELVODEX
                 Header.SensorNumberCoefficient = 0f;
                 Item += 1;
 
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_TemperatureSensorNumber"][0])] =
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_TemperatureSensorNumber"][HajimeDef.BindingMapIndexBegin])] =
                         (byte)int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
                 Item += 1;
 
@@ -557,13 +556,13 @@ namespace PELVODEX
 
                 int PipeTemperatureEnable =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_PipeTemperatureSensorEnable"][0])] = (byte)PipeTemperatureEnable;
-                bool bPipeTemperatureSensorEnable = (Buffer[int.Parse(HajimeDef.BindingMap["BT_PipeTemperatureSensorEnable"][0])] != 0);
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_PipeTemperatureSensorEnable"][HajimeDef.BindingMapIndexBegin])] = (byte)PipeTemperatureEnable;
+                bool bPipeTemperatureSensorEnable = (Buffer[int.Parse(HajimeDef.BindingMap["BT_PipeTemperatureSensorEnable"][HajimeDef.BindingMapIndexBegin])] != 0);
                 Item += 1;
 
                 int OutTemperatureEnable =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_OutTemperatureSensorEnable"][0])] = (byte)OutTemperatureEnable;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_OutTemperatureSensorEnable"][HajimeDef.BindingMapIndexBegin])] = (byte)OutTemperatureEnable;
                 Item += 1;
 
                 int TempCompensation =
@@ -578,15 +577,15 @@ namespace PELVODEX
 
                 int Result =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Result"][0])] = (byte)Result;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Result"][HajimeDef.BindingMapIndexBegin])] = (byte)Result;
                 Item += 1;
 
                 int Judgment =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
                 Header.Judgment = Judgment;
                 // A judgment code that is not in the dictionary looks up the "-1" entry instead.
-                string Judgment1 = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictErrorContent, Judgment.ToString(), "-1");
-                Header.ErrorContent = BDAT_Def.DictErrorContent[Judgment1][0];
+                string Judgment1 = HajimeDef.IsMultiDictHasKey(BDAT_Def.DictErrorContent, Judgment.ToString(), BDAT_Def.ErrorContentDefault);
+                Header.ErrorContent = BDAT_Def.DictErrorContent[Judgment1][BDAT_Def.ErrorContentNameFull];
                 Item += 1;
 
                 int SerialNumber =
@@ -603,17 +602,17 @@ namespace PELVODEX
                 string ShippingDateMonth = "00";
                 string ShippingDateDay = "00";
                 string ShippingDateHour = "00";
-                string[] Mayamasasa = ShippingDate.Split(new char[] { '/' });
-                if (3 <= Mayamasasa.Length)
+                string[] shippingDateParts = ShippingDate.Split(new char[] { '/' });
+                if (3 <= shippingDateParts.Length)
                 {
-                    ShippingDateYear = Mayamasasa[0];
-                    ShippingDateMonth = Mayamasasa[1];
-                    ShippingDateDay = Mayamasasa[2];
+                    ShippingDateYear = shippingDateParts[0];
+                    ShippingDateMonth = shippingDateParts[1];
+                    ShippingDateDay = shippingDateParts[2];
                 }
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateYear"][0])] = byte.Parse(ShippingDateYear);
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateMonth"][0])] = byte.Parse(ShippingDateMonth);
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateDay"][0])] = byte.Parse(ShippingDateDay);
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateHour"][0])] = byte.Parse(ShippingDateHour);
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateYear"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(ShippingDateYear);
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateMonth"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(ShippingDateMonth);
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateDay"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(ShippingDateDay);
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_ShippingDateHour"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(ShippingDateHour);
                 Item += 1;
 
                 // yyyy/mm/dd のハズ
@@ -628,27 +627,27 @@ namespace PELVODEX
 
                 int ProhibitDataSet1_1 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_1"][0])] = (byte)ProhibitDataSet1_1;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_1"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet1_1;
                 Item += 1;
 
                 int ProhibitDataSet1_2 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_2"][0])] = (byte)ProhibitDataSet1_2;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_2"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet1_2;
                 Item += 1;
 
                 int ProhibitDataSet1_3 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_3"][0])] = (byte)ProhibitDataSet1_3;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_3"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet1_3;
                 Item += 1;
 
                 int ProhibitDataSet1_4 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_4"][0])] = (byte)ProhibitDataSet1_4;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_4"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet1_4;
                 Item += 1;
 
                 int ProhibitDataSet1_5 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_5"][0])] = (byte)ProhibitDataSet1_5;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set1_5"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet1_5;
 
                 Header.StopAction = ProhibitDataSet1_5; // 一応
                 // Only the value 2 means stop after measurement and becomes 1. Every other value
@@ -665,22 +664,22 @@ namespace PELVODEX
 
                 int ProhibitDataSet2_1 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set2_1"][0])] = (byte)ProhibitDataSet2_1;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set2_1"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet2_1;
                 Item += 1;
 
                 int ProhibitDataSet2_5 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set2_5"][0])] = (byte)ProhibitDataSet2_5;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set2_5"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet2_5;
                 Item += 1;
 
                 int ProhibitDataSet3_1 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set3_1"][0])] = (byte)ProhibitDataSet3_1;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set3_1"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet3_1;
                 Item += 1;
 
                 int ProhibitDataSet3_5 =
                         int.Parse(Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])));
-                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set3_5"][0])] = (byte)ProhibitDataSet3_5;
+                Buffer[int.Parse(HajimeDef.BindingMap["BT_Set3_5"][HajimeDef.BindingMapIndexBegin])] = (byte)ProhibitDataSet3_5;
                 Item += 1;
 
                 // DataContent解析部 終了
@@ -798,83 +797,83 @@ namespace PELVODEX
                 // Each of these values is copied in as the 8 bytes of a double. The size that
                 // BindingMap gives for the target slot must not exceed 8, or the copy loop indexes
                 // past the array.
-                byte[] BufferByte4 = BitConverter.GetBytes(
+                byte[] deltaPressureBytes = BitConverter.GetBytes(
                         double.Parse(
                                 Utils.GetDeleteTailNotNumeric(
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
         )));
 
-                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_DeltaPressure"][0]);
-                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_DeltaPressure"][1]); // 8固定？
-                aHumanRightL = ConvBufferStartIndex;
-                aHumanRightM = ConvBufferStartIndex + ConvBufferSize;
-                aPumppp = 0;
-                for (; aHumanRightL < aHumanRightM; aHumanRightL++)
+                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_DeltaPressure"][HajimeDef.BindingMapIndexBegin]);
+                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_DeltaPressure"][HajimeDef.BindingMapUsedBytes]); // 8固定？
+                bufferIndex = ConvBufferStartIndex;
+                bufferEnd = ConvBufferStartIndex + ConvBufferSize;
+                byteIndex = 0;
+                for (; bufferIndex < bufferEnd; bufferIndex++)
                 {
-                    Buffer[aHumanRightL] = BufferByte4[aPumppp];
-                    aPumppp++;
+                    Buffer[bufferIndex] = deltaPressureBytes[byteIndex];
+                    byteIndex++;
                 }
                 Item += 1;
 
-                byte[] BufferByte4_2 = BitConverter.GetBytes(
+                byte[] deltaTemperatureClose2ScanBytes = BitConverter.GetBytes(
                         double.Parse(
                                 Utils.GetDeleteTailNotNumeric(
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
         )));
 
-                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_DeltaTemperatureClose2Scan"][0]);
-                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_DeltaTemperatureClose2Scan"][1]); // 8固定？
-                aHumanRightL = ConvBufferStartIndex;
-                aHumanRightM = ConvBufferStartIndex + ConvBufferSize;
-                aPumppp = 0;
-                for (; aHumanRightL < aHumanRightM; aHumanRightL++)
+                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_DeltaTemperatureClose2Scan"][HajimeDef.BindingMapIndexBegin]);
+                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_DeltaTemperatureClose2Scan"][HajimeDef.BindingMapUsedBytes]); // 8固定？
+                bufferIndex = ConvBufferStartIndex;
+                bufferEnd = ConvBufferStartIndex + ConvBufferSize;
+                byteIndex = 0;
+                for (; bufferIndex < bufferEnd; bufferIndex++)
                 {
-                    Buffer[aHumanRightL] = BufferByte4_2[aPumppp];
-                    aPumppp++;
+                    Buffer[bufferIndex] = deltaTemperatureClose2ScanBytes[byteIndex];
+                    byteIndex++;
                 }
                 Item += 1;
                 
-                byte[] BufferByte4_3 = BitConverter.GetBytes(
+                byte[] changedTemperatureMax2MinBytes = BitConverter.GetBytes(
                         double.Parse(
                                 Utils.GetDeleteTailNotNumeric(
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
         )));
 
-                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_ChangedTemperatureMax2Min"][0]);
-                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_ChangedTemperatureMax2Min"][1]); // 8固定？
-                aHumanRightL = ConvBufferStartIndex;
-                aHumanRightM = ConvBufferStartIndex + ConvBufferSize;
-                aPumppp = 0;
-                for (; aHumanRightL < aHumanRightM; aHumanRightL++)
+                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_ChangedTemperatureMax2Min"][HajimeDef.BindingMapIndexBegin]);
+                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_ChangedTemperatureMax2Min"][HajimeDef.BindingMapUsedBytes]); // 8固定？
+                bufferIndex = ConvBufferStartIndex;
+                bufferEnd = ConvBufferStartIndex + ConvBufferSize;
+                byteIndex = 0;
+                for (; bufferIndex < bufferEnd; bufferIndex++)
                 {
-                    Buffer[aHumanRightL] = BufferByte4_3[aPumppp];
-                    aPumppp++;
+                    Buffer[bufferIndex] = changedTemperatureMax2MinBytes[byteIndex];
+                    byteIndex++;
                 }
                 Item += 1;
 
-                byte[] BufferByte4_4 = BitConverter.GetBytes(
+                byte[] maxPressureBytes = BitConverter.GetBytes(
                         double.Parse(
                                 Utils.GetDeleteTailNotNumeric(
                                         Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item]))
         )));
 
-                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][0]);
-                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][1]); // 8固定？
-                aHumanRightL = ConvBufferStartIndex;
-                aHumanRightM = ConvBufferStartIndex + ConvBufferSize;
-                aPumppp = 0;
-                for (; aHumanRightL < aHumanRightM; aHumanRightL++)
+                ConvBufferStartIndex = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][HajimeDef.BindingMapIndexBegin]);
+                ConvBufferSize = int.Parse(HajimeDef.BindingMap["BT_MaxPressure"][HajimeDef.BindingMapUsedBytes]); // 8固定？
+                bufferIndex = ConvBufferStartIndex;
+                bufferEnd = ConvBufferStartIndex + ConvBufferSize;
+                byteIndex = 0;
+                for (; bufferIndex < bufferEnd; bufferIndex++)
                 {
-                    Buffer[aHumanRightL] = BufferByte4_4[aPumppp];
-                    aPumppp++;
+                    Buffer[bufferIndex] = maxPressureBytes[byteIndex];
+                    byteIndex++;
                 }
                 Item += 1;
                 
                 string[] HourMin = Utils.GetDeleteLastAsterisk(DataContentLine.Substring(BDAT_Def.ContentSubIndex[Item], BDAT_Def.ContentItemSize[Item])).Split(new char[] { ':' });
                 if (2 <= HourMin.Length)
                 {
-                    Buffer[int.Parse(HajimeDef.BindingMap["BT_JugementTimeHour"][0])] = byte.Parse(HourMin[0]);
-                    Buffer[int.Parse(HajimeDef.BindingMap["BT_JugementTimeMinute"][0])] = byte.Parse(HourMin[1]);
+                    Buffer[int.Parse(HajimeDef.BindingMap["BT_JugementTimeHour"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(HourMin[0]);
+                    Buffer[int.Parse(HajimeDef.BindingMap["BT_JugementTimeMinute"][HajimeDef.BindingMapIndexBegin])] = byte.Parse(HourMin[1]);
                 }
                 Item += 1;
 
@@ -905,23 +904,23 @@ namespace PELVODEX
                 string GraphContentLine = System.Text.Encoding.ASCII.GetString(Bytes200);
 
                 Hajime.DataSection1 DataSlice1;
-                int Count0At = 0;
+                int recordOffset = 0;
                 for (Item = 0; Item < GraphLineCounter; Item++)
                 {
                     // Each record is cut out at a running offset. Its fields sit at fixed offsets
                     // within the record.
-                    string DataContentLineX = GraphContentLine.Substring(Count0At, BDAT_Def.GraphOneSize);
+                    string DataContentLineX = GraphContentLine.Substring(recordOffset, BDAT_Def.GraphOneSize);
 
                     string DrawMode =
-                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[0], BDAT_Def.GraphOneItemSize[0]));
+                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[(int)BDAT_Def.GraphOneData.Mode], BDAT_Def.GraphOneItemSize[(int)BDAT_Def.GraphOneData.Mode]));
                     string GraphPressure =
-                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[1], BDAT_Def.GraphOneItemSize[1]));
+                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[(int)BDAT_Def.GraphOneData.Pressure], BDAT_Def.GraphOneItemSize[(int)BDAT_Def.GraphOneData.Pressure]));
                     string PipeTemp =
-                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[2], BDAT_Def.GraphOneItemSize[2]));
+                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[(int)BDAT_Def.GraphOneData.PipeTemperature], BDAT_Def.GraphOneItemSize[(int)BDAT_Def.GraphOneData.PipeTemperature]));
                     string OutTemp =
-                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[3], BDAT_Def.GraphOneItemSize[3]));
+                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[(int)BDAT_Def.GraphOneData.OutTemperature], BDAT_Def.GraphOneItemSize[(int)BDAT_Def.GraphOneData.OutTemperature]));
                     string TimeSerialCounter =
-                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[4], BDAT_Def.GraphOneItemSize[4]));
+                            Utils.GetDeleteLastAsterisk(DataContentLineX.Substring(BDAT_Def.GraphOneSubIndex[(int)BDAT_Def.GraphOneData.TimeSerialNumber], BDAT_Def.GraphOneItemSize[(int)BDAT_Def.GraphOneData.TimeSerialNumber]));
 
                     DataSlice1 = new Hajime.DataSection1();
                     DataSlice1.Mode = int.Parse(DrawMode);
@@ -931,20 +930,20 @@ namespace PELVODEX
                     DataSlice1.TimeSerialNumber = int.Parse(TimeSerialCounter);
 
                     Data1List.Add(DataSlice1);
-                    Count0At += BDAT_Def.GraphOneSize;
+                    recordOffset += BDAT_Def.GraphOneSize;
                 }
 
                 // [2.0] 全体
-                if (Header.DeviceOperation == 2)
+                if (Header.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                 {
                     if (0 < Data1List.Count)
                     {
                         // リストデータ内の開始（開放試験モードリストのほう）が開始データ（リストデータの先頭）と被るので、無条件で上書
-                        Data1List[0].Mode = Data2List[OpenRecordMode].Mode;
-                        Data1List[0].Pressure = Data2List[OpenRecordMode].Pressure;
-                        Data1List[0].PipeTemp = Data2List[OpenRecordMode].PipeTemp;
-                        Data1List[0].OutTemp = Data2List[OpenRecordMode].OutTemp;
-                        Data1List[0].TimeSerialNumber = Data2List[OpenRecordMode].TimeSerialNumber;
+                        Data1List[0].Mode = Data2List[modeOpen].Mode;
+                        Data1List[0].Pressure = Data2List[modeOpen].Pressure;
+                        Data1List[0].PipeTemp = Data2List[modeOpen].PipeTemp;
+                        Data1List[0].OutTemp = Data2List[modeOpen].OutTemp;
+                        Data1List[0].TimeSerialNumber = Data2List[modeOpen].TimeSerialNumber;
                     }
                 }
                 // At least two samples are needed, because the code below indexes Count − 1 and
@@ -978,29 +977,29 @@ namespace PELVODEX
                     }
                     if (!bModeCommand)
                     {
-                        // The expected end is standby-open time plus the scanning setting in
-                        // minutes. If the recorded scanning time differs, it is moved to that end.
-                        // Standby-close is also moved, but only when it was not after the scanning
-                        // time.
-                        System.DateTime JudgeTime = Data2List[StandbyModeMOpen].Time.AddSeconds(Header.SettingTimeScan * 60);
-                        System.DateTime PressureRecordLeaveTime = Data2List[ScanningMode].Time;
-                        if (Data2List[ScanningMode].Time < Data2List[StandbyModeMOpen].Time)
+                        // The expected end is the scan time plus the scanning setting in
+                        // minutes. If the recorded close time differs, it is moved to that end.
+                        // The judge time is also moved, but only when the close time was not after
+                        // it.
+                        System.DateTime JudgeTime = Data2List[modeScan].Time.AddSeconds(Header.SettingTimeScan * 60);
+                        System.DateTime PressureRecordLeaveTime = Data2List[modeClose].Time;
+                        if (Data2List[modeClose].Time < Data2List[modeScan].Time)
                         {
                             // The recorded end is moved to the next day when it is earlier than
-                            // standby-open, so that the comparison works across midnight.
+                            // the scan time, so that the comparison works across midnight.
                             PressureRecordLeaveTime = PressureRecordLeaveTime.AddSeconds(24 * 60 * 60);
                         }
                         if (JudgeTime != PressureRecordLeaveTime)
                         {
-                            if (Data2List[ScanningMode].Time <= Data2List[StandbyModeAClose].Time)
+                            if (Data2List[modeClose].Time <= Data2List[modeJudge].Time)
                             {
-                                Data2List[StandbyModeAClose].Time = JudgeTime;
+                                Data2List[modeJudge].Time = JudgeTime;
                             }
-                            Data2List[ScanningMode].Time = JudgeTime;
+                            Data2List[modeClose].Time = JudgeTime;
                         }
                     }
                 }
-                else if (Header.DeviceOperation == 2)
+                else if (Header.DeviceOperation == (int)HajimeDef.DeviceOperation.PressureRecord)
                 {
                     int PressureRecordLeaveTime2Originaltimes60 = 120; // 元：24/60 変更:24/120
 
@@ -1014,7 +1013,7 @@ namespace PELVODEX
                         // 終了時刻のチェック（生地補正の前にチェックする）
                         Data_4and5RegisterTimeValueMakingCorrection =
                         Hajime.HJM.CorrectDataSection2CloseTimePressureRecordBHJM(
-                                ref hjmAdd, DataFilePath, OpenRecordMode, ScanningMode);
+                                ref hjmAdd, DataFilePath, modeOpen, modeClose);
 
                         // Every mode is reset to 0 before the overall adjustment recomputes the
                         // mode assignment.
@@ -1023,22 +1022,22 @@ namespace PELVODEX
                             Data1List[elementofData1List].Mode = 0;     // ※処理の分け方が・・・ とりあえず0で
                         }
 
-                        Hajime.HJM.AdjustOverallPressureRecordBHJM(ref hjmAdd, DataFilePath, OpenRecordMode, ClosingRecordMode, StandbyModeMOpen, StandbyModeAClose, ScanningMode);
+                        Hajime.HJM.AdjustOverallPressureRecordBHJM(ref hjmAdd, DataFilePath, modeOpen, modeStandby, modeScan, modeJudge, modeClose);
 
                         // 生地補正
                         if (!Data_4and5RegisterTimeValueMakingCorrection)
                         {
                             Hajime.HJM.CorrectDataSection1ModeOverShortBHJM(
-                                    ref hjmAdd, DataFilePath, OpenRecordMode, ClosingRecordMode, StandbyModeMOpen, StandbyModeAClose, ScanningMode);
+                                    ref hjmAdd, DataFilePath, modeOpen, modeStandby, modeScan, modeJudge, modeClose);
                         }
                         //<GetData開始>開閉水圧試験記録BHJMのData1のタイムシリアルナンバーを指定のオフセット分だけ移動（削除）する
                         Hajime.HJM.Data1Data2ResetPressureRecord(
-                            ref hjmAdd, DataFilePath, StandbyModeAClose, ScanningMode, true, true, true);
+                            ref hjmAdd, DataFilePath, modeJudge, modeClose, true, true, true);
                         //<GetData終了>開閉水圧試験記録BHJMのData1のタイムシリアルナンバーを移動（削除）する
 
                     //<GetData開始>開閉水圧試験記録BHJMのData1,2のモード開始位置や時刻を算出する
                         Hajime.HJM.InputTimeDataSection2PressureRecordBHJM(
-                            ref hjmAdd, OpenRecordMode, ClosingRecordMode, StandbyModeMOpen, StandbyModeAClose, ScanningMode);
+                            ref hjmAdd, modeOpen, modeStandby, modeScan, modeJudge, modeClose);
                     //<GetData終了>開閉水圧試験記録BHJMのData1,2のモード開始位置や時刻を算出する
                 }
 
@@ -1055,15 +1054,15 @@ namespace PELVODEX
                 if (bOpenCloseInspection)
                 {
                     TimeSpan threshold;
-                    if (Data2List[StandbyModeMOpen].Time < Data2List[ScanningMode].Time)
+                    if (Data2List[modeScan].Time < Data2List[modeClose].Time)
                     {
-                        threshold = Data2List[ScanningMode].Time - Data2List[StandbyModeMOpen].Time;
+                        threshold = Data2List[modeClose].Time - Data2List[modeScan].Time;
                     }
                     else
                     {
-                        // If the scanning time is earlier than the standby-open time, the test
+                        // If the close time is earlier than the scan time, the test
                         // crossed midnight, so one day is added before subtracting.
-                        threshold = Data2List[ScanningMode].Time.AddDays(1) - Data2List[StandbyModeMOpen].Time;
+                        threshold = Data2List[modeClose].Time.AddDays(1) - Data2List[modeScan].Time;
                     }
 
                     // 着目点の個数
@@ -1074,54 +1073,54 @@ namespace PELVODEX
 
                         if (pointslength < Data1List.Count)
                         {
-                            int haemorrhoid = Data1List.Count - pointslength;
+                            int surplus = Data1List.Count - pointslength;
                             // The surplus is removed from just before the final element, so the
-                            // last sample, which marks the scanning point, is kept.
-                            Data1List.RemoveRange(Data1List.Count - 1 - haemorrhoid, haemorrhoid);
+                            // last sample, which marks the close point, is kept.
+                            Data1List.RemoveRange(Data1List.Count - 1 - surplus, surplus);
                         }
                         else
                         {
                             int insert = pointslength - Data1List.Count;
                             double insertsplit = insert + 1;
 
-                            int Data1ListGankenTheEndo1 = Data1List.Count - 1;
-                            int Data1ListGankenTheEndo2 = Data1List.Count - 2;
+                            int lastIndex = Data1List.Count - 1;
+                            int secondLastIndex = Data1List.Count - 2;
 
                             // Missing points are filled by linear interpolation between the last
                             // two samples. For example, going from 1.0 to 1.4 with 3 points to
                             // insert gives a step of 0.4 / 4 = 0.1, so the inserted values are
                             // 1.1, 1.2 and 1.3.
-                            double PressureStepPerSplit = (Data1List[Data1ListGankenTheEndo1].Pressure - Data1List[Data1ListGankenTheEndo2].Pressure) / insertsplit;
-                            double pipeTempStepPerSplit = (Data1List[Data1ListGankenTheEndo1].PipeTemp - Data1List[Data1ListGankenTheEndo2].PipeTemp) / insertsplit;
-                            double OutTempStepPerSplit = (Data1List[Data1ListGankenTheEndo1].OutTemp - Data1List[Data1ListGankenTheEndo2].OutTemp) / insertsplit;
+                            double PressureStepPerSplit = (Data1List[lastIndex].Pressure - Data1List[secondLastIndex].Pressure) / insertsplit;
+                            double pipeTempStepPerSplit = (Data1List[lastIndex].PipeTemp - Data1List[secondLastIndex].PipeTemp) / insertsplit;
+                            double OutTempStepPerSplit = (Data1List[lastIndex].OutTemp - Data1List[secondLastIndex].OutTemp) / insertsplit;
 
-                            Hajime.DataSection1 copys = new Hajime.DataSection1(Data1List[Data1ListGankenTheEndo2]);
+                            Hajime.DataSection1 copys = new Hajime.DataSection1(Data1List[secondLastIndex]);
                             for (int i = 1; i <= insert; i++)
                             {
-                                Hajime.DataSection1 ggs = new Hajime.DataSection1();
-                                ggs.Mode = StandbyModeMOpen + 1;
-                                ggs.Pressure = copys.Pressure + (PressureStepPerSplit * i);
-                                ggs.PipeTemp = copys.PipeTemp + (pipeTempStepPerSplit * i);
-                                ggs.OutTemp = copys.OutTemp + (OutTempStepPerSplit * i);
+                                Hajime.DataSection1 insertedSample = new Hajime.DataSection1();
+                                insertedSample.Mode = modeScan + 1;
+                                insertedSample.Pressure = copys.Pressure + (PressureStepPerSplit * i);
+                                insertedSample.PipeTemp = copys.PipeTemp + (pipeTempStepPerSplit * i);
+                                insertedSample.OutTemp = copys.OutTemp + (OutTempStepPerSplit * i);
                                 // The time serial counts half-second ticks. With a sampling rate
                                 // of 1 s, each inserted point is 2 ticks after the one before it.
-                                ggs.TimeSerialNumber = copys.TimeSerialNumber + ((int)(SamplingRate / 0.5) * i);
+                                insertedSample.TimeSerialNumber = copys.TimeSerialNumber + ((int)(SamplingRate / 0.5) * i);
 
                                 // Each point is inserted before the last element, which stays at
                                 // the end of the list.
-                                Data1List.Insert(Data1List.Count - 1, ggs);
+                                Data1List.Insert(Data1List.Count - 1, insertedSample);
                             }
                         }
                     }
 
-                    // All samples except the last two are marked as standby-open. The final sample
-                    // is set to scanning below.
+                    // All samples except the last two are marked as scan. The final sample
+                    // is set to close below.
                     for (int i = 0; i < Data1List.Count - 2; i++)
                     {
-                        Data1List[i].Mode = StandbyModeMOpen + 1;
+                        Data1List[i].Mode = modeScan + 1;
                     }
                 }
-                Data1List[Data1List.Count - 1].Mode = ScanningMode + 1;
+                Data1List[Data1List.Count - 1].Mode = modeClose + 1;
 
                 // Openゲージの開始を一定間隔時刻前から開始させる
                 if (bOpenCloseInspection)
@@ -1134,15 +1133,15 @@ namespace PELVODEX
                         Data1List[0].TimeSerialNumber = Data1List[1].TimeSerialNumber - StartTimeSerialOriginal;
                         Data1List[Data1List.Count - 1].TimeSerialNumber = Data1List[Data1List.Count - 2].TimeSerialNumber + StartTimeSerialOriginal;
 
-                        Hajime.DataSection1 ggs2;
+                        Hajime.DataSection1 prependedSample;
                         int i1 = Data1List[0].TimeSerialNumber;
                         int Data1List0TimeSerialNumber2 = Data1List[0].TimeSerialNumber;
 
                         // A first serial of 0 prepends one point at offset 0, which needs no slope;
                         // the divisor is kept at 1 or more so that point does not become NaN.
-                        double splitPressure = (Data1List[0].Pressure - Data2List[OpenRecordMode].Pressure) / Math.Max(1, Data1List[0].TimeSerialNumber);
-                        double splitpipeTemperature = (Data1List[0].PipeTemp - Data2List[OpenRecordMode].PipeTemp) / Math.Max(1, Data1List[0].TimeSerialNumber);
-                        double splitOutTemperature = (Data1List[0].OutTemp - Data2List[OpenRecordMode].OutTemp) / Math.Max(1, Data1List[0].TimeSerialNumber);
+                        double splitPressure = (Data1List[0].Pressure - Data2List[modeOpen].Pressure) / Math.Max(1, Data1List[0].TimeSerialNumber);
+                        double splitpipeTemperature = (Data1List[0].PipeTemp - Data2List[modeOpen].PipeTemp) / Math.Max(1, Data1List[0].TimeSerialNumber);
+                        double splitOutTemperature = (Data1List[0].OutTemp - Data2List[modeOpen].OutTemp) / Math.Max(1, Data1List[0].TimeSerialNumber);
 
                         int insertDataNumber = 0;
                         // Points are prepended in 20-tick steps until the counter drops below
@@ -1151,13 +1150,13 @@ namespace PELVODEX
                         // of 30 inserts points at 10 and −10.
                         while (Data1List0TimeSerialNumber2 >= 0)
                         {
-                            ggs2 = new Hajime.DataSection1();
-                            ggs2.Mode = 0;
-                            ggs2.Pressure = Data2List[StandbyModeMOpen].Pressure - (splitPressure * (i1 - Data1List0TimeSerialNumber2));
-                            ggs2.PipeTemp = Data2List[StandbyModeMOpen].PipeTemp - (splitpipeTemperature * (i1 - Data1List0TimeSerialNumber2));
-                            ggs2.OutTemp = Data2List[StandbyModeMOpen].OutTemp - (splitOutTemperature * (i1 - Data1List0TimeSerialNumber2));
-                            ggs2.TimeSerialNumber = Data1List0TimeSerialNumber2 - StartTimeSerialOriginal;
-                            Data1List.Insert(0, ggs2);
+                            prependedSample = new Hajime.DataSection1();
+                            prependedSample.Mode = 0;
+                            prependedSample.Pressure = Data2List[modeScan].Pressure - (splitPressure * (i1 - Data1List0TimeSerialNumber2));
+                            prependedSample.PipeTemp = Data2List[modeScan].PipeTemp - (splitpipeTemperature * (i1 - Data1List0TimeSerialNumber2));
+                            prependedSample.OutTemp = Data2List[modeScan].OutTemp - (splitOutTemperature * (i1 - Data1List0TimeSerialNumber2));
+                            prependedSample.TimeSerialNumber = Data1List0TimeSerialNumber2 - StartTimeSerialOriginal;
+                            Data1List.Insert(0, prependedSample);
 
                             Data1List0TimeSerialNumber2 = Data1List0TimeSerialNumber2 - StartTimeSerialOriginal;
                             insertDataNumber++;
@@ -1167,31 +1166,31 @@ namespace PELVODEX
                             insertData1 = true;
                         }
 
-                        // The number of prepended points is the position of the standby-open mode
+                        // The number of prepended points is the position of the scan mode
                         // in the whole list. The other mode positions are measured from it, so it
                         // must be set before the two helper calls that follow.
-                        Data2List[StandbyModeMOpen].StartCountOnWhole = insertDataNumber;
+                        Data2List[modeScan].StartCountOnWhole = insertDataNumber;
                         setOpenStandbyStartCountOnWhile(
-                            OpenRecordMode, StandbyModeMOpen, SamplingRate, ref Data1List, ref Data2List);
+                            modeOpen, modeScan, SamplingRate, ref Data1List, ref Data2List);
                         setOpenStandbyStartCountOnWhile(
-                            ClosingRecordMode, StandbyModeMOpen, SamplingRate, ref Data1List, ref Data2List);
+                            modeStandby, modeScan, SamplingRate, ref Data1List, ref Data2List);
                         setJudgeCloseStartCountOnWhile(
-                            StandbyModeAClose, StandbyModeMOpen, SamplingRate, ref Data1List, ref Data2List);
-                        Data2List[ScanningMode].StartCountOnWhole = Data1List.Count - 1;
+                            modeJudge, modeScan, SamplingRate, ref Data1List, ref Data2List);
+                        Data2List[modeClose].StartCountOnWhole = Data1List.Count - 1;
 
-                        int StartCountScanning = Data2List[ScanningMode].StartCountOnWhole;
-                        Data1List[StartCountScanning].Mode = ScanningMode + 1;
-                        Data1List[StartCountScanning].Pressure = Data2List[ScanningMode].Pressure;
-                        Data1List[StartCountScanning].PipeTemp = Data2List[ScanningMode].PipeTemp;
-                        Data1List[StartCountScanning].OutTemp = Data2List[ScanningMode].OutTemp;
-                        if (Data2List[StandbyModeAClose].Time == Data2List[ScanningMode].Time)
+                        int StartCountClose = Data2List[modeClose].StartCountOnWhole;
+                        Data1List[StartCountClose].Mode = modeClose + 1;
+                        Data1List[StartCountClose].Pressure = Data2List[modeClose].Pressure;
+                        Data1List[StartCountClose].PipeTemp = Data2List[modeClose].PipeTemp;
+                        Data1List[StartCountClose].OutTemp = Data2List[modeClose].OutTemp;
+                        if (Data2List[modeJudge].Time == Data2List[modeClose].Time)
                         {
-                            // When standby-close and scanning share a timestamp, standby-close
-                            // takes on the scanning values, so both entries agree.
-                            Data2List[StandbyModeAClose].Pressure = Data2List[ScanningMode].Pressure;
-                            Data2List[StandbyModeAClose].PipeTemp = Data2List[ScanningMode].PipeTemp;
-                            Data2List[StandbyModeAClose].OutTemp = Data2List[ScanningMode].OutTemp;
-                            Data2List[StandbyModeAClose].TimeSerialNumber = Data2List[ScanningMode].TimeSerialNumber;
+                            // When judge and close share a timestamp, judge
+                            // takes on the close values, so both entries agree.
+                            Data2List[modeJudge].Pressure = Data2List[modeClose].Pressure;
+                            Data2List[modeJudge].PipeTemp = Data2List[modeClose].PipeTemp;
+                            Data2List[modeJudge].OutTemp = Data2List[modeClose].OutTemp;
+                            Data2List[modeJudge].TimeSerialNumber = Data2List[modeClose].TimeSerialNumber;
                         }
 
                         int Data2ListCount = Data2List.Count - 1;
@@ -1199,36 +1198,36 @@ namespace PELVODEX
                         {
                             // A mode's sample count is the distance to the next mode's start. A
                             // zero or negative distance, where modes share a start, is raised to
-                            // 1. The scanning mode is last and always counts as 1.
+                            // 1. The close mode is last and always counts as 1.
                             Data2List[i].Count = Data2List[i + 1].StartCountOnWhole - Data2List[i].StartCountOnWhole;
                             if (Data2List[i].Count <= 0)
                             {
                                 Data2List[i].Count = 1;
                             }
                         }
-                        Data2List[ScanningMode].Count = 1;
+                        Data2List[modeClose].Count = 1;
 
                         int Data1ListCount = Data1List.Count;
-                        int modeOpenRecord = OpenRecordMode + 1;
+                        int modeOpenRecord = modeOpen + 1;
                         // Walks the list and assigns each sample the 1-based number of the mode
-                        // whose start it has reached. It stops once it passes the scanning mode,
-                        // and the final sample is then forced to the scanning mode.
+                        // whose start it has reached. It stops once it passes the close mode,
+                        // and the final sample is then forced to the close mode.
                         for (int i = 0; i < Data1ListCount; i++)
                         {
                             if (Data2List[modeOpenRecord].StartCountOnWhole <= i)
                             {
                                 modeOpenRecord++;
-                                if (ScanningMode < modeOpenRecord)
+                                if (modeClose < modeOpenRecord)
                                 {
                                     break;
                                 }
                             }
                             Data1List[i].Mode = modeOpenRecord;
                         }
-                        Data1List[Data1List.Count - 1].Mode = ScanningMode + 1;
+                        Data1List[Data1List.Count - 1].Mode = modeClose + 1;
 
                         Hajime.HJM.InputTimeDataSection2BHJM(
-                            ref hjmAdd, OpenRecordMode, ClosingRecordMode, StandbyModeMOpen, StandbyModeAClose, ScanningMode);
+                            ref hjmAdd, modeOpen, modeStandby, modeScan, modeJudge, modeClose);
                     }
                     else
                     {
@@ -1265,19 +1264,19 @@ namespace PELVODEX
                         Bytes200 = Utils.StringToBytes(System.Text.Encoding.ASCII.GetString(Bytes400));
 
                         // ヘッダサイズ
-                        int HeadminSize = int.Parse(Utils.GetDeleteLastAsterisk(System.Text.Encoding.ASCII.GetString(Bytes200)));
+                        int blockSize = int.Parse(Utils.GetDeleteLastAsterisk(System.Text.Encoding.ASCII.GetString(Bytes200)));
 
-                        byte[] HeadminContent = null;
+                        byte[] blockBytes = null;
 
                         // 有字列の場合
-                        if (-1 < HeadminSize)
+                        if (-1 < blockSize)
                         {
-                            HeadminContent = new byte[HeadminSize];
-                            if (sr.Read(HeadminContent, 0, HeadminSize) != HeadminContent.Length)
+                            blockBytes = new byte[blockSize];
+                            if (sr.Read(blockBytes, 0, blockSize) != blockBytes.Length)
                             {
                                 return -19;
                             }
-                            hjmAdd.Payload.BytesList.Add(HeadminContent);
+                            hjmAdd.Payload.BytesList.Add(blockBytes);
                         }
                     }
 
@@ -1288,90 +1287,90 @@ namespace PELVODEX
                         bool bNeedPayloadOfTopReset = false;
 
                         // 1オリジンでfor文を組んでいるのは記録時に付けた番号から1始まりで追加されているから
-                        for (int KuJounJau = 1; KuJounJau < jDataCount; KuJounJau++)
+                        for (int payloadIndex = 1; payloadIndex < jDataCount; payloadIndex++)
                         {
-                            byte[] DataSerialWordDump = hjmAdd.Payload.BytesList[KuJounJau];
+                            byte[] DataSerialWordDump = hjmAdd.Payload.BytesList[payloadIndex];
 
                             // The text is UTF-16, which needs an even byte count. An odd trailing
                             // byte is dropped, and the Payload is rebuilt afterwards so that it
                             // matches the trimmed bytes.
-                            if ((1 <= KuJounJau) && ((DataSerialWordDump.Length & 1) != 0))
+                            if ((1 <= payloadIndex) && ((DataSerialWordDump.Length & 1) != 0))
                             {
-                                byte[] aPumpkinman_kun = new byte[DataSerialWordDump.Length - 1];
+                                byte[] trimmedBytes = new byte[DataSerialWordDump.Length - 1];
 
-                                if (aPumpkinman_kun.Length != 0)
+                                if (trimmedBytes.Length != 0)
                                 {
-                                    Array.Copy(DataSerialWordDump, 0, aPumpkinman_kun, 0, aPumpkinman_kun.Length);
+                                    Array.Copy(DataSerialWordDump, 0, trimmedBytes, 0, trimmedBytes.Length);
                                 }
 
-                                hjmAdd.Payload.BytesList[KuJounJau] = (byte[])aPumpkinman_kun.Clone();
+                                hjmAdd.Payload.BytesList[payloadIndex] = trimmedBytes;
                                 bNeedPayloadOfTopReset = true; // 置き換えたら初めからのParyloadのstringを更新する
                             }
 
-                            string DataSerialWord = System.Text.Encoding.Unicode.GetString(hjmAdd.Payload.BytesList[KuJounJau]);
+                            string DataSerialWord = System.Text.Encoding.Unicode.GetString(hjmAdd.Payload.BytesList[payloadIndex]);
 
                             int DataSerialSize;
-                            switch (KuJounJau)
+                            switch (payloadIndex)
                             {
                                 case 1:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionName"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionName"][HajimeDef.ElementAllocateByteNumber]);
                                     // Each text field is cut to the size given for it in
                                     // DictElementData.
                                     Header.InputData.ConstructionName = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 2:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionCompany"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionCompany"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.ConstructionCompany = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 3:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionOfficer"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["ConstructionOfficer"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.ConstructionOfficer = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 4:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionCompany"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionCompany"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.InspectionCompany = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 5:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionOfficer"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionOfficer"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.InspectionOfficer = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 6:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionArea"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["InspectionArea"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.InspectionArea = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 7:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Line"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Line"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.Line = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 8:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["PipeUses"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["PipeUses"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.PipeUses = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 9:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["JoinType"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["JoinType"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.JoinType = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 10:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["PipeMaterial"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["PipeMaterial"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.PipeMaterial = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 11:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Worker"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Worker"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.Worker = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
                                 case 12:
-                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Memo"][0]);
+                                    DataSerialSize = int.Parse(HajimeDef.DictElementData["Memo"][HajimeDef.ElementAllocateByteNumber]);
                                     Header.InputData.Memo = Utils.CutDownStringHalf(DataSerialWord, DataSerialSize);
                                     break;
 
@@ -1463,11 +1462,11 @@ namespace PELVODEX
             // mode's time.
             if ((TimeDistance.TotalSeconds % GraphDrawDataInterval) == 0) // 切り上げ時には行わない
             {
-                int haeng1 = Data2[TargetMode].StartCountOnWhole;
-                Data1[haeng1].Mode = TargetMode + 1;
-                Data1[haeng1].Pressure = Data2[TargetMode].Pressure;
-                Data1[haeng1].PipeTemp = Data2[TargetMode].PipeTemp;
-                Data1[haeng1].OutTemp = Data2[TargetMode].OutTemp;
+                int startIndex = Data2[TargetMode].StartCountOnWhole;
+                Data1[startIndex].Mode = TargetMode + 1;
+                Data1[startIndex].Pressure = Data2[TargetMode].Pressure;
+                Data1[startIndex].PipeTemp = Data2[TargetMode].PipeTemp;
+                Data1[startIndex].OutTemp = Data2[TargetMode].OutTemp;
             }
         }
 
@@ -1495,11 +1494,11 @@ namespace PELVODEX
                 (int)Math.Ceiling(TimeDistance.TotalSeconds / GraphDrawDataInterval);
             if ((TimeDistance.TotalSeconds % GraphDrawDataInterval) == 0) // 切り上げ時には行わない
             {
-                int haeng2 = Data2[TargetMode].StartCountOnWhole;
-                Data1[haeng2].Mode = TargetMode + 1;
-                Data1[haeng2].Pressure = Data2[TargetMode].Pressure;
-                Data1[haeng2].PipeTemp = Data2[TargetMode].PipeTemp;
-                Data1[haeng2].OutTemp = Data2[TargetMode].OutTemp;
+                int startIndex = Data2[TargetMode].StartCountOnWhole;
+                Data1[startIndex].Mode = TargetMode + 1;
+                Data1[startIndex].Pressure = Data2[TargetMode].Pressure;
+                Data1[startIndex].PipeTemp = Data2[TargetMode].PipeTemp;
+                Data1[startIndex].OutTemp = Data2[TargetMode].OutTemp;
             }
         }
 #endregion ReadAfterVersion
